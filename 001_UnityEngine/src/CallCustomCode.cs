@@ -1,4 +1,5 @@
 using com.shephertz.app42.paas.sdk.csharp.customcode;
+using com.shephertz.app42.paas.sdk.csharp;
 using SimpleJSON;
 using System.Collections;
 using UnityEngine;

@@ -571,7 +571,7 @@ public partial class GameManager : MonoBehaviour {
 			
 			 
 			GameStates.SetCurrent_State_TO(GAME_STATE.SELECT_TEAM_TOUR);
-			SwipeScrollableObjects1.currentSelectedOption = 0;
+			SwipeScrollableObjects.currentSelectedOption = 0;
 			}
 		}
 		GUI.enabled = false;

@@ -12,7 +12,7 @@ public partial class GameManager : MonoBehaviour
             // option: 500 for options 0 to 2, 1000 for 3 to 8 and 2500 for 9 to 14. The
             // challenge's unlock flag in PlayerPrefs must also be 1. Options outside 0 to 14, and
             // leagues other than 1 and 2, leave the state unchanged.
-            switch (SwipeScrollableObjects2.currentSelectedOption)
+            switch (SwipeScrollableObjects.currentSelectedOption)
             {
                 //if coins >= 500 then guideline popup
                 //else move into the complete previous quick challenges game state.
@@ -24,7 +24,7 @@ public partial class GameManager : MonoBehaviour
                             case 1:
                                 {
                                     //if (first challenge open) && (coins>=500)
-                                    if (Total_Coins >= 500 && PlayerPrefs.GetInt(SubChallengeOneIcons[SwipeScrollableObjects2.currentSelectedOption]) ==1)
+                                    if (Total_Coins >= 500 && PlayerPrefs.GetInt(SubChallengeOneIcons[SwipeScrollableObjects.currentSelectedOption]) ==1)
                                     {
                                         // The load state is set before
                                         // Quick_Challenge_CoinsDeduction runs. Keep this order if
@@ -44,7 +44,7 @@ public partial class GameManager : MonoBehaviour
                             case 2:
                                 {
                                     //if (first challenge open) && (coins>=500)
-                                    if (Total_Coins >= 500 && PlayerPrefs.GetInt(SubChallengeTwoIcons[SwipeScrollableObjects2.currentSelectedOption]) ==1)
+                                    if (Total_Coins >= 500 && PlayerPrefs.GetInt(SubChallengeTwoIcons[SwipeScrollableObjects.currentSelectedOption]) ==1)
                                     {
         			                    GameStates.SetCurrent_State_TO(GAME_STATE.QUICK_CHALLANGES_LOAD);
                                         Quick_Challenge_CoinsDeduction();
@@ -70,7 +70,7 @@ public partial class GameManager : MonoBehaviour
                             case 1:
                                 {
                                     //if (first challenge open) && (coins>=500)
-                                    if (Total_Coins >= 500 && PlayerPrefs.GetInt(SubChallengeOneIcons[SwipeScrollableObjects2.currentSelectedOption]) ==1)
+                                    if (Total_Coins >= 500 && PlayerPrefs.GetInt(SubChallengeOneIcons[SwipeScrollableObjects.currentSelectedOption]) ==1)
                                     {
                                         GameStates.SetCurrent_State_TO(GAME_STATE.QUICK_CHALLANGES_LOAD);
                                         Quick_Challenge_CoinsDeduction();
@@ -85,7 +85,7 @@ public partial class GameManager : MonoBehaviour
                             case 2:
                                 {
                                     //if (first challenge open) && (coins>=500)
-                                    if (Total_Coins >= 500 && PlayerPrefs.GetInt(SubChallengeTwoIcons[SwipeScrollableObjects2.currentSelectedOption]) ==1)
+                                    if (Total_Coins >= 500 && PlayerPrefs.GetInt(SubChallengeTwoIcons[SwipeScrollableObjects.currentSelectedOption]) ==1)
                                     {
         			                    GameStates.SetCurrent_State_TO(GAME_STATE.QUICK_CHALLANGES_LOAD);
                                         Quick_Challenge_CoinsDeduction();
@@ -115,7 +115,7 @@ public partial class GameManager : MonoBehaviour
                             case 1:
                                 {
                                     //if (first challenge open) && (coins>=1000)
-                                    if (Total_Coins >= 1000 && PlayerPrefs.GetInt(SubChallengeOneIcons[SwipeScrollableObjects2.currentSelectedOption]) ==1)
+                                    if (Total_Coins >= 1000 && PlayerPrefs.GetInt(SubChallengeOneIcons[SwipeScrollableObjects.currentSelectedOption]) ==1)
                                     {
                                         GameStates.SetCurrent_State_TO(GAME_STATE.QUICK_CHALLANGES_LOAD);
                                         Quick_Challenge_CoinsDeduction();
@@ -130,7 +130,7 @@ public partial class GameManager : MonoBehaviour
                             case 2:
                                 {
                                     //if (first challenge open) && (coins>=1000)
-                                    if (Total_Coins >= 1000 && PlayerPrefs.GetInt(SubChallengeTwoIcons[SwipeScrollableObjects2.currentSelectedOption]) ==1)
+                                    if (Total_Coins >= 1000 && PlayerPrefs.GetInt(SubChallengeTwoIcons[SwipeScrollableObjects.currentSelectedOption]) ==1)
                                     {
         			                    GameStates.SetCurrent_State_TO(GAME_STATE.QUICK_CHALLANGES_LOAD);
                                         Quick_Challenge_CoinsDeduction();
@@ -158,7 +158,7 @@ public partial class GameManager : MonoBehaviour
                                case 1:
                                {
                                     //if (first challenge open) && (coins>=2500)
-                                    if (Total_Coins >= 2500 && PlayerPrefs.GetInt(SubChallengeOneIcons[SwipeScrollableObjects2.currentSelectedOption]) ==1)
+                                    if (Total_Coins >= 2500 && PlayerPrefs.GetInt(SubChallengeOneIcons[SwipeScrollableObjects.currentSelectedOption]) ==1)
                                     {
                                         GameStates.SetCurrent_State_TO(GAME_STATE.QUICK_CHALLANGES_LOAD);
                                         Quick_Challenge_CoinsDeduction();
@@ -173,7 +173,7 @@ public partial class GameManager : MonoBehaviour
                                 case 2:
                                 {
                                     //if (first challenge open) && (coins>=2500)
-                                    if (Total_Coins >= 2500 && PlayerPrefs.GetInt(SubChallengeTwoIcons[SwipeScrollableObjects2.currentSelectedOption]) ==1)
+                                    if (Total_Coins >= 2500 && PlayerPrefs.GetInt(SubChallengeTwoIcons[SwipeScrollableObjects.currentSelectedOption]) ==1)
                                     {
         			                    GameStates.SetCurrent_State_TO(GAME_STATE.QUICK_CHALLANGES_LOAD);
                                         Quick_Challenge_CoinsDeduction();
@@ -324,7 +324,7 @@ public partial class GameManager : MonoBehaviour
 
         // Option 0 cannot be bought here, so it always goes straight to the insufficient-coins
         // popup.
-        if(SwipeScrollableObjects2.currentSelectedOption == 0)
+        if(SwipeScrollableObjects.currentSelectedOption == 0)
         {	showppopupflag=true;
         }
         else
@@ -333,8 +333,8 @@ public partial class GameManager : MonoBehaviour
 			{
 	            // A challenge that is already unlocked but still reached this screen failed only
 	            // on coins, so the popup is shown instead of the price.
-	            if((LeagueSelectedNo == 1 && PlayerPrefs.GetInt(SubChallengeOneIcons[SwipeScrollableObjects2.currentSelectedOption]) == 1)
-	               || (LeagueSelectedNo == 2 && PlayerPrefs.GetInt(SubChallengeTwoIcons[SwipeScrollableObjects2.currentSelectedOption]) == 1))
+	            if((LeagueSelectedNo == 1 && PlayerPrefs.GetInt(SubChallengeOneIcons[SwipeScrollableObjects.currentSelectedOption]) == 1)
+	               || (LeagueSelectedNo == 2 && PlayerPrefs.GetInt(SubChallengeTwoIcons[SwipeScrollableObjects.currentSelectedOption]) == 1))
 	            {
 		            showppopupflag = true;
 	            }
@@ -343,7 +343,7 @@ public partial class GameManager : MonoBehaviour
 	        	    // The gap in this sentence is filled by the price label drawn at x 310 on the
 	        	    // same row. Moving either label breaks the overlap.
 	        	    gui.Label(265f, 225f, 500f, 150f, "Pay               coins or clear previous challenge to proceed", 22, Color.white);
-		            switch (SwipeScrollableObjects2.currentSelectedOption)
+		            switch (SwipeScrollableObjects.currentSelectedOption)
 	    	        {
 	    	            case 1:
 	    	            case 2:
@@ -383,7 +383,7 @@ public partial class GameManager : MonoBehaviour
 		        // Prices here are 1000 for options 1 and 2, 2000 for 3 to 8 and 5000 for 9 to 14.
 		        // They match the labels drawn above. With 2500 coins on option 5, the player keeps
 		        // 500 and the challenge's unlock key becomes 1.
-		        if (SwipeScrollableObjects2.currentSelectedOption >= 1 && SwipeScrollableObjects2.currentSelectedOption < 3)
+		        if (SwipeScrollableObjects.currentSelectedOption >= 1 && SwipeScrollableObjects.currentSelectedOption < 3)
 		        {
 			        if(Total_Coins < 1000)
 			        {
@@ -397,23 +397,23 @@ public partial class GameManager : MonoBehaviour
                         // same key is what the entry gate and the list's lock texture read.
                         switch (LeagueSelectedNo) {
                             case 1: {
-                                PlayerPrefs.SetInt(SubChallengeOneIcons[SwipeScrollableObjects2.currentSelectedOption], 1);
+                                PlayerPrefs.SetInt(SubChallengeOneIcons[SwipeScrollableObjects.currentSelectedOption], 1);
                                 break;
                             }
                             case 2: {
-                                PlayerPrefs.SetInt(SubChallengeTwoIcons[SwipeScrollableObjects2.currentSelectedOption], 1);
+                                PlayerPrefs.SetInt(SubChallengeTwoIcons[SwipeScrollableObjects.currentSelectedOption], 1);
                                 break;
                             }
                             case 3: {
-                                PlayerPrefs.SetInt(SubChallengeThreeIcons[SwipeScrollableObjects2.currentSelectedOption], 1);
+                                PlayerPrefs.SetInt(SubChallengeThreeIcons[SwipeScrollableObjects.currentSelectedOption], 1);
                                 break;
                             }
                             case 4: {
-                                PlayerPrefs.SetInt(SubChallengeFourIcons[SwipeScrollableObjects2.currentSelectedOption], 1);
+                                PlayerPrefs.SetInt(SubChallengeFourIcons[SwipeScrollableObjects.currentSelectedOption], 1);
                                 break;
                             }
                             case 5: {
-                                PlayerPrefs.SetInt(SubChallengeFiveIcons[SwipeScrollableObjects2.currentSelectedOption], 1);
+                                PlayerPrefs.SetInt(SubChallengeFiveIcons[SwipeScrollableObjects.currentSelectedOption], 1);
                                 break;
                             }
                         }
@@ -421,7 +421,7 @@ public partial class GameManager : MonoBehaviour
 			            GameStates.SetCurrent_State_TO(GAME_STATE.QUICK_CHALLANGES_LOAD);
 			        }
 		        }
-		        else if (SwipeScrollableObjects2.currentSelectedOption >= 3 && SwipeScrollableObjects2.currentSelectedOption < 9)
+		        else if (SwipeScrollableObjects.currentSelectedOption >= 3 && SwipeScrollableObjects.currentSelectedOption < 9)
 		        {
 			        if(Total_Coins < 2000)
 			        {
@@ -433,23 +433,23 @@ public partial class GameManager : MonoBehaviour
 
                         switch (LeagueSelectedNo) {
                             case 1: {
-                                PlayerPrefs.SetInt(SubChallengeOneIcons[SwipeScrollableObjects2.currentSelectedOption], 1);
+                                PlayerPrefs.SetInt(SubChallengeOneIcons[SwipeScrollableObjects.currentSelectedOption], 1);
                                 break;
                             }
                             case 2: {
-                                PlayerPrefs.SetInt(SubChallengeTwoIcons[SwipeScrollableObjects2.currentSelectedOption], 1);
+                                PlayerPrefs.SetInt(SubChallengeTwoIcons[SwipeScrollableObjects.currentSelectedOption], 1);
                                 break;
                             }
                             case 3: {
-                                PlayerPrefs.SetInt(SubChallengeThreeIcons[SwipeScrollableObjects2.currentSelectedOption], 1);
+                                PlayerPrefs.SetInt(SubChallengeThreeIcons[SwipeScrollableObjects.currentSelectedOption], 1);
                                 break;
                             }
                             case 4: {
-                                PlayerPrefs.SetInt(SubChallengeFourIcons[SwipeScrollableObjects2.currentSelectedOption], 1);
+                                PlayerPrefs.SetInt(SubChallengeFourIcons[SwipeScrollableObjects.currentSelectedOption], 1);
                                 break;
                             }
                             case 5: {
-                                PlayerPrefs.SetInt(SubChallengeFiveIcons[SwipeScrollableObjects2.currentSelectedOption], 1);
+                                PlayerPrefs.SetInt(SubChallengeFiveIcons[SwipeScrollableObjects.currentSelectedOption], 1);
                                 break;
                             }
                         }
@@ -457,7 +457,7 @@ public partial class GameManager : MonoBehaviour
 			            GameStates.SetCurrent_State_TO(GAME_STATE.QUICK_CHALLANGES_LOAD);
 			        }
 		        }
-                else if (SwipeScrollableObjects2.currentSelectedOption >= 9 && SwipeScrollableObjects2.currentSelectedOption < 15)
+                else if (SwipeScrollableObjects.currentSelectedOption >= 9 && SwipeScrollableObjects.currentSelectedOption < 15)
 		        {
 			        if(Total_Coins < 5000)
 			        {
@@ -469,23 +469,23 @@ public partial class GameManager : MonoBehaviour
 
                         switch (LeagueSelectedNo) {
                             case 1: {
-                                PlayerPrefs.SetInt(SubChallengeOneIcons[SwipeScrollableObjects2.currentSelectedOption], 1);
+                                PlayerPrefs.SetInt(SubChallengeOneIcons[SwipeScrollableObjects.currentSelectedOption], 1);
                                 break;
                             }
                             case 2: {
-                                PlayerPrefs.SetInt(SubChallengeTwoIcons[SwipeScrollableObjects2.currentSelectedOption], 1);
+                                PlayerPrefs.SetInt(SubChallengeTwoIcons[SwipeScrollableObjects.currentSelectedOption], 1);
                                 break;
                             }
                             case 3: {
-                                PlayerPrefs.SetInt(SubChallengeThreeIcons[SwipeScrollableObjects2.currentSelectedOption], 1);
+                                PlayerPrefs.SetInt(SubChallengeThreeIcons[SwipeScrollableObjects.currentSelectedOption], 1);
                                 break;
                             }
                             case 4: {
-                                PlayerPrefs.SetInt(SubChallengeFourIcons[SwipeScrollableObjects2.currentSelectedOption], 1);
+                                PlayerPrefs.SetInt(SubChallengeFourIcons[SwipeScrollableObjects.currentSelectedOption], 1);
                                 break;
                             }
                             case 5: {
-                                PlayerPrefs.SetInt(SubChallengeFiveIcons[SwipeScrollableObjects2.currentSelectedOption], 1);
+                                PlayerPrefs.SetInt(SubChallengeFiveIcons[SwipeScrollableObjects.currentSelectedOption], 1);
                                 break;
                             }
                         }

@@ -1,7 +1,5 @@
 using System;
 using System.Collections;
-using DG.Tweening;
-using ExtensionMethods;
 using UnityEngine;
 
 public partial class GameManager : MonoBehaviour
@@ -219,11 +217,11 @@ public partial class GameManager : MonoBehaviour
         gui.DrawTexture(20, 0, 919, 261, IMAGE_TYPE.TEX_BATSMAN_SCREEN);
 
         gui.Label(55, 60, 250, 75, PlayerTeam[BatsManIndex].Name, 30, myOrangeColor);
-        gui.Label(111, 116, 600, 75, (PlayerTeam[BatsManIndex].batsManType == myBatsManType.RIGHT) ? "Right Handed" : "Left Handed", 22, myGrayColor);
+        gui.Label(111, 116, 600, 75, (PlayerTeam[BatsManIndex].batsManType == BATSMAN_TYPE.RH_BATSMAN) ? "Right Handed" : "Left Handed", 22, myGrayColor);
         gui.Label(111, 164, 600, 75, PlayerTeam[BatsManIndex].BatsmanRuns + " Runs", 22, myGrayColor);
         gui.Label(111, 211, 600, 75, PlayerTeam[BatsManIndex].BallsPlayed + " Balls", 22, myGrayColor);
         gui.Label(618, 60, 250, 75, PlayerTeam[RunnerIndex].Name, 30, myOrangeColor);
-        gui.Label(686, 116, 600, 75, (PlayerTeam[RunnerIndex].batsManType == myBatsManType.RIGHT) ? "Right Handed" : "Left Handed", 22, myGrayColor);
+        gui.Label(686, 116, 600, 75, (PlayerTeam[RunnerIndex].batsManType == BATSMAN_TYPE.RH_BATSMAN) ? "Right Handed" : "Left Handed", 22, myGrayColor);
         gui.Label(686, 164, 600, 75, PlayerTeam[RunnerIndex].BatsmanRuns + " Runs", 22, myGrayColor);
         gui.Label(686, 211, 600, 75, PlayerTeam[RunnerIndex].BallsPlayed + " Balls", 22, myGrayColor);
 
@@ -237,7 +235,7 @@ public partial class GameManager : MonoBehaviour
             // Colour priority: out players are yellow over everything, then the two batsmen in
             // orange, and the rest in gray.
             gui.Label(69, (i * 82) + 370, 250, 75, PlayerTeam[i].Name, 22, ((PlayerTeam[i].isOut) ? myYellowColor : ((BatsManIndex == i || RunnerIndex == i) ? myOrangeColor : myGrayColor)));
-            gui.Label(612, (i * 82) + 370, 200, 75, (PlayerTeam[i].batsManType == myBatsManType.RIGHT) ? "Right" : "Left", 18, ((PlayerTeam[i].isOut) ? myYellowColor : ((BatsManIndex == i || RunnerIndex == i) ? myOrangeColor : myGrayColor)));
+            gui.Label(612, (i * 82) + 370, 200, 75, (PlayerTeam[i].batsManType == BATSMAN_TYPE.RH_BATSMAN) ? "Right" : "Left", 18, ((PlayerTeam[i].isOut) ? myYellowColor : ((BatsManIndex == i || RunnerIndex == i) ? myOrangeColor : myGrayColor)));
             gui.Label(715, (i * 82) + 370, 200, 75, "" + PlayerTeam[i].BatsmanRuns, 18, ((PlayerTeam[i].isOut) ? myYellowColor : ((BatsManIndex == i || RunnerIndex == i) ? myOrangeColor : myGrayColor)));
             gui.Label(815, (i * 82) + 370, 200, 75, "" + PlayerTeam[i].BallsPlayed, 18, ((PlayerTeam[i].isOut) ? myYellowColor : ((BatsManIndex == i || RunnerIndex == i) ? myOrangeColor : myGrayColor)));
 
@@ -275,11 +273,11 @@ public partial class GameManager : MonoBehaviour
         gui.DrawTexture(20, 0, 919, 261, IMAGE_TYPE.TEX_BATSMAN_SCREEN);
 
         gui.Label(55, 60, 250, 75, OpponentTeam[BatsManIndex].Name, 30, myOrangeColor);
-        gui.Label(111, 116, 600, 75, (OpponentTeam[BatsManIndex].batsManType == myBatsManType.RIGHT) ? "Right Handed" : "Left Handed", 22, myGrayColor);
+        gui.Label(111, 116, 600, 75, (OpponentTeam[BatsManIndex].batsManType == BATSMAN_TYPE.RH_BATSMAN) ? "Right Handed" : "Left Handed", 22, myGrayColor);
         gui.Label(111, 164, 600, 75, OpponentTeam[BatsManIndex].BatsmanRuns + " Runs", 22, myGrayColor);
         gui.Label(111, 211, 600, 75, OpponentTeam[BatsManIndex].BallsPlayed + " Balls", 22, myGrayColor);
         gui.Label(618, 60, 250, 75, OpponentTeam[RunnerIndex].Name, 30, myOrangeColor);
-        gui.Label(686, 116, 600, 75, (OpponentTeam[RunnerIndex].batsManType == myBatsManType.RIGHT) ? "Right Handed" : "Left Handed", 22, myGrayColor);
+        gui.Label(686, 116, 600, 75, (OpponentTeam[RunnerIndex].batsManType == BATSMAN_TYPE.RH_BATSMAN) ? "Right Handed" : "Left Handed", 22, myGrayColor);
         gui.Label(686, 164, 600, 75, OpponentTeam[RunnerIndex].BatsmanRuns + " Runs", 22, myGrayColor);
         gui.Label(686, 211, 600, 75, OpponentTeam[RunnerIndex].BallsPlayed + " Balls", 22, myGrayColor);
 
@@ -290,7 +288,7 @@ public partial class GameManager : MonoBehaviour
         for (int i = 0; i < OpponentTeam.Count; i++)
         {
             gui.Label(69, (i * 82) + 370, 250, 75, OpponentTeam[i].Name, 22, ((BatsManIndex == i || RunnerIndex == i) ? myOrangeColor : myGrayColor));
-            gui.Label(612, (i * 82) + 370, 200, 75, (OpponentTeam[i].batsManType == myBatsManType.RIGHT) ? "Right" : "Left", 18, ((BatsManIndex == i || RunnerIndex == i) ? myOrangeColor : myGrayColor));
+            gui.Label(612, (i * 82) + 370, 200, 75, (OpponentTeam[i].batsManType == BATSMAN_TYPE.RH_BATSMAN) ? "Right" : "Left", 18, ((BatsManIndex == i || RunnerIndex == i) ? myOrangeColor : myGrayColor));
             gui.Label(715, (i * 82) + 370, 200, 75, "" + OpponentTeam[i].BatsmanRuns, 18, ((BatsManIndex == i || RunnerIndex == i) ? myOrangeColor : myGrayColor));
             gui.Label(815, (i * 82) + 370, 200, 75, "" + OpponentTeam[i].BallsPlayed, 18, ((BatsManIndex == i || RunnerIndex == i) ? myOrangeColor : myGrayColor));
            
@@ -481,11 +479,11 @@ public partial class GameManager : MonoBehaviour
         gui.DrawTexture(20, 0, 919, 261, IMAGE_TYPE.TEX_BATSMAN_SCREEN);
 
         gui.Label(55, 60, 250, 75, PlayerTeam[BatsManIndex].Name, 30, myOrangeColor);
-        gui.Label(111, 116, 600, 75, (PlayerTeam[BatsManIndex].batsManType == myBatsManType.RIGHT) ? "Right Handed" : "Left Handed", 22, myGrayColor);
+        gui.Label(111, 116, 600, 75, (PlayerTeam[BatsManIndex].batsManType == BATSMAN_TYPE.RH_BATSMAN) ? "Right Handed" : "Left Handed", 22, myGrayColor);
         gui.Label(111, 164, 600, 75, PlayerTeam[BatsManIndex].BatsmanRuns + " Runs", 22, myGrayColor);
         gui.Label(111, 211, 600, 75, PlayerTeam[BatsManIndex].BallsPlayed + " Balls", 22, myGrayColor);
         gui.Label(618, 60, 250, 75, PlayerTeam[RunnerIndex].Name, 30, myOrangeColor);
-        gui.Label(686, 116, 600, 75, (PlayerTeam[RunnerIndex].batsManType == myBatsManType.RIGHT) ? "Right Handed" : "Left Handed", 22, myGrayColor);
+        gui.Label(686, 116, 600, 75, (PlayerTeam[RunnerIndex].batsManType == BATSMAN_TYPE.RH_BATSMAN) ? "Right Handed" : "Left Handed", 22, myGrayColor);
         gui.Label(686, 164, 600, 75, PlayerTeam[RunnerIndex].BatsmanRuns + " Runs", 22, myGrayColor);
         gui.Label(686, 211, 600, 75, PlayerTeam[RunnerIndex].BallsPlayed + " Balls", 22, myGrayColor);
 
@@ -495,7 +493,7 @@ public partial class GameManager : MonoBehaviour
         for (int i = 0; i < PlayerTeam.Count; i++)
         {
             gui.Label(69, (i * 82) + 370, 250, 75, PlayerTeam[i].Name, 22, ((BatsManIndex == i || RunnerIndex == i) ? myOrangeColor : myGrayColor));
-            gui.Label(612, (i * 82) + 370, 200, 75, (PlayerTeam[i].batsManType == myBatsManType.RIGHT) ? "Right" : "Left", 18, ((BatsManIndex == i || RunnerIndex == i) ? myOrangeColor : myGrayColor));
+            gui.Label(612, (i * 82) + 370, 200, 75, (PlayerTeam[i].batsManType == BATSMAN_TYPE.RH_BATSMAN) ? "Right" : "Left", 18, ((BatsManIndex == i || RunnerIndex == i) ? myOrangeColor : myGrayColor));
             gui.Label(715, (i * 82) + 370, 200, 75, "" + PlayerTeam[i].BatsmanRuns, 18, ((BatsManIndex == i || RunnerIndex == i) ? myOrangeColor : myGrayColor));
             gui.Label(815, (i * 82) + 370, 200, 75, "" + PlayerTeam[i].BallsPlayed, 18, ((BatsManIndex == i || RunnerIndex == i) ? myOrangeColor : myGrayColor));
 
@@ -526,11 +524,11 @@ public partial class GameManager : MonoBehaviour
         gui.DrawTexture(20, 0, 919, 261, IMAGE_TYPE.TEX_BATSMAN_SCREEN);
 
         gui.Label(55, 60, 250, 75, OpponentTeam[BatsManIndex].Name, 30, myOrangeColor);
-        gui.Label(111, 116, 600, 75, (OpponentTeam[BatsManIndex].batsManType == myBatsManType.RIGHT) ? "Right Handed" : "Left Handed", 22, myGrayColor);
+        gui.Label(111, 116, 600, 75, (OpponentTeam[BatsManIndex].batsManType == BATSMAN_TYPE.RH_BATSMAN) ? "Right Handed" : "Left Handed", 22, myGrayColor);
         gui.Label(111, 164, 600, 75, OpponentTeam[BatsManIndex].BatsmanRuns + " Runs", 22, myGrayColor);
         gui.Label(111, 211, 600, 75, OpponentTeam[BatsManIndex].BallsPlayed + " Balls", 22, myGrayColor);
         gui.Label(618, 60, 250, 75, OpponentTeam[RunnerIndex].Name, 30, myOrangeColor);
-        gui.Label(686, 116, 600, 75, (OpponentTeam[RunnerIndex].batsManType == myBatsManType.RIGHT) ? "Right Handed" : "Left Handed", 22, myGrayColor);
+        gui.Label(686, 116, 600, 75, (OpponentTeam[RunnerIndex].batsManType == BATSMAN_TYPE.RH_BATSMAN) ? "Right Handed" : "Left Handed", 22, myGrayColor);
         gui.Label(686, 164, 600, 75, OpponentTeam[RunnerIndex].BatsmanRuns + " Runs", 22, myGrayColor);
         gui.Label(686, 211, 600, 75, OpponentTeam[RunnerIndex].BallsPlayed + " Balls", 22, myGrayColor);
 
@@ -540,7 +538,7 @@ public partial class GameManager : MonoBehaviour
         for (int i = 0; i < OpponentTeam.Count; i++)
         {
             gui.Label(69, (i * 82) + 370, 250, 75, OpponentTeam[i].Name, 22, ((BatsManIndex == i || RunnerIndex == i) ? myOrangeColor : myGrayColor));
-            gui.Label(612, (i * 82) + 370, 200, 75, (OpponentTeam[i].batsManType == myBatsManType.RIGHT) ? "Right" : "Left", 18, ((BatsManIndex == i || RunnerIndex == i) ? myOrangeColor : myGrayColor));
+            gui.Label(612, (i * 82) + 370, 200, 75, (OpponentTeam[i].batsManType == BATSMAN_TYPE.RH_BATSMAN) ? "Right" : "Left", 18, ((BatsManIndex == i || RunnerIndex == i) ? myOrangeColor : myGrayColor));
             gui.Label(715, (i * 82) + 370, 200, 75, "" + OpponentTeam[i].BatsmanRuns, 18, ((BatsManIndex == i || RunnerIndex == i) ? myOrangeColor : myGrayColor));
             gui.Label(815, (i * 82) + 370, 200, 75, "" + OpponentTeam[i].BallsPlayed, 18, ((BatsManIndex == i || RunnerIndex == i) ? myOrangeColor : myGrayColor));
 

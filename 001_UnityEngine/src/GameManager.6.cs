@@ -28,7 +28,7 @@ public partial class GameManager : MonoBehaviour
             player.Name = valueList[count];
             player.BatsmanTypeLabel = BatsmanTypeList[count];
             // Any label other than "RH" counts as left-handed.
-            player.batsManType = player.BatsmanTypeLabel == "RH" ? BATSMAN_TYPE.BATSMAN_TYPE_RH : BATSMAN_TYPE.BATSMAN_TYPE_LH;
+            player.batsManType = player.BatsmanTypeLabel == "RH" ? BATSMAN_TYPE.RH_BATSMAN : BATSMAN_TYPE.LH_BATSMAN;
 
             player.BowlerBowlingTypeLabel = BowlerBowlingTypeList[count];
 
@@ -46,7 +46,7 @@ public partial class GameManager : MonoBehaviour
                     break;
             }
             // Anything other than "Right-Hand" counts as left-handed.
-            player.BowlerHandType = (Bowler_sType[count] == "Right-Hand") ? BOWLER_HAND_TYPE.BOWLER_HAND_TYPE_RH : BOWLER_HAND_TYPE.BOWLER_HAND_TYPE_LH;
+            player.BowlerHandType = (Bowler_sType[count] == "Right-Hand") ? BOWLER_HAND_TYPE.RH_BOWLER : BOWLER_HAND_TYPE.LH_BOWLER;
 
             MyTeam.Add(player);
         }// END OF FOR LOOP //

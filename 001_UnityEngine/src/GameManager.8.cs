@@ -1,6 +1,4 @@
 using UnityEngine;
-using ToastCore;
-using App42XUnity;
 using LitJson;
 using com.shephertz.app42.paas.sdk.csharp;
 using com.shephertz.app42.paas.sdk.csharp.user;

@@ -685,7 +685,7 @@ public partial class GameManager : MonoBehaviour
 		{
 				// Options 0-2, 3-8 and 9-14 map to star groups 1-3. Any other value skips the star
 				// award but still earns the balls-remaining coins.
-				switch (SwipeScrollableObjects2.currentSelectedOption) {
+				switch (SwipeScrollableObjects.currentSelectedOption) {
 				case 0:
 				case 1:
 				case 2:

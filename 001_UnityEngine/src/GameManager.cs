@@ -260,7 +260,7 @@ public partial class GameManager : MonoBehaviour
         // Tiers by selected option: 0-2 cost 500, 3-8 cost 1000, and 9-14 cost 2500. Any other
         // value deducts nothing but is still saved. For example, option 4 with 3000 coins leaves
         // 2000.
-        switch (SwipeScrollableObjects2.currentSelectedOption)
+        switch (SwipeScrollableObjects.currentSelectedOption)
         {
             case 0:
             case 1:

@@ -22,7 +22,7 @@ public partial class InGamecontroller : MonoBehaviour
 
         // Options 0 to 14 are the fifteen levels. Any other value falls to default and marks
         // nothing.
-        switch (SwipeScrollableObjects2.currentSelectedOption)
+        switch (SwipeScrollableObjects.currentSelectedOption)
         {
             case 0:
                 if (myBallNo <= 18)
@@ -225,7 +225,7 @@ public partial class InGamecontroller : MonoBehaviour
     {
         int myBallNo = NoOfOversDone * 6 + goodBallCnt;
 
-        switch (SwipeScrollableObjects2.currentSelectedOption)
+        switch (SwipeScrollableObjects.currentSelectedOption)
         {
             case 0:
                 if (myBallNo <= 18)

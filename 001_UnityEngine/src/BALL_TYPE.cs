@@ -1,0 +1,7 @@
+/// <summary>
+/// The kind of each ball in InGamecontroller.BallsTypeList. The files name no member: the only
+/// use casts the int stored in PlayerPrefs back to this type.
+/// </summary>
+public enum BALL_TYPE
+{
+}

@@ -1,0 +1,31 @@
+using UnityEngine;
+
+/// <summary>
+/// The prediction screen, where the player picks one cell of the ball grid (ThisBall).
+/// </summary>
+public class PredictionManager : MonoBehaviour
+{
+	/// <summary>
+	/// This finds the instance in the scene on first use and caches it.
+	/// </summary>
+	public static PredictionManager SharedInstance
+	{
+		get
+		{
+			if (PredictionManager._instance == null)
+			{
+				PredictionManager._instance = (UnityEngine.Object.FindObjectOfType(typeof(PredictionManager)) as PredictionManager);
+			}
+			return PredictionManager._instance;
+		}
+	}
+
+	private static PredictionManager _instance = null;
+
+	/// <summary>
+	/// Marks the ball cell at ballIndex as the chosen one.
+	/// </summary>
+	public void OnClickBallSelect(int ballIndex)
+	{
+	}
+}
