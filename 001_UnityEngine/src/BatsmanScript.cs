@@ -24,10 +24,15 @@ public class BatsmanScript : MonoBehaviour
 
 	/// <summary>
 	/// Takes the striker and the runner from the batting side by GameManager's BatsManIndex and
-	/// RunnerIndex.
+	/// RunnerIndex: the player's team when the prefs of the mode say the user bats, else the
+	/// opponent's, as the selection screens decide.
 	/// </summary>
 	public void setBatsManDetailsObject()
 	{
+		GameManager gm = GameManager.SharedInstance;
+		System.Collections.Generic.List<Player_Details> team = (PlayerPrefs.GetInt(gm.DataPrefix + "isPlayerBatting") == 1) ? gm.PlayerTeam : gm.OpponentTeam;
+		BatsmanObject = team[gm.BatsManIndex];
+		RunnerObject = team[gm.RunnerIndex];
 	}
 
 	public Player_Details BatsmanObject;

@@ -22,7 +22,13 @@ public class CameraManager : MonoBehaviour
 
 	private static CameraManager _instance = null;
 
+	/// <summary>
+	/// The view the camera shows now.
+	/// </summary>
+	public CAMERA_TYPES currentCameraType;
+
 	public void setCurrentCameraTypeTo(CAMERA_TYPES cameraType)
 	{
+		this.currentCameraType = cameraType;
 	}
 }

@@ -5,8 +5,11 @@ using UnityEngine;
 /// </summary>
 public class CustomClassManager
 {
+	/// <summary>
+	/// A runner of the "Custom" script, which it runs at once: its answer gives the server's date.
+	/// </summary>
 	public static CustomCode GetCustomCodeInstance()
 	{
-		return null;
+		return new CustomCode(GameManager.sp, "Custom", new CustomCodeResponse());
 	}
 }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Facebook;
 
 /// <summary>
 /// Signs the player in with Facebook; the data comes back through the FacebookDataReciever.
@@ -19,9 +20,22 @@ public class FaceBookLoginmanager
 
 	public void Init()
 	{
+		FB.Init();
 	}
 
+	/// <summary>
+	/// A refused sign-in shows the Facebook connectivity popup, whose OK plays as guest and
+	/// Refresh retries.
+	/// </summary>
 	public void Login()
 	{
+		if (FB.Login())
+		{
+			dataReciever.LoginSuccess();
+		}
+		else
+		{
+			GameManager.currentPopUp = POP_TYPE.ISSUEINFBCONNECTIVITY;
+		}
 	}
 }

@@ -1,4 +1,6 @@
 using UnityEngine;
+using AssemblyCSharp;
+using Facebook;
 
 /// <summary>
 /// Receives what the Facebook sign-in gives back for FaceBookLoginmanager.
@@ -12,8 +14,12 @@ public class FacebookDataReciever : IPullFacebookData
 	{
 	}
 
+	/// <summary>
+	/// The screens polling the login flag move on to the main menu.
+	/// </summary>
 	public void LoginSuccess()
 	{
+		UserResponse.isSuccesfulLogin = true;
 	}
 
 	public void ReauthSuccess()
@@ -22,12 +28,15 @@ public class FacebookDataReciever : IPullFacebookData
 
 	public bool IsSessionValid()
 	{
-		return false;
+		return FB.IsLoggedIn;
 	}
 
+	/// <summary>
+	/// Permissions come with a session; there is none without one.
+	/// </summary>
 	public bool IsPermission(string[] permission)
 	{
-		return false;
+		return FB.IsLoggedIn;
 	}
 
 	public void Request(string a, TypeOFRequest t)

@@ -274,7 +274,7 @@ public partial class GameManager : MonoBehaviour
         {
             try
             {
-                SharedInstance.FindObjectByMapReduce("function map(){ emit(this.registeredTeam,this.count);}", "function sum(registeredTeam, count){        return Array.sum(count);}", GameManager.TypeOfMapReduceRequest.TOTALSUPPORTER);
+                SharedInstance.FindObjectByMapReduce("function map(){ emit(this.registeredTeam,1);}", "function sum(registeredTeam, count){        return Array.sum(count);}", GameManager.TypeOfMapReduceRequest.TOTALSUPPORTER);
                 SharedInstance.FindObjectByMapReduce("function map(){ emit(this.registeredTeam,this.dailyRuns);}", "function sum(registeredTeam, dailyRuns){        return Array.sum(dailyRuns);}", TypeOfMapReduceRequest.TOTALDAILYRUNS);
 
             }
@@ -408,7 +408,7 @@ public partial class GameManager : MonoBehaviour
 
         for (int i = 0; i < PlayerPrefs.GetInt("IPLBallsTypeList.Count"); i++)
         {
-            m_dataIPL.IPLBallsTypeList.Add(PlayerPrefs.GetInt("BallsTypeList.ToString()" + i));
+            m_dataIPL.IPLBallsTypeList.Add(PlayerPrefs.GetInt("IPLBallsTypeList.ToString()" + i));
         }
         m_dataIPL.IPLBallsTypeListCount = PlayerPrefs.GetInt("IPLBallsTypeList.Count");
         m_dataIPL.IPLTotalGameExtrasSET = PlayerPrefs.GetInt("IPLTotalGameExtrasSET");
@@ -490,6 +490,7 @@ public partial class GameManager : MonoBehaviour
 
         Hashtable saveParameterIPL = new Hashtable();
         saveParameterIPL.Add("total", 5000);
+        saveParameterIPL.Add("id", ConstantUserLogin.Uniqueid);
         saveParameterIPL.Add("typeOfLogin", isLoginAsFacebookUser ? "facebookUser" : "CustomLogin");
 
 
@@ -628,7 +629,7 @@ public partial class GameManager : MonoBehaviour
 
         for (int i = 0; i < PlayerPrefs.GetInt("IPLBallsTypeList.Count"); i++)
         {
-            m_dataIPL.IPLBallsTypeList.Add(PlayerPrefs.GetInt("BallsTypeList.ToString()" + i));
+            m_dataIPL.IPLBallsTypeList.Add(PlayerPrefs.GetInt("IPLBallsTypeList.ToString()" + i));
         }
         m_dataIPL.IPLBallsTypeListCount = PlayerPrefs.GetInt("IPLBallsTypeList.Count");
         m_dataIPL.IPLTotalGameExtrasSET = PlayerPrefs.GetInt("IPLTotalGameExtrasSET");
@@ -704,7 +705,7 @@ public partial class GameManager : MonoBehaviour
 
     public void Trackevent(string eventName)
     {
-        this.Downloader("http://events.example/event_tracker/trackme.php?" + "event=" + eventName + "&deviceid=" + SystemInfo.deviceUniqueIdentifier + " &userid=" + ConstantUserLogin.emailId + "&application=" + "Cricket_Unlimited", new EventCallback());
+        this.Downloader(eventTrackerUrl + "?" + "event=" + eventName + "&deviceid=" + SystemInfo.deviceUniqueIdentifier + "&userid=" + ConstantUserLogin.emailId + "&application=" + "Cricket_Unlimited", new EventCallback());
     }
 
     #region challengeFriends

@@ -192,6 +192,7 @@ public partial class GameManager : MonoBehaviour {
 			isTryToConnectServer = false;
 			PlayerPrefs.SetString("CheckFirstTimeForUser", "yes");
 			
+			GetDataFromServer();
 			SavePlayerDataToServer();
 			
 			if(PlayerPrefs.GetInt("PokketCoinsEarned") == 0)
@@ -292,11 +293,16 @@ public partial class GameManager : MonoBehaviour {
 			
             SetGameLevel();
             GetRewardCoinsInfo();
+			GetDataFromServer();
 			
 			GameStates.SetCurrent_State_TO(GAME_STATE.MAIN_MENU);
 			PlayerPrefs.SetString("ServerLoginCredit", "yes");
 			isTryToConnectServer = false;
 			PlayerPrefs.SetString("CheckFirstTimeForUser", "yes");
+		}
+		else if(PlayerPrefs.GetString("ServerLoginCredit") != "yes")
+		{
+			setGameStateAfter(GAME_STATE.TRIBUTE_SCREEN, 5.0f);
 		}
 	}
 	

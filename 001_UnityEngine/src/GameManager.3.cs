@@ -484,7 +484,6 @@ public partial class GameManager : MonoBehaviour
 				else if (isPlayingWeekly_Tournament == true)
 				{
 					CallCustomCode.customCode.CallTime();
-					InitRewardApi();
 					SaveRewardDataToServer();
 
 					scrollPosition_leaderboard = new Vector2(0, 0);
@@ -501,6 +500,7 @@ public partial class GameManager : MonoBehaviour
 					GetRewardDatafromServer();
 					
 					RewardAPI.RewardList = new List<IReward>();
+					InitRewardApi();
 				}
 				else if ( isActiveLeaderBoard )
 				{

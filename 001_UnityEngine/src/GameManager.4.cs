@@ -291,6 +291,7 @@ public partial class GameManager : MonoBehaviour
                 for (int i = 0; i < 15; i++)
                 {
                     TextMesh textMesh_1 = (TextMesh)subChallange2Object.transform.GetChild(i).transform.Find("textHeading").GetComponent(typeof(TextMesh));
+                    textMesh_1.text = SubChallengeTwoIcons[i];
                     TextMesh textMesh1_1 = (TextMesh)subChallange2Object.transform.GetChild(i).transform.Find("title").GetComponent(typeof(TextMesh));
                     textMesh1_1.text = SubChallengeOneIconsDetail[i];
 

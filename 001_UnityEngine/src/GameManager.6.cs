@@ -485,6 +485,14 @@ public partial class GameManager : MonoBehaviour
 		{
             Application.OpenURL("http://gamestudio.example/privacy/");
 		}
+        // Sign-out, outside a match; a saved IPL match is warned of first (LOGOUT_POPUP).
+        if (InGamecontroller.SharedInstance == null && gui.Button(360, 532, 240, 68, IMAGE_TYPE.BTN_LOGOUT_NORMAL, IMAGE_TYPE.BTN_LOGOUT_ACTIVE))
+        {
+            if (PlayerPrefs.GetInt("IPLisShowGameSaveDataPopup") == 1)
+                GameStates.SetCurrent_State_TO(GAME_STATE.LOGOUT_POPUP);
+            else
+                settingsLogOut();
+        }
 		
         // Cancel drops unsaved changes by reloading them from PlayerPrefs.
         if (gui.Button(111, 532, 165, 69, IMAGE_TYPE.BTN_SETTINGS_CANCEL_NORMAL, IMAGE_TYPE.BTN_SETTINGS_CANCEL_ACTIVE))
@@ -494,7 +502,7 @@ public partial class GameManager : MonoBehaviour
             {
                 // The camera choice is saved one higher than its index, so 1 is subtracted when it
                 // is read back.
-                cameraCount = PlayerPrefs.GetInt("cameraCount") - 1;
+                cameraCount = PlayerPrefs.GetInt("cameraCount", 1) - 1;
                 controlCount = PlayerPrefs.GetInt("controlCount");
                 if (cameraCount == 0)
                     isBackview = false;

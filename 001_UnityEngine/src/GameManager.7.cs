@@ -25,59 +25,59 @@ public partial class GameManager : MonoBehaviour {
         {
             Total_level = 1;
         }
-        else if (Total_Runs >100 && Total_Runs<200)
+        else if (Total_Runs >=100 && Total_Runs<200)
         {
             Total_level = 2;
         }
-        else if (Total_Runs > 200 && Total_Runs < 300)
+        else if (Total_Runs >= 200 && Total_Runs < 300)
         {
             Total_level = 3;
         }
-        else if (Total_Runs > 300 && Total_Runs < 400)
+        else if (Total_Runs >= 300 && Total_Runs < 400)
         {
             Total_level = 4;
         }
-        else if (Total_Runs > 400 && Total_Runs < 500)
+        else if (Total_Runs >= 400 && Total_Runs < 500)
         {
             Total_level = 5;
         }
-        else if (Total_Runs > 500 && Total_Runs < 700)
+        else if (Total_Runs >= 500 && Total_Runs < 700)
         {
             Total_level = 6;
         }
-        else if (Total_Runs > 700 && Total_Runs < 900)
+        else if (Total_Runs >= 700 && Total_Runs < 900)
         {
             Total_level = 7;
         }
-        else if (Total_Runs > 900 && Total_Runs < 1100)
+        else if (Total_Runs >= 900 && Total_Runs < 1100)
         {
             Total_level = 8;
         }
-        else if (Total_Runs > 1100 && Total_Runs < 1300)
+        else if (Total_Runs >= 1100 && Total_Runs < 1300)
         {
             Total_level = 9;
         }
-        else if (Total_Runs > 1300 && Total_Runs < 1500)
+        else if (Total_Runs >= 1300 && Total_Runs < 1500)
         {
             Total_level = 10;
         }
-        else if (Total_Runs > 1500 && Total_Runs < 1800)
+        else if (Total_Runs >= 1500 && Total_Runs < 1800)
         {
             Total_level = 11;
         }
-        else if (Total_Runs > 1800 && Total_Runs < 2100)
+        else if (Total_Runs >= 1800 && Total_Runs < 2100)
         {
             Total_level = 12;
         }
-        else if (Total_Runs > 2100 && Total_Runs < 2400)
+        else if (Total_Runs >= 2100 && Total_Runs < 2400)
         {
             Total_level = 13;
         }
-        else if (Total_Runs > 2400 && Total_Runs < 2700)
+        else if (Total_Runs >= 2400 && Total_Runs < 2700)
         {
             Total_level = 14;
         }
-        else if (Total_Runs > 2700)
+        else if (Total_Runs >= 2700)
         {
             Total_level = 15;
         }
@@ -95,59 +95,59 @@ public partial class GameManager : MonoBehaviour {
             PlayerPrefs.SetInt("Total_level", 1);
         }
         else
-        if (Total_Runs > 100 && Total_Runs < 200)
+        if (Total_Runs >= 100 && Total_Runs < 200)
         {
             PlayerPrefs.SetInt("Total_level", 2);
         }
-        else if (Total_Runs > 200 && Total_Runs < 300)
+        else if (Total_Runs >= 200 && Total_Runs < 300)
         {
             PlayerPrefs.SetInt("Total_level", 3);
         }
-        else if (Total_Runs > 300 && Total_Runs < 400)
+        else if (Total_Runs >= 300 && Total_Runs < 400)
         {
             PlayerPrefs.SetInt("Total_level", 4);
         }
-        else if (Total_Runs > 400 && Total_Runs < 500)
+        else if (Total_Runs >= 400 && Total_Runs < 500)
         {
             PlayerPrefs.SetInt("Total_level", 5);
         }
-        else if (Total_Runs > 500 && Total_Runs < 700)
+        else if (Total_Runs >= 500 && Total_Runs < 700)
         {
             PlayerPrefs.SetInt("Total_level", 6);
         }
-        else if (Total_Runs > 700 && Total_Runs < 900)
+        else if (Total_Runs >= 700 && Total_Runs < 900)
         {
             PlayerPrefs.SetInt("Total_level", 7);
         }
-        else if (Total_Runs > 900 && Total_Runs < 1100)
+        else if (Total_Runs >= 900 && Total_Runs < 1100)
         {
             PlayerPrefs.SetInt("Total_level", 8);
         }
-        else if (Total_Runs > 1100 && Total_Runs < 1300)
+        else if (Total_Runs >= 1100 && Total_Runs < 1300)
         {
             PlayerPrefs.SetInt("Total_level", 9);
         }
-        else if (Total_Runs > 1300 && Total_Runs < 1500)
+        else if (Total_Runs >= 1300 && Total_Runs < 1500)
         {
             PlayerPrefs.SetInt("Total_level", 10);
         }
-        else if (Total_Runs > 1500 && Total_Runs < 1800)
+        else if (Total_Runs >= 1500 && Total_Runs < 1800)
         {
             PlayerPrefs.SetInt("Total_level", 11);
         }
-        else if (Total_Runs > 1800 && Total_Runs < 2100)
+        else if (Total_Runs >= 1800 && Total_Runs < 2100)
         {
             PlayerPrefs.SetInt("Total_level", 12);
         }
-        else if (Total_Runs > 2100 && Total_Runs < 2400)
+        else if (Total_Runs >= 2100 && Total_Runs < 2400)
         {
             PlayerPrefs.SetInt("Total_level", 13);
         }
-        else if (Total_Runs > 2400 && Total_Runs < 2700)
+        else if (Total_Runs >= 2400 && Total_Runs < 2700)
         {
             PlayerPrefs.SetInt("Total_level", 14);
         }
-        else if (Total_Runs > 2700)
+        else if (Total_Runs >= 2700)
         {
             PlayerPrefs.SetInt("Total_level", 15);
         }
@@ -255,13 +255,13 @@ public partial class GameManager : MonoBehaviour {
     /// </summary>
     private void SaveData()
     {
-        PlayerPrefs.SetInt("soundONSET", soundCount);
-        PlayerPrefs.SetInt("cameraCountSET", cameraCount);
-        PlayerPrefs.SetInt("controlCountSET", controlCount);
-        PlayerPrefs.SetInt("commentaryONSET", commentraryCount);
+        PlayerPrefs.SetInt("soundON", soundCount == 1 ? 0 : 1);
+        PlayerPrefs.SetInt("cameraCount", cameraCount + 1);
+        PlayerPrefs.SetInt("controlCount", controlCount);
+        PlayerPrefs.SetInt("commentaryON", commentraryCount == 1 ? 0 : 1);
         PlayerPrefs.SetInt("Initial_coin", Total_Coins);
 
-        PlayerPrefs.SetInt("PowerUp", Total_PowerUp);
+        PlayerPrefs.SetInt("Total_PowerUp", Total_PowerUp);
         PlayerPrefs.SetInt("Total_Runs", Total_Runs);
 
         PlayerPrefs.SetString("Bat0", Bat0);
@@ -275,7 +275,7 @@ public partial class GameManager : MonoBehaviour {
         PlayerPrefs.SetInt(DataPrefix + "opponentTeamIndexSET", PlayerPrefs.GetInt(DataPrefix + "opponentTeamIndex"));
         PlayerPrefs.SetInt(DataPrefix + "GroundIndexSET", GroundIndex);
         PlayerPrefs.SetInt(DataPrefix + "DifficultyIndexSET", DifficultyIndex);
-        PlayerPrefs.SetInt("isFunMode", System.Convert.ToInt32(isFunMode));
+        PlayerPrefs.SetInt("isFunModeSET", System.Convert.ToInt32(isFunMode));
         PlayerPrefs.SetInt(DataPrefix + "BatsmanIndexSET", BatsManIndex);
 
         PlayerPrefs.SetInt(DataPrefix + "RunnerIndexSET", RunnerIndex);
@@ -358,6 +358,7 @@ public partial class GameManager : MonoBehaviour {
         PlayerPrefs.SetInt(DataPrefix + "PlayerCount", PlayerTeam.Count);
         PlayerPrefs.SetInt(DataPrefix + "OpponentCount", OpponentTeam.Count);
         PlayerPrefs.SetInt(DataPrefix + "OverChange", OverChange ? 1 : 0);
+        PlayerPrefs.SetInt(DataPrefix + "FistSaveData", 1);
 
         // Recomputes Total_level from the Total_Runs just saved. The level itself is not written
         // to prefs here.

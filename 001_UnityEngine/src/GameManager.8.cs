@@ -231,7 +231,7 @@ public partial class GameManager : MonoBehaviour
 				PlayerPrefs.SetInt ("no_FunBallsPlayedSET", 0);
 			}
 
-			PlayerPrefs.SetInt ("isShowGameSaveDataPopup", 0);
+			PlayerPrefs.SetInt (DataPrefix + "isShowGameSaveDataPopup", 0);
 			PlayerPrefs.SetInt ("isPlayingTournamentSET", 0);
 			PlayerPrefs.SetInt ("isFunModeSET", 0);
 			LoadSelectedPlayMode ();
@@ -242,7 +242,7 @@ public partial class GameManager : MonoBehaviour
 
 
 			GetData ();
-			PlayerPrefs.SetInt ("isShowGameSaveDataPopup", 0);
+			PlayerPrefs.SetInt (DataPrefix + "isShowGameSaveDataPopup", 0);
 
 		}
 	}

@@ -27,9 +27,9 @@ public partial class GameManager : MonoBehaviour
     public static string dbName;
     public static string collectionName;
     public UserService userService;
-    public App42CallBack callBack;
+    public App42CallBack callBack = new AssemblyCSharp.UserResponse();
     public ILeaderBoard myleaderboard;
-    public FaceBookLoginmanager myfbloginmanager;
+    public FaceBookLoginmanager myfbloginmanager = new FaceBookLoginmanager(new FacebookDataReciever());
     public FacebookDataReciever _myfbdatapuller;
     public string js;
     public string jSonOutput;
@@ -258,6 +258,518 @@ public partial class GameManager : MonoBehaviour
     public int numRows_PlayerAfterOut;
     #endregion
 
+    #region Start-up
+    /// <summary>
+    /// Every scene's GameManager: the shared instance, the server, the tables the screens index
+    /// and the player's standing and settings as the PlayerPrefs keys hold them.
+    /// </summary>
+    void Awake()
+    {
+        // The GameManager that starts a match goes on through the match scene, as GetData and the
+        // other starts fill its teams and mode before LoadLevel; a menu scene starts afresh from
+        // the prefs that LoadLevel saved.
+        if (_instance != null && _instance != this)
+        {
+            if (InGamecontroller.SharedInstance != null)
+            {
+                Destroy(gameObject);
+                return;
+            }
+            Destroy(_instance.gameObject);
+        }
+        _instance = this;
+        DontDestroyOnLoad(gameObject);
+        gui = GUIManager.SharedInstance;
+        sp = new ServiceAPI("YOUR_APP42_API_KEY", "YOUR_APP42_SECRET_KEY");
+        dbName = "CRICKET";
+        collectionName = "GlobalLeaderBoard";
+
+        // The eight teams in the order of InGamecontroller's codes; group A is teams 4-7, B 0-3,
+        // as GroupsPointTable draws them and numbers their GroupTable rows.
+        TEAMS = new ArrayList { "KKR", "RAJ", "CHE", "DEL", "PJB", "MUM", "BGL", "HYD" };
+        Group_A = TEAMS.GetRange(4, 4);
+        Group_B = TEAMS.GetRange(0, 4);
+        GROUND = new ArrayList { "Ground 1", "Ground 2", "Ground 3" };
+        Team = new Dictionary<string, string>();
+        BatsMan_Type = new Dictionary<string, string>();
+        Bowler_Bowling_Type = new Dictionary<string, string>();
+        Bowler_Type = new Dictionary<string, string>();
+        Matches = new Dictionary<string, string>();
+        foreach (string code in TEAMS)
+        {
+            string[] names = new string[11];
+            for (int i = 0; i < 11; i++)
+                names[i] = code + " Player " + (i + 1);
+            Team[code] = string.Join("#", names);
+            BatsMan_Type[code] = "RH#LH#RH#RH#LH#RH#RH#LH#RH#RH#LH";
+            Bowler_Bowling_Type[code] = "Medium Fast#Spin#Medium Fast#Spin#Medium Fast#Spin#Medium Fast#Spin#Fast#Fast#Fast";
+            Bowler_Type[code] = "Right-Hand#Left-Hand#Right-Hand#Right-Hand#Left-Hand#Right-Hand#Right-Hand#Left-Hand#Right-Hand#Right-Hand#Left-Hand";
+            // The three group games: the other teams of the group, then a ground for each.
+            ArrayList group = Group_A.Contains(code) ? Group_A : Group_B;
+            List<string> opponents = new List<string>();
+            foreach (string other in group)
+                if (other != code)
+                    opponents.Add(other);
+            Matches[code] = string.Join("#", opponents.ToArray()) + "#" + string.Join("#", (string[])GROUND.ToArray(typeof(string)));
+        }
+        // Five overs choices (the overs strip), then the weekly match's.
+        overs = new int[] { 2, 5, 10, 15, 20, 10 };
+        OversLimit = new int[] { 1, 1, 2, 3, 4, 2 };
+        bet_QuickMatch = new int[] { 100, 200, 300, 500, 750, 1000, 1500, 2000, 2500, 5000 };
+        bet_Tournament = new int[] { 100, 200, 300, 500, 750, 1000, 1500, 2000, 2500, 5000 };
+        BetLimit_Tournament = new int[bet_Tournament.Length];
+        for (int i = 0; i < bet_Tournament.Length; i++)
+            BetLimit_Tournament[i] = bet_Tournament[i] * 2;
+        // Each league's 15 challenges; their names are also the unlock keys.
+        SubChallengeOneIcons = ChallengeNames("League 1");
+        SubChallengeTwoIcons = ChallengeNames("League 2");
+        SubChallengeThreeIcons = ChallengeNames("League 3");
+        SubChallengeFourIcons = ChallengeNames("League 4");
+        SubChallengeFiveIcons = ChallengeNames("League 5");
+        SubChallengeOneIconsDetail = ChallengeNames("Challenge");
+
+        Total_Coins = PlayerPrefs.GetInt("Initial_coin");
+        Total_Runs = PlayerPrefs.GetInt("Total_Runs");
+        Total_level = PlayerPrefs.GetInt("Total_level", 1);
+        Total_PowerUp = PlayerPrefs.GetInt("Total_PowerUp");
+        Weekly_Total_PowerUp = PlayerPrefs.GetInt("WTotal_PowerUp");
+        IPL_Total_PowerUp = PlayerPrefs.GetInt("IPLTotal_PowerUp");
+        QC_Total_PowerUp = PlayerPrefs.GetInt("QCTotal_PowerUp");
+        Weekly_Tournament_TotalRuns = PlayerPrefs.GetInt("Weekly_Tournament_TotalRuns");
+        IPL_TotalRuns = PlayerPrefs.GetInt("IPL_TotalRuns");
+        TotalCoinsEarned = PlayerPrefs.GetInt("TotalCoinsEarned");
+        Bat0 = PlayerPrefs.GetString("Bat0");
+        Bat1 = PlayerPrefs.GetString("Bat1");
+        Bat2 = PlayerPrefs.GetString("Bat2");
+        GetBatIcon();
+        // As the settings screen reads them back: camera saved as index + 1, sound and
+        // commentary 0 for on.
+        cameraCount = PlayerPrefs.GetInt("cameraCount", 1) - 1;
+        isBackview = cameraCount != 0;
+        controlCount = PlayerPrefs.GetInt("controlCount", 1);
+        isButtonMode = controlCount == 1;
+        isJoyStickMode = controlCount == 2;
+        soundCount = (PlayerPrefs.GetInt("soundON") == 0) ? 1 : 0;
+        commentraryCount = (PlayerPrefs.GetInt("commentaryON") == 0) ? 1 : 0;
+        LiveScoreCount = PlayerPrefs.GetInt("LiveScoreON");
+        DifficultyIndex = PlayerPrefs.GetInt("DifficultyIndex");
+        // LoadLevel stores the mode's prefix before the match scene loads.
+        DataPrefix = PlayerPrefs.GetString("DataPrefix");
+        // The tournament's group table, as saveGroupTable keeps it.
+        for (int i = 0; i < 4; i++)
+            for (int j = 0; j < 4; j++)
+                GroupTable[i, j] = PlayerPrefs.GetInt("GroupTable" + i + j);
+    }
+
+    static string[] ChallengeNames(string prefix)
+    {
+        string[] names = new string[15];
+        for (int i = 0; i < 15; i++)
+            names[i] = prefix + " " + (i + 1);
+        return names;
+    }
+
+    /// <summary>
+    /// At the first start the loading screen counts from now, and a stored e-mail login signs in
+    /// again, so the splash can move on to the main menu.
+    /// </summary>
+    void Start()
+    {
+        StartTime = Time.time;
+        if (GameStates.currentState == GAME_STATE.LOADING && PlayerPrefs.GetString("ServerLoginCredit") == "yes")
+            AutoCustomLogin();
+    }
+
+    /// <summary>
+    /// The popup overlay, then the screen of the current state. Drawn first, the popup takes the
+    /// clicks that land on it.
+    /// </summary>
+    void OnGUI()
+    {
+        gui = GUIManager.SharedInstance;
+        GUI.enabled = true;
+        PopUpManager();
+        switch (GameStates.currentState)
+        {
+            case GAME_STATE.LOADING: Loading(); break;
+            case GAME_STATE.SOUND_ONOFF: SoundOnOff(); break;
+            case GAME_STATE.SPLASH_SCREEN: Logo_Screen(); break;
+            case GAME_STATE.TRIBUTE_SCREEN: Tribute_Screen(); break;
+            case GAME_STATE.MAINMENU_FBLOGIN: MainMenuFBLogin(); break;
+            case GAME_STATE.CUSTOMLOGIN: CustomLoginPage(); break;
+            case GAME_STATE.SERVERSIGNUP: ServerSignup(); break;
+            case GAME_STATE.GRAND_OFFER_ADS_POPUP: Grand_Offer_Ads_Popup(); break;
+            case GAME_STATE.MAIN_MENU: MainMenu(); break;
+            case GAME_STATE.ABOUT_US: AboutUs(); break;
+            case GAME_STATE.HELP: help(); break;
+            case GAME_STATE.SETTINGS: settings(); break;
+            case GAME_STATE.STORE: Store_Screen(); break;
+            case GAME_STATE.ACHIEVEMENTS: Achievements_Screen(); break;
+            case GAME_STATE.LEADERBOARD: LeaderBoard(); break;
+            case GAME_STATE.INSUFFICIENT_POPUP: Insufficient_Popup(); break;
+            case GAME_STATE.HIT_N_SCORE_SUB_MENU: Hit_N_Score_Sub_Menu(); break;
+            case GAME_STATE.SELECT_TEAM: Select_Team(); break;
+            case GAME_STATE.SELECT_TEAM_TOUR: Select_Team_Tour(); break;
+            case GAME_STATE.GROUP_POINTS_TABLE: GroupsPointTable(); break;
+            case GAME_STATE.TOUR_TEAMS_MATCH: Tour_Teams_Match(); break;
+            case GAME_STATE.OTHER_SELECTIONTOUR: OtherSelectionTour(); break;
+            case GAME_STATE.TERMS_QUICK_CHALLENGES: Terms_Quick_Challenges(); break;
+            case GAME_STATE.SUB_CHALLANGES_ONE: Sub_Challenges(0); break;
+            case GAME_STATE.SUB_CHALLANGES_TWO: Sub_Challenges(1); break;
+            case GAME_STATE.SUB_CHALLANGES_THREE: SubChallenges_One_Window(2); break;
+            case GAME_STATE.COMPLETE_PREVIOUS_QUICK_CHALLANGES: Complete_Previous_Quick_Challenge(); break;
+            case GAME_STATE.QUICK_CHALLANGES_LOAD: Quick_Challenge_Mode(); break;
+            case GAME_STATE.TERMS: TermsCon(); break;
+            case GAME_STATE.REWARDHALL: RewardManager(); break;
+            case GAME_STATE.WEEKLY_TOURNAMENT: Weekly_Tournament(); break;
+            case GAME_STATE.IPL_TOURNAMENT: Ipl_Tournament(); break;
+            case GAME_STATE.GAMEDATASAVE_POPUP: GameDataSave_Popup(); break;
+            case GAME_STATE.SURE_QUIT_POPUP: Sure_Quit_Popup(); break;
+            case GAME_STATE.W_GAMEDATASAVE_POPUP: W_GameDataSave_Popup(); break;
+            case GAME_STATE.WEEKLY_SURE_QUIT_POPUP: Weekly_Sure_Quit_Popup(); break;
+            case GAME_STATE.IPL_GAMEDATASAVE_POPUP: IPL_GameDataSave_Popup(); break;
+            case GAME_STATE.IPL_SURE_QUIT_POPUP: IPL_Sure_Quit_Popup(); break;
+            case GAME_STATE.LOGOUT_POPUP: LogOutPopUp(); break;
+            case GAME_STATE.GAME_CENTER: GameCenter(); break;
+            case GAME_STATE.MULTIPLAYER: MultiPlayer(); break;
+            case GAME_STATE.START_BATSMAN_SELECT: StartBatsmanSelectScreen(); break;
+            case GAME_STATE.BATSMAN_SELECT: BatsmanSelectScreen(); break;
+            case GAME_STATE.PAUSE_MENU: PauseMenu(); break;
+            case GAME_STATE.PAUSE_TO_MAIN_MENU: Pause_To_Main_Menu(); break;
+            case GAME_STATE.SCORE_BOARD: Score_Board(); break;
+        }
+    }
+    #endregion
+
+    #region Menus
+    // Coin prices in the store: the STORE items in enum order, then the bats Bat0-Bat2.
+    public int[] storeItemPrices = { 500, 500, 500, 1000, 500, 500, 500 };
+    public int[] batPrices = { 1000, 2500, 5000 };
+    // The coins of the packs IN_APP_PRODUCT_ID_1-4, sold through the app store's billing.
+    public int[] coinPackCoins = { 1000, 2500, 5000, 10000 };
+    // The store's answer to the last coin pack asked for.
+    public string storeMessage = string.Empty;
+
+    /// <summary>
+    /// Takes price from the coins and stores them under "Initial_coin"; with too few coins the
+    /// insufficient-coins popup opens instead.
+    /// </summary>
+    bool PayCoins(int price)
+    {
+        if (Total_Coins < price)
+        {
+            GameStates.SetCurrent_State_TO(GAME_STATE.INSUFFICIENT_POPUP);
+            return false;
+        }
+        Total_Coins -= price;
+        PlayerPrefs.SetInt("Initial_coin", Total_Coins);
+        return true;
+    }
+    #endregion
+
+    #region screens to fill
+    // The screens that the code sends the user to and the files lack; each issue that names one
+    // fills its body.
+    /// <summary>
+    /// The store: the STORE power-ups and the bats for coins (an owned one is drawn disabled), the
+    /// coin packs through the app store's billing. Back returns where the user came from.
+    /// </summary>
+    private void Store_Screen()
+    {
+        gui.isBackKeyPressed = false;
+        gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_STORE_BG);
+        gui.DrawTexture(100, 15, 84, 85, IMAGE_TYPE.BTN_STORE_NORMAL);
+        gui.DrawTexture(498, 0, 681, 42, IMAGE_TYPE.TEX_STRIP_POWERUP);
+        gui.Label(554, 9, 200, 50, "" + Total_Runs, 20, Color.white);
+        gui.Label(698, 9, 200, 50, "" + Total_PowerUp, 20, Color.white);
+        gui.Label(695, -2, 250, 50, "" + Total_Coins, 20, Color.white, TextAnchor.MiddleCenter);
+        gui.Label(931, 9, 250, 50, "" + Total_level, 20, Color.white);
+
+        for (int i = 0; i < storeItemPrices.Length; i++)
+        {
+            STORE item = (STORE)i;
+            GUI.enabled = !Store.SharedInstance.isUnLock(item);
+            if (gui.Button(40, 110 + i * 60, 280, 52, IMAGE_TYPE.BTN_BUY_NORMAL, IMAGE_TYPE.BTN_BUY_ACTIVE, false, null, item + " - " + storeItemPrices[i]) && PayCoins(storeItemPrices[i]))
+            {
+                Store.SharedInstance.UnLock(item);
+            }
+        }
+        string[] bats = { Bat0, Bat1, Bat2 };
+        for (int i = 0; i < batPrices.Length; i++)
+        {
+            GUI.enabled = bats[i] != "true";
+            if (gui.Button(340, 110 + i * 60, 280, 52, IMAGE_TYPE.BTN_BUY_NORMAL, IMAGE_TYPE.BTN_BUY_ACTIVE, false, null, "BAT " + (i + 1) + " - " + batPrices[i]) && PayCoins(batPrices[i]))
+            {
+                if (i == 0) Bat0 = "true";
+                if (i == 1) Bat1 = "true";
+                if (i == 2) Bat2 = "true";
+                PlayerPrefs.SetString("Bat" + i, "true");
+                GetBatIcon();
+            }
+        }
+        GUI.enabled = true;
+        string[] products = { Constants.IN_APP_PRODUCT_ID_1, Constants.IN_APP_PRODUCT_ID_2, Constants.IN_APP_PRODUCT_ID_3, Constants.IN_APP_PRODUCT_ID_4 };
+        for (int i = 0; i < products.Length; i++)
+        {
+            if (gui.Button(640, 110 + i * 60, 280, 52, IMAGE_TYPE.BTN_BUY_NORMAL, IMAGE_TYPE.BTN_BUY_ACTIVE, false, null, coinPackCoins[i] + " COINS"))
+            {
+                if (Billing.InAppBilling.Purchase(products[i]))
+                {
+                    Total_Coins += coinPackCoins[i];
+                    PlayerPrefs.SetInt("Initial_coin", Total_Coins);
+                    storeMessage = string.Empty;
+                }
+                else
+                {
+                    storeMessage = "Purchase not completed";
+                }
+            }
+        }
+        gui.Label(640, 360, 280, 40, storeMessage, 20, Color.white);
+
+        if (gui.Button(58, 564, 163, 68, IMAGE_TYPE.BTN_BACK_NORMAL, IMAGE_TYPE.BTN_BACK_ACTIVE))
+        {
+            storeMessage = string.Empty;
+            GameStates.SetCurrent_State_TO(GameStates.previousState);
+        }
+    }
+
+    /// <summary>
+    /// The player's standing: level from the total runs, the runs and the star label. Back
+    /// returns where the user came from (the main menu or the pause menu).
+    /// </summary>
+    private void Achievements_Screen()
+    {
+        gui.isBackKeyPressed = false;
+        SetGameLevel();
+        gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_ACHIEVEMENTS_BG);
+        gui.DrawTexture(100, 15, 84, 85, IMAGE_TYPE.BTN_ACHIEVMENT_NORMAL);
+        gui.Label(260, 180, 440, 50, "Level: " + Total_level, 26, Color.white);
+        gui.Label(260, 240, 440, 50, "Total Runs: " + Total_Runs, 26, Color.white);
+        gui.BeginGroup(250, 280, 440, 100);
+        GetAchievementsStar();
+        gui.EndGroup();
+        if (gui.Button(58, 564, 163, 68, IMAGE_TYPE.BTN_BACK_NORMAL, IMAGE_TYPE.BTN_BACK_ACTIVE))
+        {
+            GameStates.SetCurrent_State_TO(GameStates.previousState);
+        }
+    }
+
+    /// <summary>
+    /// Too few coins for what the user chose: Yes opens the store, No returns to the main menu.
+    /// </summary>
+    private void Insufficient_Popup()
+    {
+        gui.isBackKeyPressed = false;
+        gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_PAUSE_MENU_BG);
+        gui.Label(330f, 230f, 600f, 150f, "  Insufficient coins !\n\nBuy more Coins in the Store ?", 26, Color.white);
+        if (gui.Button(310f, 400f, 151f, 69f, IMAGE_TYPE.BTN_YES_NORMAL, IMAGE_TYPE.BTN_YES_ACTIVE))
+        {
+            GameStates.SetCurrent_State_TO(GAME_STATE.STORE);
+        }
+        if (gui.Button(500f, 400f, 151f, 69f, IMAGE_TYPE.BTN_NO_NORMAL, IMAGE_TYPE.BTN_NO_ACTIVE))
+        {
+            GameStates.SetCurrent_State_TO(GAME_STATE.MAIN_MENU);
+        }
+    }
+
+    /// <summary>
+    /// The offer wall of the ad service, shown after a login while no offer coins were earned
+    /// (PokketCoinsEarned 0). OK closes it to the main menu.
+    /// </summary>
+    private void Grand_Offer_Ads_Popup()
+    {
+        gui.isBackKeyPressed = false;
+        gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_PAUSE_MENU_BG);
+        gui.Label(330f, 230f, 600f, 150f, Ads.OfferWall.HasOffer() ? "Complete an offer to earn coins" : "No offers available right now", 26, Color.white);
+        if (gui.Button(405f, 400f, 151f, 69f, IMAGE_TYPE.BTN_OK_NORMAL, IMAGE_TYPE.BTN_OK_ACTIVE))
+        {
+            GameStates.SetCurrent_State_TO(GAME_STATE.MAIN_MENU);
+        }
+    }
+
+    /// <summary>
+    /// Quick match: the player's team and the opponent, each stepped through TEAMS by its arrows
+    /// and never the other side's. Continue starts the match as setFunModeParameters starts its
+    /// own: the settings under DataPrefix, then the InGame scene.
+    /// </summary>
+    private void Select_Team()
+    {
+        if (opponentTeamIndex == playerTeamIndex)
+            opponentTeamIndex = (playerTeamIndex + 1) % TEAMS.Count;
+
+        gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.Label(145, 150, 300, 40, "YOUR TEAM", 22, myGrayColor);
+        gui.BeginGroup(145, 200, 163, 20, "");
+        gui.DrawTexture(0, -20 * playerTeamIndex, 163, 160, IMAGE_TYPE.TEX_COUNTRY_NAME_CENTER_UPPERLEFT);
+        gui.EndGroup();
+        gui.Label(145, 230, 300, 40, (string)TEAMS[playerTeamIndex], 26, Color.white);
+        gui.Label(425, 210, 100, 60, "V.S", 40, myOrangeColor);
+        gui.Label(671, 150, 300, 40, "OPPONENT TEAM", 22, myGrayColor);
+        gui.BeginGroup(671, 200, 163, 20, "");
+        gui.DrawTexture(0, -20 * opponentTeamIndex, 163, 160, IMAGE_TYPE.TEX_COUNTRY_NAME_CENTER_UPPERRIGHT);
+        gui.EndGroup();
+        gui.Label(671, 230, 300, 40, (string)TEAMS[opponentTeamIndex], 26, Color.white);
+
+        if (gui.Button(110, 290, 90, 90, IMAGE_TYPE.BTN_BLACK_LEFTARROW_NORMAL, IMAGE_TYPE.BTN_BLACK_LEFTARROW_ACTIVE))
+        {
+            do { playerTeamIndex = (playerTeamIndex + TEAMS.Count - 1) % TEAMS.Count; } while (playerTeamIndex == opponentTeamIndex);
+        }
+        if (gui.Button(260, 290, 90, 90, IMAGE_TYPE.BTN_BLACK_RIGHTARROW_NORMAL, IMAGE_TYPE.BTN_BLACK_RIGHTARROW_ACTIVE))
+        {
+            do { playerTeamIndex = (playerTeamIndex + 1) % TEAMS.Count; } while (playerTeamIndex == opponentTeamIndex);
+        }
+        if (gui.Button(636, 290, 90, 90, IMAGE_TYPE.BTN_BLACK_LEFTARROW_NORMAL, IMAGE_TYPE.BTN_BLACK_LEFTARROW_ACTIVE))
+        {
+            do { opponentTeamIndex = (opponentTeamIndex + TEAMS.Count - 1) % TEAMS.Count; } while (opponentTeamIndex == playerTeamIndex);
+        }
+        if (gui.Button(786, 290, 90, 90, IMAGE_TYPE.BTN_BLACK_RIGHTARROW_NORMAL, IMAGE_TYPE.BTN_BLACK_RIGHTARROW_ACTIVE))
+        {
+            do { opponentTeamIndex = (opponentTeamIndex + 1) % TEAMS.Count; } while (opponentTeamIndex == playerTeamIndex);
+        }
+
+        if (gui.Button(113, 530, 163, 68, IMAGE_TYPE.BTN_BACK_NORMAL, IMAGE_TYPE.BTN_BACK_ACTIVE))
+        {
+            GameStates.SetCurrent_State_TO(GAME_STATE.MAIN_MENU);
+        }
+        if (gui.Button(670, 530, 211, 68, IMAGE_TYPE.BTN_CONTINUE_NORMAL, IMAGE_TYPE.BTN_CONTINUE_ACTIVE))
+        {
+            isPlayingTournament = false;
+            isBattingOnly = true;
+            PlayerPrefs.SetInt(DataPrefix + "playerTeamIndex", playerTeamIndex);
+            PlayerPrefs.SetInt(DataPrefix + "opponentTeamIndex", opponentTeamIndex);
+            PlayerTeam = GetTeamInfo(playerTeamIndex);
+            OpponentTeam = GetTeamInfo(opponentTeamIndex);
+            PlayerPrefs.SetInt(DataPrefix + "isBattingOnly", 1);
+            PlayerPrefs.SetInt(DataPrefix + "isBowlingOnly", 0);
+            PlayerPrefs.SetInt(DataPrefix + "isBattingBowling", 0);
+            PlayerPrefs.SetInt(DataPrefix + "isPlayerBatting", 1);
+            PlayerPrefs.SetInt(DataPrefix + "GroundIndex", GroundIndex);
+            PlayerPrefs.SetInt(DataPrefix + "TotalOversToPlay", overs[OverIndex]);
+            OverLimit = OversLimit[OverIndex];
+            PlayerPrefs.SetInt("DifficultyIndex", DifficultyIndex);
+            GameStates.SetCurrent_State_TO(GAME_STATE.INGAME);
+            LoadLevel("InGame");
+        }
+    }
+
+    /// <summary>
+    /// The player's team (TournamentplayerTeamIndex) for the quick challenges or a tournament.
+    /// Quick challenges then take league 1 or 2, whose first challenge is open, to its level list.
+    /// Otherwise Continue starts the tournament: the group table, or the semi-final straight away
+    /// when the jump power-up is owned.
+    /// </summary>
+    private void Select_Team_Tour()
+    {
+        gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.Label(398, 150, 300, 40, "YOUR TEAM", 22, myGrayColor);
+        gui.BeginGroup(398, 200, 163, 20, "");
+        gui.DrawTexture(0, -20 * TournamentplayerTeamIndex, 163, 160, IMAGE_TYPE.TEX_COUNTRY_NAME_CENTER_UPPERLEFT);
+        gui.EndGroup();
+        gui.Label(398, 230, 300, 40, (string)TEAMS[TournamentplayerTeamIndex], 26, Color.white);
+
+        if (gui.Button(290, 260, 90, 90, IMAGE_TYPE.BTN_BLACK_LEFTARROW_NORMAL, IMAGE_TYPE.BTN_BLACK_LEFTARROW_ACTIVE))
+        {
+            TournamentplayerTeamIndex = (TournamentplayerTeamIndex + TEAMS.Count - 1) % TEAMS.Count;
+        }
+        if (gui.Button(580, 260, 90, 90, IMAGE_TYPE.BTN_BLACK_RIGHTARROW_NORMAL, IMAGE_TYPE.BTN_BLACK_RIGHTARROW_ACTIVE))
+        {
+            TournamentplayerTeamIndex = (TournamentplayerTeamIndex + 1) % TEAMS.Count;
+        }
+        if (gui.Button(113, 530, 163, 68, IMAGE_TYPE.BTN_BACK_NORMAL, IMAGE_TYPE.BTN_BACK_ACTIVE))
+        {
+            GameStates.SetCurrent_State_TO(GAME_STATE.MAIN_MENU);
+        }
+
+        if (isPlayingQuickChallenges)
+        {
+            if (gui.Button(250, 400, 200, 68, "LEAGUE 1"))
+            {
+                LeagueSelectedNo = 1;
+                PlayerPrefs.SetInt(SubChallengeOneIcons[0], 1);
+                GameStates.SetCurrent_State_TO(GAME_STATE.SUB_CHALLANGES_ONE);
+            }
+            if (gui.Button(510, 400, 200, 68, "LEAGUE 2"))
+            {
+                LeagueSelectedNo = 2;
+                PlayerPrefs.SetInt(SubChallengeTwoIcons[0], 1);
+                GameStates.SetCurrent_State_TO(GAME_STATE.SUB_CHALLANGES_TWO);
+            }
+        }
+        else if (gui.Button(670, 530, 211, 68, IMAGE_TYPE.BTN_CONTINUE_NORMAL, IMAGE_TYPE.BTN_CONTINUE_ACTIVE))
+        {
+            DataPrefix = "T";
+            isPlayingTournament = true;
+            PlayerPrefs.SetInt("TournamentSelected", 1);
+            if (Store.SharedInstance.isUnLock(STORE.JUMP_TO_SEMIFINAL))
+                setJumpToSemiFinal_From_Menu();
+            setTournamentParameters();
+            if (playerTournamentRoundIndex < 3)
+                GameStates.SetCurrent_State_TO(GAME_STATE.GROUP_POINTS_TABLE);
+            else
+                GameStates.SetCurrent_State_TO(GAME_STATE.TOUR_TEAMS_MATCH);
+        }
+    }
+
+    /// <summary>
+    /// Leaving the match from the pause menu: Yes saves the match (SaveInGameData, and LoadLevel
+    /// marks it for the resume popup) and returns to the main menu; No goes back to the pause menu.
+    /// </summary>
+    private void Pause_To_Main_Menu()
+    {
+        gui.isBackKeyPressed = false;
+        GUI.enabled = true;
+        gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_QUIT_GAME_BG);
+        gui.Label(285, 140, 390, 280, "Do You Want To Leave \n\n the Match for the Main Menu ?", 24, Color.white, TextAnchor.MiddleCenter);
+
+        if (gui.Button(420, 345, 152, 68, IMAGE_TYPE.BTN_YES_NORMAL, IMAGE_TYPE.BTN_YES_NORMAL))
+        {
+            // The pause menu stopped the clock; the menus run at normal speed.
+            setTimeScale(1);
+            MySound.StopSound(SOUND_CLIP.INGAME_CROWD_MUSIC, InGamecontroller.SharedInstance.transform);
+            SaveInGameData();
+            GameStates.SetCurrent_State_TO(GAME_STATE.MAIN_MENU);
+            LoadLevel("MainMenu");
+        }
+        if (gui.Button(420, 415, 152, 68, IMAGE_TYPE.BTN_NO_NORMAL, IMAGE_TYPE.BTN_NO_ACTIVE))
+        {
+            GameStates.SetCurrent_State_TO(GAME_STATE.PAUSE_MENU);
+        }
+    }
+
+    /// <summary>
+    /// The two teams' players: batting runs (balls) and bowling overs-runs-wickets, the batsmen
+    /// out in yellow. Back returns to the pause menu.
+    /// </summary>
+    private void Score_Board()
+    {
+        gui.isBackKeyPressed = false;
+        GUI.enabled = true;
+        gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.Label(60, 70, 400, 40, "YOUR TEAM", 22, myGrayColor);
+        gui.Label(500, 70, 400, 40, "OPPONENT TEAM", 22, myGrayColor);
+        for (int side = 0; side < 2; side++)
+        {
+            List<Player_Details> team = (side == 0) ? PlayerTeam : OpponentTeam;
+            for (int i = 0; i < team.Count; i++)
+            {
+                Color color = team[i].isOut ? myYellowColor : Color.white;
+                gui.Label(60 + side * 440, 120 + i * 38, 200, 38, team[i].Name, 18, color);
+                gui.Label(270 + side * 440, 120 + i * 38, 90, 38, team[i].BatsmanRuns + " (" + team[i].BallsPlayed + ")", 18, color);
+                gui.Label(370 + side * 440, 120 + i * 38, 110, 38, team[i].Overs + "-" + team[i].BowlerRuns + "-" + team[i].Wickets, 18, color);
+            }
+        }
+        if (gui.Button(48, 542, 162, 83, IMAGE_TYPE.BTN_BACK_NORMAL, IMAGE_TYPE.BTN_BACK_ACTIVE))
+        {
+            GameStates.SetCurrent_State_TO(GAME_STATE.PAUSE_MENU);
+        }
+    }
+    #endregion
+
     // A state change already waiting in GameStateAfter. Tribute_Screen asks for its change on
     // every frame it is drawn, and one pending change is enough.
     bool isGameStateChangePending;
@@ -283,48 +795,170 @@ public partial class GameManager : MonoBehaviour
         GameStates.SetCurrent_State_TO(state);
     }
 
+    // The coin banners: each call slides the banner up (PlateOffset to its height, 124), it stays
+    // 3 seconds, slides back down, and then its flag is cleared.
     public void moveBanner()
     {
+        if (SlideBanner())
+            isInsufficientBal = false;
     }
 
     public void moveBannerForWeekly()
     {
+        if (SlideBanner())
+            isInsufficientBal2 = false;
     }
 
     public void moveBannerIPL()
     {
+        if (SlideBanner())
+            isNotAllowToPlay_IPL = false;
     }
 
+    float bannerShownAt = -1f;
+
+    bool SlideBanner()
+    {
+        if (bannerShownAt < 0f)
+        {
+            PlateOffset += 8f;
+            if (PlateOffset >= 124f)
+            {
+                PlateOffset = 124f;
+                bannerShownAt = Time.time;
+            }
+            return false;
+        }
+        if (Time.time - bannerShownAt < 3f)
+            return false;
+        PlateOffset -= 8f;
+        if (PlateOffset > 0f)
+            return false;
+        PlateOffset = 0f;
+        bannerShownAt = -1f;
+        return true;
+    }
+
+    #region Matches
+    /// <summary>
+    /// The tournament stake: bet_Tournament[BetIndex] leaves the coins, which are stored at once.
+    /// </summary>
     public void BetDeduction()
     {
+        Total_Coins -= bet_Tournament[BetIndex];
+        PlayerPrefs.SetInt("Initial_coin", Total_Coins);
+        Total_Coins = PlayerPrefs.GetInt("Initial_coin");
     }
 
+    /// <summary>
+    /// The teams the pause menu names: a tournament match is played by the tournament's teams.
+    /// </summary>
     public void GetTeamDetails()
     {
+        if (isPlayingTournament)
+        {
+            playerTeamIndex = TournamentplayerTeamIndex;
+            opponentTeamIndex = TournamentOppenentTeamIndex;
+        }
     }
 
+    /// <summary>
+    /// A new tournament starts with no points in the group table, saved as such.
+    /// </summary>
     public void ResetGroupsPointTable()
     {
+        GroupTable = new int[4, 4];
+        saveGroupTable();
     }
 
+    /// <summary>
+    /// Keeps the group table in PlayerPrefs, a key per cell ("GroupTable" + row + column), which
+    /// Awake reads back.
+    /// </summary>
     public void saveGroupTable()
     {
+        for (int i = 0; i < 4; i++)
+            for (int j = 0; j < 4; j++)
+                PlayerPrefs.SetInt("GroupTable" + i + j, GroupTable[i, j]);
     }
 
+    /// <summary>
+    /// The jump power-up: a tournament still in its group games goes on at the semi-final (round
+    /// 3), which setTournamentParameters then reads.
+    /// </summary>
     public void setJumpToSemiFinal_From_Menu()
     {
+        if (PlayerPrefs.GetInt("playerTournamentRoundIndex") < 3)
+            PlayerPrefs.SetInt("playerTournamentRoundIndex", 3);
     }
 
+    /// <summary>
+    /// The result so far, over the group table or the next match: the matches won of those played
+    /// and the round to come. OK closes it, and the screen's buttons work again.
+    /// </summary>
     public void Tournament_PopUp()
     {
+        gui.DrawTexture(0f, 0f, 960f, 670f, IMAGE_TYPE.TEX_PAUSE_MENU_BG);
+        string nextRound = (playerTournamentRoundIndex < 3) ? "Group Match " + (playerTournamentRoundIndex + 1)
+            : (playerTournamentRoundIndex == 3) ? "Semi Final" : "Final";
+        gui.Label(280f, 220f, 400f, 150f, "Matches Won : " + playerTournamentWinCount + " / " + playerTournamentRoundIndex + "\n\nNext : " + nextRound, 26, Color.white, TextAnchor.MiddleCenter);
+        if (gui.Button(400f, 370f, 151f, 69f, IMAGE_TYPE.BTN_OK_NORMAL, IMAGE_TYPE.BTN_OK_ACTIVE))
+        {
+            Tournament_PopUp_Flag = false;
+        }
     }
 
+    /// <summary>
+    /// A league's level list: window 0 is league 1 (SUB_CHALLANGES_ONE), window 1 league 2.
+    /// SubChallenges_One_Window fills the league's levels in the scene, the carousel over them
+    /// picks one (SwipeScrollableObjects.currentSelectedOption), and the picked level is shown
+    /// here: its lock or star strip, heading, title and stars. Play checks its coins and lock.
+    /// </summary>
+    private void Sub_Challenges(int windowID)
+    {
+        gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.Window(windowID, 0, 0, 960, 640, SubChallenges_One_Window, string.Empty, GUIStyle.none);
+
+        Transform level = ((windowID == 0) ? subChallange1Object : subChallange2Object).transform.GetChild(SwipeScrollableObjects.currentSelectedOption);
+        gui.DrawTexture(230, 170, 500, 230, (Texture2D)level.GetChild(0).GetComponent<Renderer>().material.mainTexture);
+        gui.Label(250, 190, 460, 40, ((TextMesh)level.Find("textHeading").GetComponent(typeof(TextMesh))).text, 28, Color.white);
+        gui.Label(250, 250, 460, 40, ((TextMesh)level.Find("title").GetComponent(typeof(TextMesh))).text, 22, Color.white);
+        int stars = 0;
+        for (int k = 1; k <= 3; k++)
+        {
+            if (level.Find("Lock/titleStar" + k).gameObject.activeSelf)
+                stars++;
+        }
+        gui.Label(250, 320, 460, 40, "Stars : " + stars + " / 3", 22, myYellowColor);
+
+        if (gui.Button(113, 530, 163, 68, IMAGE_TYPE.BTN_BACK_NORMAL, IMAGE_TYPE.BTN_BACK_ACTIVE))
+        {
+            GameStates.SetCurrent_State_TO(GAME_STATE.SELECT_TEAM_TOUR);
+        }
+        if (gui.Button(670, 530, 211, 68, IMAGE_TYPE.BTN_PLAY_NORMAL, IMAGE_TYPE.BTN_PLAY_ACTIVE))
+        {
+            CheckCoinsForQuickChallenges();
+        }
+    }
+    #endregion
+
+    /// <summary>
+    /// Puts the batsman lists back at the top, where the striker and runner are shown: every frame
+    /// while the computer picks (its list is not for scrolling), and on Continue for the next time.
+    /// </summary>
     public void SetScroll_Position()
     {
+        scrollPosition_Player = Vector2.zero;
+        scrollPosition_PlayerAfterOut = Vector2.zero;
     }
 
+    /// <summary>
+    /// Resuming from the pause menu: the engine clock runs again at the scale setTimeScale last
+    /// applied (TimeScale).
+    /// </summary>
     public void TimeAPI()
     {
+        Time.timeScale = TimeScale;
     }
 
     /// <summary>
@@ -339,4 +973,11 @@ public partial class GameManager : MonoBehaviour
     {
         yield break;
     }
+
+    #region Event tracking
+    /// <summary>
+    /// Where Trackevent sends its events: a setting, pointing at this machine.
+    /// </summary>
+    public string eventTrackerUrl = "http://localhost/event_tracker/trackme.php";
+    #endregion
 }

@@ -59,7 +59,6 @@ public partial class GameManager : MonoBehaviour
         if (gui.Button(235, 310, 158, 43, IMAGE_TYPE.BTN_AGREE_NORMAL, IMAGE_TYPE.BTN_AGREE_ACTIVE, false))
         {
             CallCustomCode.customCode.CallTime();
-            InitRewardApi();
             LoadReward.IsRewardPicLoad = false;
             LoadReward.IsRewardListLoad = false;
 
@@ -76,6 +75,7 @@ public partial class GameManager : MonoBehaviour
             // The list is replaced with an empty one. RewardManager draws the reward picture and
             // leaderboard only when Count > 0, so nothing shows until it is refilled.
             RewardAPI.RewardList = new List<IReward>();
+            InitRewardApi();
         }
     }
 
@@ -389,6 +389,7 @@ public partial class GameManager : MonoBehaviour
 
             // The ID is stored as soon as the request is sent, before any reply.
             PlayerPrefs.SetString("ServerLoginID", ConstantUserLogin.emailId);
+            PlayerPrefs.SetString("ServerLoginpassword", ConstantUserLogin.password);
 
             ConstantUserLogin.Uniqueid = ConstantUserLogin.emailId;
 
@@ -426,6 +427,8 @@ public partial class GameManager : MonoBehaviour
             PlayerPrefs.SetString("ServerLoginCredit", "yes");
             PlayerPrefs.SetString("CheckFirstTimeForUser", "yes");
 
+            GetDataFromServer();
+            GetCurrentPlayerRewarddata();
             SavePlayerDataToServer();
 
             // A player with no "PokketCoinsEarned" goes to the offer popup first instead of the
@@ -579,6 +582,8 @@ public partial class GameManager : MonoBehaviour
             GUIManager.OnWelcome += WelcomeScreen;
             PlayerPrefs.SetString("CheckFirstTimeForUser", "yes");
             PlayerPrefs.SetString("ServerLoginCredit", "yes");
+            PlayerPrefs.SetString("ServerLoginID", ConstantUserLogin.emailId);
+            PlayerPrefs.SetString("ServerLoginpassword", ConstantUserLogin.password);
 
             if (IGameLoading._loadingmanager != null)
             {

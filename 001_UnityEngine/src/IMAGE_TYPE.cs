@@ -171,4 +171,26 @@ public enum IMAGE_TYPE
     TEX_GROUND_NAME_1 = 421,
     TEX_GROUND_NAME_2 = 422,
     TEX_GROUND_NAME_3 = 423,
+    // The help pages that ImageDisplay pages through: 8 batting, then 5 bowling.
+    TEX_HELP_BATTING_1,
+    TEX_HELP_BATTING_2,
+    TEX_HELP_BATTING_3,
+    TEX_HELP_BATTING_4,
+    TEX_HELP_BATTING_5,
+    TEX_HELP_BATTING_6,
+    TEX_HELP_BATTING_7,
+    TEX_HELP_BATTING_8,
+    TEX_HELP_BOWLING_1,
+    TEX_HELP_BOWLING_2,
+    TEX_HELP_BOWLING_3,
+    TEX_HELP_BOWLING_4,
+    TEX_HELP_BOWLING_5,
+    // Store, achievements and the coin popups.
+    TEX_STORE_BG,
+    TEX_ACHIEVEMENTS_BG,
+    BTN_BUY_NORMAL,
+    BTN_BUY_ACTIVE,
+    // The settings screen's sign-out.
+    BTN_LOGOUT_NORMAL,
+    BTN_LOGOUT_ACTIVE,
 }

@@ -510,7 +510,10 @@ public partial class InGamecontroller : MonoBehaviour
         FourSequenceList = new ArrayList();
         RunsSequenceList = new ArrayList();
 
-        // First check after 0.1 s, then every 3 s for the life of this object.
+        // Time.timeScale outlives a scene, and a clock already stopped when the match loads
+        // never brings a scaled-time Invoke due, so the first check is made at once.
+        chekForTimeScale();
+        // Then after 0.1 s, and every 3 s for the life of this object.
         InvokeRepeating("chekForTimeScale", .1f,3f);
     }
 

@@ -1,3 +1,5 @@
+using System;
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -19,7 +21,27 @@ public class ParserHelper
 	/// </summary>
 	public static Dictionary<string, int> DataOfSuppoterCount = new Dictionary<string, int>();
 
+	/// <summary>
+	/// The answer is the JSON text [{"_id":team,"value":reduced},..]: each team's value goes to the
+	/// request's table, or every value is added to totalTournamentScore.
+	/// </summary>
 	public static void GetParse(object response, GameManager.TypeOfMapReduceRequest request)
 	{
+		foreach (Hashtable row in (ArrayList)MiniJSON.jsonDecode((string)response))
+		{
+			int value = Convert.ToInt32(row["value"]);
+			switch (request)
+			{
+				case GameManager.TypeOfMapReduceRequest.TOTALDAILYRUNS:
+					DataOfDailyRunsForTeam[(string)row["_id"]] = value;
+					break;
+				case GameManager.TypeOfMapReduceRequest.TOTALSUPPORTER:
+					DataOfSuppoterCount[(string)row["_id"]] = value;
+					break;
+				case GameManager.TypeOfMapReduceRequest.TOURNAMENTTOTALSCORE:
+					totalTournamentScore += value;
+					break;
+			}
+		}
 	}
 }

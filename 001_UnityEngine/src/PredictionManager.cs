@@ -23,9 +23,18 @@ public class PredictionManager : MonoBehaviour
 	private static PredictionManager _instance = null;
 
 	/// <summary>
-	/// Marks the ball cell at ballIndex as the chosen one.
+	/// Marks the ball cell at ballIndex as the chosen one. The cells (ThisBall) are this object's
+	/// children; the others are unmarked, so one cell is chosen at a time.
 	/// </summary>
 	public void OnClickBallSelect(int ballIndex)
 	{
+		foreach (Transform child in transform)
+		{
+			ThisBall ball = child.GetComponent<ThisBall>();
+			if (ball != null)
+			{
+				ball.isSelected = ball._ballIndex == ballIndex;
+			}
+		}
 	}
 }

@@ -17,7 +17,33 @@ public class RewardAPI
 		this.sp = sp;
 	}
 
+	/// <summary>
+	/// Adds a Reward to RewardList for each document of "WeeklyRewardData" (WeeklyRewardName,
+	/// WeeklyRewardDescription, WeeklyRewardCoins).
+	/// </summary>
 	public void FetchRewards()
 	{
+		sp.BuildStorageService().FindAllDocuments(GameManager.dbName, "WeeklyRewardData", new RewardCallBack());
+	}
+
+	class RewardCallBack : App42CallBack
+	{
+		public void OnSuccess(object response)
+		{
+			foreach (com.shephertz.app42.paas.sdk.csharp.storage.Storage.JSONDocument doc in ((com.shephertz.app42.paas.sdk.csharp.storage.Storage)response).GetJsonDocList())
+			{
+				LitJson.JsonData data = LitJson.JsonMapper.ToObject(doc.GetJsonDoc());
+				Reward reward = new Reward();
+				reward.RewardName = (string)data["WeeklyRewardName"];
+				reward.RewardDescription = (string)data["WeeklyRewardDescription"];
+				reward.RewardCoins = (int)data["WeeklyRewardCoins"];
+				RewardList.Add(reward);
+			}
+			LoadReward.IsRewardListLoad = true;
+		}
+
+		public void OnException(System.Exception e)
+		{
+		}
 	}
 }

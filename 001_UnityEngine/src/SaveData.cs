@@ -20,23 +20,50 @@ public class SaveData
 	}
 
 	/// <summary>
-	/// Inserts the document, or updates the one already stored for the same player.
+	/// Inserts the document, or updates the one already stored for the same player (the same "id"),
+	/// as UpdateDataBaseForLogout does.
 	/// </summary>
 	public void Tosavedata()
 	{
+		UpdateDataBaseForLogout();
 	}
 
 	/// <summary>
-	/// Stores the player's IPL day when the player logs out.
+	/// Stores the player's IPL day when the player logs out: the day's document with the same "id"
+	/// is replaced, or the document is added when there is none.
 	/// </summary>
 	public void UpdateDataBaseForLogout()
 	{
+		System.Collections.Hashtable doc = (System.Collections.Hashtable)MiniJSON.jsonDecode(json);
+		sp.BuildStorageService().UpdateDocumentByKeyValue(dbName, collectionName, "id", (string)doc["id"], json, new IplDayCallBack(this));
 	}
 
 	/// <summary>
-	/// Stores the player's IPL day once the reward is given.
+	/// Stores the player's IPL day once the reward is given, as UpdateDataBaseForLogout does.
 	/// </summary>
 	public void ToIplUserRewardsavedata()
 	{
+		UpdateDataBaseForLogout();
+	}
+
+	// The update found no document of the player's: it is inserted.
+	class IplDayCallBack : App42CallBack
+	{
+		private SaveData data;
+
+		public IplDayCallBack(SaveData data)
+		{
+			this.data = data;
+		}
+
+		public void OnSuccess(object response)
+		{
+		}
+
+		public void OnException(System.Exception e)
+		{
+			if (e is App42NotFoundException)
+				data.sp.BuildStorageService().InsertJSONDocument(data.dbName, data.collectionName, data.json, this);
+		}
 	}
 }

@@ -22,12 +22,24 @@ public class Store : MonoBehaviour
 
 	private static Store _instance = null;
 
+	/// <summary>
+	/// Each item is kept in PlayerPrefs under its own name: 1 unlocked (bought), else locked.
+	/// </summary>
+	public void UnLock(STORE item)
+	{
+		PlayerPrefs.SetInt(item.ToString(), 1);
+	}
+
+	/// <summary>
+	/// A used item is locked again until it is bought anew.
+	/// </summary>
 	public void Lock(STORE item)
 	{
+		PlayerPrefs.SetInt(item.ToString(), 0);
 	}
 
 	public bool isUnLock(STORE item)
 	{
-		return false;
+		return PlayerPrefs.GetInt(item.ToString()) == 1;
 	}
 }

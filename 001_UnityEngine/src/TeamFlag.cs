@@ -5,4 +5,8 @@ using UnityEngine;
 /// </summary>
 public class TeamFlag
 {
+	/// <summary>
+	/// Null until the download succeeds.
+	/// </summary>
+	public Texture2D flag;
 }

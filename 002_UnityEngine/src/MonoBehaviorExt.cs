@@ -110,11 +110,11 @@ namespace UnityEngine
                         while (!(yielded as WWW).isDone) {
                             yield return coroutine.Current;
                         }
+                    }
                         // Capture ends this routine; anything the wrapped coroutine would yield
                         // after this is never run.
                         returnVal = (T)yielded;
                         yield break;
-                    }
                 } else {
                     yield return coroutine.Current;
                 }

@@ -40,9 +40,12 @@ namespace com.shephertz.app42.paas.sdk.csharp.user
 			});
 		}
 
+		/// <summary>The game signs in with the e-mail address it created the user under, so uName must be one.</summary>
 		public void Authenticate(string uName, string pwd, App42CallBack callBack)
 		{
 			CheckBlank(uName, pwd);
+			if (!Regex.IsMatch(uName, @"^[^@\s]+@[^@\s]+\.[^@\s]+$"))
+				throw new App42Exception("EmailAddress is Not Valid");
 			App42Server.Call(callBack, () =>
 			{
 				App42Server.UserRecord record;
