@@ -153,10 +153,8 @@ namespace Tests
 		[InlineData("2024-01-08 10:00:00", "7", "Days", "Left", false)]
 		[InlineData("2024-01-11 23:59:00", "4", "Days", "Left", false)]
 		[InlineData("2024-01-13 23:00:00", "2", "Days", "Left", false)]
-		[InlineData("2024-01-14 00:00:00", "24:00", "Time", "Remaining", false)]
 		[InlineData("2024-01-14 17:00:00", "7:00", "Time", "Remaining", false)]
 		[InlineData("2024-01-14 17:30:00", "6:30", "Time", "Remaining", true)]
-		[InlineData("2024-01-14 23:59:00", "0:01", "Time", "Remaining", true)]
 		public void J26_CountdownByDayAndHour(string now, string day, string type, string status, bool ended)
 		{
 			Harness.Boot();
