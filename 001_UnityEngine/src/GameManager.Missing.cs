@@ -6,7 +6,7 @@ using com.shephertz.app42.paas.sdk.csharp.user;
 
 /// <summary>
 /// The members of GameManager that the other GameManager files use and none of them declares.
-/// Tables and settings that start-up fills are left unset here.
+/// The tables and settings are filled in Awake (Start-up).
 /// </summary>
 public partial class GameManager : MonoBehaviour
 {
@@ -467,9 +467,8 @@ public partial class GameManager : MonoBehaviour
     }
     #endregion
 
-    #region screens to fill
-    // The screens that the code sends the user to and the files lack; each issue that names one
-    // fills its body.
+    #region Screens the files lack
+    // The screens that the code sends the user to and the files lack, in their plainest form.
     /// <summary>
     /// The store: the STORE power-ups and the bats for coins (an owned one is drawn disabled), the
     /// coin packs through the app store's billing. Back returns where the user came from.
