@@ -101,7 +101,7 @@ namespace Tests
 			Boot();
 			SignUp("alice", "Alice@Example.com", "secret1", "secret1");
 			Assert.Equal(GAME_STATE.GRAND_OFFER_ADS_POPUP, GameStates.currentState);
-			Assert.True(Shows("Hello  alice"));
+			DrawnInOrder("TEX_COMMON_BG", "Hello  alice");
 			Assert.Equal("alice", Stored("alice@example.com", "Usename"));
 			Assert.Equal("alice@example.com", PlayerPrefs.GetString("ServerLoginID"));
 			Assert.Equal("secret1", PlayerPrefs.GetString("ServerLoginpassword"));
@@ -119,9 +119,10 @@ namespace Tests
 			Boot();
 			Seed("bob@example.com", "pw", Bob);
 			SignUp(name, email, "secret1", again);
-			Assert.True(Shows(message));
+			DrawnInOrder("TEX_SERVER_SIGNUP", "TEX_QUIT_GAME_BG", message, "BTN_OK_NORMAL");
 			Assert.Equal(GAME_STATE.SERVERSIGNUP, GameStates.currentState);
 			Tap("BTN_OK_NORMAL");
+			Host.Frame();
 			Assert.Equal(POP_TYPE.NONE, GameManager.currentPopUp);
 			Assert.True(Find("BTN_SUBMIT_NORMAL").Enabled);
 			Assert.Null(Stored("alice@example.com", "Usename"));
@@ -159,9 +160,10 @@ namespace Tests
 			Boot();
 			Seed("bob@example.com", "pw", Bob);
 			LogIn(email, password);
-			Assert.True(Shows(message));
+			DrawnInOrder("TEX_SERVERLOGIN", "TEX_QUIT_GAME_BG", message, "BTN_OK_NORMAL");
 			Assert.False(UserResponse.isSuccesfulLogin);
 			Tap("BTN_OK_NORMAL");
+			Host.Frame();
 			Assert.Equal(GAME_STATE.CUSTOMLOGIN, GameStates.currentState);
 			Assert.Equal("no", PlayerPrefs.GetString("ServerLoginCredit"));
 			Tap("BTN_BACK_NORMAL");
@@ -169,7 +171,7 @@ namespace Tests
 			Assert.Equal("", PlayerPrefs.GetString("ServerLoginpassword"));
 		}
 
-		// J02's Refresh: the stored e-mail login signs in again from the connectivity popup.
+		// J02's Refresh: the popup closes and the stored e-mail login signs in again.
 		[Fact]
 		public void ServerPopupRefreshSignsInAgain()
 		{
@@ -180,11 +182,13 @@ namespace Tests
 			PlayerPrefs.SetString("ServerLoginpassword", "pw");
 			PlayerPrefs.SetString("isSucessfulLogin", "custom");
 			GameManager.currentPopUp = POP_TYPE.ISSUEWITHLOGINWITHSERVER;
-			Go(GAME_STATE.SPLASH_SCREEN);
+			Go(GAME_STATE.MAINMENU_FBLOGIN);
 			Assert.True(Shows("Issue With Network Connectivity Login As Guest "));
 			Tap("BTN_REFRESH_NORMAL");
-			Assert.Equal(GAME_STATE.MAIN_MENU, GameStates.currentState);
+			Host.Frame();
+			Assert.Equal(GAME_STATE.GRAND_OFFER_ADS_POPUP, GameStates.currentState);
 			Assert.Equal(POP_TYPE.NONE, GameManager.currentPopUp);
+			Assert.False(GameManager.isPop);
 			Assert.Equal(4321, GM.Total_Coins);
 		}
 
@@ -200,6 +204,9 @@ namespace Tests
 			Tap("BTN_REFRESH_NORMAL");
 			Host.Frame();
 			Assert.Equal(GAME_STATE.MAINMENU_FBLOGIN, GameStates.currentState);
+			Assert.Equal(POP_TYPE.NONE, GameManager.currentPopUp);
+			Tap("BTN_FBLOGIN_NORMAL");
+			Host.Frame();
 			Assert.True(Shows("Issue With FB Connectivity Login As Guest "));
 			Tap("BTN_OK_NORMAL");
 			Assert.Equal(GAME_STATE.MAIN_MENU, GameStates.currentState);
@@ -236,7 +243,7 @@ namespace Tests
 			Go(GAME_STATE.MAIN_MENU);
 			GameManager.currentPopUp = popup;
 			Host.Frame();
-			Assert.True(Shows(message));
+			DrawnInOrder("TEX_MENU_BG", "TEX_QUIT_GAME_BG", message, "BTN_OK_NORMAL");
 			Assert.True(GameManager.isPop);
 			Tap("BTN_OK_NORMAL");
 			Assert.Equal(POP_TYPE.NONE, GameManager.currentPopUp);

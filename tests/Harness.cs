@@ -97,6 +97,16 @@ namespace Tests
 		}
 
 		/// <summary>
+		/// Each of the texts was drawn, in this order (later is on top).
+		/// </summary>
+		public static void DrawnInOrder(params string[] texts)
+		{
+			List<string> drawn = Host.Screen.Select(d => d.Text).ToList();
+			int[] at = texts.Select(t => drawn.IndexOf(t)).ToArray();
+			Assert.True(at.All(i => i >= 0) && at.SequenceEqual(at.OrderBy(i => i)), "Not drawn in order: " + string.Join(", ", texts) + " (" + string.Join(", ", at) + ")");
+		}
+
+		/// <summary>
 		/// Clicks the centre of the first enabled button drawn as text, then runs one frame.
 		/// </summary>
 		public static void Tap(string text)

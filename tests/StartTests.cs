@@ -60,13 +60,15 @@ namespace Tests
 			PlayerPrefs.SetString("ServerLoginpassword", storedPassword);
 			Restart();
 			Assert.Equal(reachesMenu, UserResponse.isSuccesfulLogin);
+			if (!reachesMenu)
+				Harness.DrawnInOrder("TEX_BG_LOADING", "TEX_QUIT_GAME_BG", "Authentication Fail", "BTN_OK_NORMAL");
 			ToSplash();
 			Host.Frame();
 			if (reachesMenu)
 			{
 				Assert.Equal(GAME_STATE.MAIN_MENU, GameStates.currentState);
 				Host.Frame();
-				Assert.True(Harness.Shows("TEX_MENU_BG"));
+				Harness.DrawnInOrder("TEX_MENU_BG", "Hello  " + ConstantUserLogin.userName);
 				return;
 			}
 			// The failed login shows its popup and drops the stored login; the splash moves on.

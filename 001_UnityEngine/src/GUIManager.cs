@@ -61,6 +61,9 @@ public class GUIManager : MonoBehaviour
 
 	private void OnGUI()
 	{
+		// The welcome banner lies over the screens and their popups (GameManager, -90 while one
+		// shows), under the loader (-100).
+		GUI.depth = -95;
 		if (GUIManager.OnWelcome != null)
 		{
 			GUIManager.OnWelcome();

@@ -338,9 +338,12 @@ public partial class GameManager : MonoBehaviour
 								}
 								isPop = false;
 						}
-						// Retries login according to the last successful login type. Any value
-						// other than "fb" or "custom" falls back to the Facebook login state.
+						// Closes the pop-up and retries login according to the last successful login
+						// type. Any value other than "fb" or "custom" falls back to the Facebook login state.
 						if (gui.Button (318.3f, 374.3f, 159, 76, IMAGE_TYPE.BTN_REFRESH_NORMAL, IMAGE_TYPE.BTN_REFRESH_ACTIVE, false, null, string.Empty)) {
+								isTryToConnectServer = false;
+								currentPopUp = POP_TYPE.NONE;
+								isPop = false;
 								GetRewardCoinsInfo ();
 								if (PlayerPrefs.GetString ("isSucessfulLogin") == "fb") {
 										GameStates.SetCurrent_State_TO (GAME_STATE.MAINMENU_FBLOGIN);

@@ -381,14 +381,13 @@ public partial class GameManager : MonoBehaviour
     }
 
     /// <summary>
-    /// The popup overlay, then the screen of the current state. Drawn first, the popup takes the
-    /// clicks that land on it.
+    /// The screen of the current state, then the popup overlay over it. The screens disable their
+    /// buttons while a popup shows (isPop), so the popup's buttons take the clicks.
     /// </summary>
     void OnGUI()
     {
         gui = GUIManager.SharedInstance;
         GUI.enabled = true;
-        PopUpManager();
         switch (GameStates.currentState)
         {
             case GAME_STATE.LOADING: Loading(); break;
@@ -438,6 +437,7 @@ public partial class GameManager : MonoBehaviour
             case GAME_STATE.PAUSE_TO_MAIN_MENU: Pause_To_Main_Menu(); break;
             case GAME_STATE.SCORE_BOARD: Score_Board(); break;
         }
+        PopUpManager();
     }
     #endregion
 
