@@ -264,16 +264,19 @@ namespace Tests
 			Assert.Equal(POP_TYPE.NONE, GameManager.currentPopUp);
 		}
 
-		// J08
+		// J08: the profile is uploaded first.
 		[Fact]
 		public void LogoutFromSettingsClearsTheSession()
 		{
 			Boot();
 			Seed("bob@example.com", "pw", Bob);
 			LogIn("bob@example.com", "pw");
+			Go(GAME_STATE.STORE);
+			Tap("SPRING_BAT - 500");
 			Go(GAME_STATE.SETTINGS);
 			Tap("BTN_LOGOUT_NORMAL");
 			Assert.Equal(GAME_STATE.MAINMENU_FBLOGIN, GameStates.currentState);
+			Assert.Equal("3821", Stored("bob@example.com", "coins"));
 			Assert.False(UserResponse.isSuccesfulLogin);
 			Assert.Equal(new[] { "no", "", "", "no" }, new[] { "ServerLoginCredit", "ServerLoginID", "ServerLoginpassword", "isSucessfulLogin" }.Select(k => PlayerPrefs.GetString(k)));
 		}

@@ -127,6 +127,7 @@ namespace Tests
 			Assert.Equal(GAME_STATE.MAIN_MENU, GameStates.currentState);
 			Assert.Equal(savedCamera > 0 ? 1 : 0, GM.cameraCount);
 			Assert.Equal(savedCamera > 0, GM.isBackview);
+			Assert.Equal(1, GM.controlCount);
 			Assert.Equal(1, GM.soundCount);
 		}
 
@@ -221,7 +222,9 @@ namespace Tests
 			Host.Frame();
 			Tap("BTN_BACK_NORMAL");
 			Host.Frame();
-			Assert.Equal(GAME_STATE.INSUFFICIENT_POPUP, GameStates.currentState);
+			Assert.Equal(GAME_STATE.MAIN_MENU, GameStates.currentState);
+			Tap("BTN_QUICK_MATCH_NORMAL");
+			Host.Frame();
 			Tap("BTN_NO_NORMAL");
 			Assert.Equal(GAME_STATE.MAIN_MENU, GameStates.currentState);
 		}

@@ -157,6 +157,7 @@ namespace Tests
 		[Theory]
 		[InlineData("BTN_NORMAL_HITPLAY_CLOSE_SYMBOL", GAME_STATE.INGAME)]
 		[InlineData("BTN_PAUSE_STORE_NORMAL", GAME_STATE.STORE)]
+		[InlineData("BTN_PAUSE_LEADERBOARD_NORMAL", GAME_STATE.LEADERBOARD)]
 		[InlineData("BTN_PAUSE_ACHIEVEMENTS_NORMAL", GAME_STATE.ACHIEVEMENTS)]
 		[InlineData("BTN_PAUSE_SCOREBOARD_NORMAL", GAME_STATE.SCORE_BOARD)]
 		[InlineData("BTN_PAUSE_MAIN_MENU_NORMAL", GAME_STATE.PAUSE_TO_MAIN_MENU)]
@@ -171,6 +172,22 @@ namespace Tests
 			Assert.Equal(expected, GameStates.currentState);
 			if (expected == GAME_STATE.INGAME)
 				Assert.Equal(1f, Time.timeScale);
+			if (expected == GAME_STATE.STORE)
+			{
+				// Too few coins in the match's store: No goes back to the pause menu.
+				Harness.GM.Total_Coins = 0;
+				Host.Frame();
+				Harness.Tap("SPRING_BAT - 500");
+				Host.Frame();
+				Harness.Tap("BTN_NO_NORMAL");
+				Assert.Equal(GAME_STATE.PAUSE_MENU, GameStates.currentState);
+			}
+			if (expected == GAME_STATE.LEADERBOARD)
+			{
+				Host.Frame();
+				Harness.Tap("BTN_BACK_NORMAL");
+				Assert.Equal(GAME_STATE.PAUSE_MENU, GameStates.currentState);
+			}
 			if (expected == GAME_STATE.SCORE_BOARD)
 			{
 				Host.Frame();

@@ -485,9 +485,11 @@ public partial class GameManager : MonoBehaviour
 		{
             Application.OpenURL("http://gamestudio.example/privacy/");
 		}
-        // Sign-out, outside a match; a saved IPL match is warned of first (LOGOUT_POPUP).
+        // Sign-out, outside a match, once the profile is uploaded; a saved IPL match is warned of
+        // first (LOGOUT_POPUP).
         if (InGamecontroller.SharedInstance == null && gui.Button(360, 532, 240, 68, IMAGE_TYPE.BTN_LOGOUT_NORMAL, IMAGE_TYPE.BTN_LOGOUT_ACTIVE))
         {
+            SavePlayerDataToServer();
             if (PlayerPrefs.GetInt("IPLisShowGameSaveDataPopup") == 1)
                 GameStates.SetCurrent_State_TO(GAME_STATE.LOGOUT_POPUP);
             else
@@ -503,7 +505,7 @@ public partial class GameManager : MonoBehaviour
                 // The camera choice is saved one higher than its index, so 1 is subtracted when it
                 // is read back.
                 cameraCount = PlayerPrefs.GetInt("cameraCount", 1) - 1;
-                controlCount = PlayerPrefs.GetInt("controlCount");
+                controlCount = PlayerPrefs.GetInt("controlCount", 1);
                 if (cameraCount == 0)
                     isBackview = false;
                 else

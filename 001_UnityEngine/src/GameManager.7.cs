@@ -376,7 +376,7 @@ public partial class GameManager : MonoBehaviour {
     {
         // Uses the current cameraCount field; the camera setting is not read from prefs here.
         isBackview = cameraCount == 0 ? false : true;
-        controlCount = PlayerPrefs.GetInt("controlCount");
+        controlCount = PlayerPrefs.GetInt("controlCount", 1);
         // Sound and commentary are stored inverted: a stored 0 gives a count of 1.
         soundCount = PlayerPrefs.GetInt("soundON") == 0 ? 1 : 0;
         commentraryCount = PlayerPrefs.GetInt("commentaryON") == 0 ? 1 : 0;

@@ -91,7 +91,8 @@ public partial class GameManager : MonoBehaviour
     public bool isgatchGame;
     public bool showstartfunmodeinfo;
     public bool ispreviousState_T20LeaderBoard;
-    public bool isActiveLeaderBoard;
+    // The scene turns the pause menus' leaderboard on.
+    public bool isActiveLeaderBoard = true;
     public bool isShowPowerTip;
     public bool isonce;
     public bool Achievement_Batting_Tab;
@@ -449,6 +450,9 @@ public partial class GameManager : MonoBehaviour
     public int[] coinPackCoins = { 1000, 2500, 5000, 10000 };
     // The store's answer to the last coin pack asked for.
     public string storeMessage = string.Empty;
+    // Where the store and the insufficient-coins popup return to: the screen that opened the
+    // first of them, whichever opened the other.
+    public GAME_STATE storeBackState = GAME_STATE.MAIN_MENU;
 
     /// <summary>
     /// Takes price from the coins and stores them under "Initial_coin"; with too few coins the
@@ -476,6 +480,8 @@ public partial class GameManager : MonoBehaviour
     private void Store_Screen()
     {
         gui.isBackKeyPressed = false;
+        if (GameStates.previousState != GAME_STATE.INSUFFICIENT_POPUP)
+            storeBackState = GameStates.previousState;
         gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_COMMON_BG);
         gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_STORE_BG);
         gui.DrawTexture(100, 15, 84, 85, IMAGE_TYPE.BTN_STORE_NORMAL);
@@ -530,7 +536,7 @@ public partial class GameManager : MonoBehaviour
         if (gui.Button(58, 564, 163, 68, IMAGE_TYPE.BTN_BACK_NORMAL, IMAGE_TYPE.BTN_BACK_ACTIVE))
         {
             storeMessage = string.Empty;
-            GameStates.SetCurrent_State_TO(GameStates.previousState);
+            GameStates.SetCurrent_State_TO(storeBackState);
         }
     }
 
@@ -557,11 +563,14 @@ public partial class GameManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Too few coins for what the user chose: Yes opens the store, No returns to the main menu.
+    /// Too few coins for what the user chose: Yes opens the store, No returns where the user came
+    /// from.
     /// </summary>
     private void Insufficient_Popup()
     {
         gui.isBackKeyPressed = false;
+        if (GameStates.previousState != GAME_STATE.STORE && GameStates.previousState != GAME_STATE.INSUFFICIENT_POPUP)
+            storeBackState = GameStates.previousState;
         gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_COMMON_BG);
         gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_PAUSE_MENU_BG);
         gui.Label(330f, 230f, 600f, 150f, "  Insufficient coins !\n\nBuy more Coins in the Store ?", 26, Color.white);
@@ -571,7 +580,7 @@ public partial class GameManager : MonoBehaviour
         }
         if (gui.Button(500f, 400f, 151f, 69f, IMAGE_TYPE.BTN_NO_NORMAL, IMAGE_TYPE.BTN_NO_ACTIVE))
         {
-            GameStates.SetCurrent_State_TO(GAME_STATE.MAIN_MENU);
+            GameStates.SetCurrent_State_TO(storeBackState);
         }
     }
 
