@@ -48,6 +48,8 @@ public static class Program
 			}
 			Print();
 		}
+		// The end of input ends the app as `quit` does.
+		Host.Quit();
 	}
 
 	// PlayerPrefs keeps no list of its keys for the game; the host reads its table.

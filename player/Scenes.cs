@@ -74,7 +74,7 @@ public static class Scenes
 	{
 		GameObject coin = new GameObject("Toss_Coin");
 		coin.AddComponent<Renderer>();
-		coin.AddComponent<Animation>().clip = new AnimationClip { name = "Toss" };
+		coin.AddComponent<Animation>().clip = new AnimationClip { name = "Toss", length = 2f };
 		coin.AddComponent<Toss_Coin>();
 
 		SwipeTrail trail = new GameObject("SwipeTrail").AddComponent<SwipeTrail>();

@@ -146,13 +146,12 @@ namespace Tests
 		public void J37_TossCoinShownMidClip()
 		{
 			Harness.Boot("Parts");
-			Animation clip = Part<Toss_Coin>().GetComponent<Animation>();
 			Renderer coin = Part<Toss_Coin>().GetComponent<Renderer>();
 			Assert.False(coin.enabled);
-			foreach (var (time, shown) in new[] { (0.2f, false), (0.5f, true), (0.8f, false) })
+			// The 2-second clip plays by itself: hidden until 0.672 s, shown until 1.538 s.
+			foreach (var (seconds, shown) in new[] { (0.6f, false), (0.4f, true), (0.6f, false), (1f, false) })
 			{
-				clip[clip.clip.name].normalizedTime = time;
-				Host.Frame();
+				Host.Wait(seconds);
 				Assert.Equal(shown, coin.enabled);
 			}
 		}

@@ -55,8 +55,10 @@ namespace Tests
 			Assert.Equal(GAME_STATE.MAIN_MENU, GameStates.currentState);
 		}
 
-		[Fact]
-		public void J30_MatchIsSavedOnSceneChangeAndQuitWithTheInningsCounters()
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]   // quit mid-match: the scene's objects are destroyed, the controller keeps its counters
+		public void J30_MatchIsSavedOnSceneChangeAndQuitWithTheInningsCounters(bool quitMidMatch)
 		{
 			string file = Path.GetTempFileName();
 			File.Delete(file);
@@ -67,16 +69,17 @@ namespace Tests
 			Assert.StartsWith("RH_BATSMAN-0-0-", PlayerPrefs.GetString("Qplayer0"));
 
 			PlaySomeBalls();
-			PauseMidMatch();
-			LeaveToMainMenu();
-			Assert.Equal(1f, Time.timeScale);
-			Assert.Equal(37, PlayerPrefs.GetInt("QCurrentMatchRunsSET"));
+			if (!quitMidMatch)
+			{
+				PauseMidMatch();
+				LeaveToMainMenu();
+				Assert.Equal(1f, Time.timeScale);
+				Assert.StartsWith("RH_BATSMAN-0-25-", PlayerPrefs.GetString("Qplayer0"));
+			}
+			Host.Quit();
 			Assert.Equal(2, PlayerPrefs.GetInt("QWicketCount"));
 			Assert.Equal(1, PlayerPrefs.GetInt("QBallsTypeList.Count"));
 			Assert.Equal(3, PlayerPrefs.GetInt("QBallsTypeList.ToString()0"));
-			Assert.StartsWith("RH_BATSMAN-0-25-", PlayerPrefs.GetString("Qplayer0"));
-
-			Host.Quit();
 			string saved = File.ReadAllText(file);
 			File.Delete(file);
 			Assert.Contains("\"QCurrentMatchRunsSET\": 37", saved);

@@ -25,18 +25,32 @@ namespace UnityEngine
 		public string text { get { return _text; } }
 	}
 
-	public class AnimationClip : Object { }
+	public class AnimationClip : Object
+	{
+		// Seconds; set by the scene that builds the object.
+		public float length { get; set; }
+	}
 
 	public class AnimationState
 	{
 		public float normalizedTime;
 	}
 
-	// Nothing plays: a state's normalizedTime moves only when someone sets it.
+	// Plays its default clip by itself once, from the first frame: normalizedTime moves by the
+	// frame's time over the clip's length, and at the end the clip stops and rewinds.
 	public class Animation : Behaviour
 	{
 		public AnimationClip clip;
+		bool played;
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+
+		internal void Advance(float seconds)
+		{
+			if (played || !isActiveAndEnabled || clip == null || clip.length <= 0f) return;
+			AnimationState s = this[clip.name];
+			s.normalizedTime += seconds / clip.length;
+			if (s.normalizedTime >= 1f) { s.normalizedTime = 0f; played = true; }
+		}
 		public AnimationState this[string name]
 		{
 			get

@@ -101,6 +101,8 @@ namespace UnityEngine
 			RunStarts();
 			foreach (MonoBehaviour b in behaviours.ToList())
 				if (!b.destroyed && b.started && b.isActiveAndEnabled) Send(b, "Update");
+			foreach (GameObject g in objects.ToList())
+				if (!g.destroyed && g.GetComponent<Animation>() is Animation a) a.Advance(Time.deltaTime);
 			RunRoutines();
 			RunInvokes();
 			foreach (var d in delayedDestroys.ToList())
@@ -136,6 +138,9 @@ namespace UnityEngine
 		public static void Quit()
 		{
 			SendAll("OnApplicationQuit");
+			// Then every object goes, DontDestroyOnLoad ones too, before the prefs are written.
+			foreach (GameObject g in objects.ToList())
+				if (!g.destroyed && (object)g.transform._parent == null) DestroyNow(g);
 			PlayerPrefs.Save();
 		}
 
