@@ -1,8 +1,13 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.Text;
+using System.Threading;
 using com.shephertz.app42.paas.sdk.csharp;
 using UnityEngine;
 using Xunit;
@@ -102,8 +107,12 @@ namespace Tests
 		public static void DrawnInOrder(params string[] texts)
 		{
 			List<string> drawn = Host.Screen.Select(d => d.Text).ToList();
-			int[] at = texts.Select(t => drawn.IndexOf(t)).ToArray();
-			Assert.True(at.All(i => i >= 0) && at.SequenceEqual(at.OrderBy(i => i)), "Not drawn in order: " + string.Join(", ", texts) + " (" + string.Join(", ", at) + ")");
+			int at = -1;
+			foreach (string text in texts)
+			{
+				at = drawn.IndexOf(text, at + 1);
+				Assert.True(at >= 0, text + " is not drawn after the items before it in: " + string.Join(", ", texts));
+			}
 		}
 
 		/// <summary>
@@ -121,5 +130,53 @@ namespace Tests
 		{
 			get { return GameManager.SharedInstance; }
 		}
+	}
+
+	/// <summary>
+	/// An HTTP server on 127.0.0.1 for the game's downloads: each request is answered "hello <path>"
+	/// (500 "busy" while Failures lasts).
+	/// </summary>
+	public class LocalServer : IDisposable
+	{
+		readonly HttpListener listener = new HttpListener();
+		readonly BlockingCollection<string> requests = new BlockingCollection<string>();
+		public int Failures;
+		public string Prefix;
+
+		public LocalServer()
+		{
+			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+			Prefix = "http://127.0.0.1:" + port + "/";
+			listener.Prefixes.Add(Prefix);
+			listener.Start();
+			new Thread(Serve) { IsBackground = true }.Start();
+		}
+
+		void Serve()
+		{
+			try
+			{
+				while (true)
+				{
+					HttpListenerContext context = listener.GetContext();
+					bool fail = Interlocked.Decrement(ref Failures) >= 0;
+					context.Response.StatusCode = fail ? 500 : 200;
+					byte[] body = Encoding.UTF8.GetBytes(fail ? "busy" : "hello " + context.Request.Url.AbsolutePath);
+					context.Response.OutputStream.Write(body, 0, body.Length);
+					context.Response.Close();
+					requests.Add(context.Request.RawUrl);
+				}
+			}
+			catch (Exception) { }
+		}
+
+		// The path and query of the next request answered.
+		public string Next() { Assert.True(requests.TryTake(out string item, 10000), "no request"); return item; }
+
+		// The client gets the whole answer before the listener goes (a failed download would be retried).
+		public void Dispose() { Thread.Sleep(200); listener.Close(); }
 	}
 }

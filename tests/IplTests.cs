@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using com.shephertz.app42.paas.sdk.csharp;
 using UnityEngine;
 using Xunit;
@@ -106,6 +104,7 @@ namespace Tests
 			Harness.Go(GAME_STATE.IPL_SURE_QUIT_POPUP);
 			Harness.Tap("BTN_YES_NORMAL");
 			Assert.Equal(140, PlayerPrefs.GetInt("IPL_TotalRuns"));
+			Assert.Equal(40.0, Docs(Day).Single()["dailyRuns"]);
 			Assert.Equal("yes", PlayerPrefs.GetString("isPlayedCurrentT20"));
 			Assert.Equal(0, PlayerPrefs.GetInt("IPLisPlaying_IPLSET"));
 			Assert.Equal(GAME_STATE.MAIN_MENU, GameStates.currentState);
@@ -149,6 +148,45 @@ namespace Tests
 			Assert.Equal(2, InGamecontroller.SharedInstance.BallsTypeList.Count);
 		}
 
+		// Logout from Settings in IPL mode waits for the day's post, then reaches the login chooser.
+		[Fact]
+		public void J29_IplLogoutEndsOnceTheDayAndTotalAreStored()
+		{
+			BootOnServerDay();
+			Harness.GM.isPlayingIPL = true;
+			Harness.GM.IPL_TotalRuns = 340;
+			PlayerPrefs.SetInt("isTodayMatchLogin", 1);
+			PlayerPrefs.SetString("Registered", "yes");
+			PlayerPrefs.SetInt("IPLCurrentMatchRunsSET", 57);
+			Harness.Go(GAME_STATE.SETTINGS);
+			Harness.Tap("BTN_LOGOUT_NORMAL");
+			Host.Frame();
+			Assert.Equal(GAME_STATE.MAINMENU_FBLOGIN, GameStates.currentState);
+			Assert.False(Harness.GM.isUserAllowToLogOut);
+			Assert.False(Harness.Shows("Loading..."));
+			Assert.Equal(57.0, Docs(Day).Single()["dailyRuns"]);
+			Assert.Equal(340.0, Docs("IPLTOURNAMENTDATA").Single()["total"]);
+		}
+
+		// The IPL pause menu's Leaderboard posts the player's day, then shows the day's table.
+		[Fact]
+		public void J28_T20LeaderboardShowsTheDaysTeamsAndGoesBack()
+		{
+			BootOnServerDay();
+			Insert(Day, "{\"id\":\"b\",\"registeredTeam\":\"MUM\",\"dailyRuns\":12}");
+			Harness.GM.LoadIPL_Tournament();
+			Harness.Go(GAME_STATE.IPL_TOURNAMENT);
+			PlayerPrefs.SetString("registeredTeam", "KKR");
+			PlayerPrefs.SetInt("IPLCurrentMatchRunsSET", 30);
+			Harness.Go(GAME_STATE.PAUSE_MENU);
+			Harness.Tap("BTN_PAUSE_LEADERBOARD_NORMAL");
+			Assert.Equal(GAME_STATE.T20_LEADERBOARD, GameStates.currentState);
+			Host.Frame();
+			Harness.DrawnInOrder("MUM", "1", "12", "KKR", "1", "30");
+			Harness.Tap("BTN_BACK_NORMAL");
+			Assert.Equal(GAME_STATE.PAUSE_MENU, GameStates.currentState);
+		}
+
 		[Theory]
 		[InlineData("MUM", "MUM", "CHE", true)]   // yesterday's team won: rewarded once
 		[InlineData("MUM", "CHE", "MUM", true)]
@@ -188,13 +226,15 @@ namespace Tests
 		public void FiveThousandRunListTakesTheFirstTenToReach5000(int serverRuns, int matchRuns, int onList, bool listed)
 		{
 			BootOnServerDay();
-			Insert("IPLTOURNAMENTDATA", "{\"id\":\"ana@mail.com\",\"total\":" + serverRuns + "}");
+			// The end of an IPL match posts the player's IPL total.
+			Harness.GM.isPlayingIPL = true;
+			Harness.GM.IPL_TotalRuns = serverRuns;
+			Harness.GM.GetBatCoins();
 			for (int i = 0; i < onList; i++)
 				Insert("IPL5000Scorer", "{\"id\":\"p" + i + "\",\"total\":5000}");
 
 			GameManager.GetTotalRunsinIPLBYUSER();
 			Assert.Equal(serverRuns, UserIplTotalRunsScored.ServerGetRuns);
-			Harness.GM.isPlayingIPL = true;
 			Harness.GM.SaveInGameData();
 			PlayerPrefs.SetInt("IPLCurrentMatchRunsSET", matchRuns);
 			Harness.GM.PostIPlFiveThousandList();
@@ -225,14 +265,8 @@ namespace Tests
 		public void FixtureLoaderWaitsForTheDayThenFetchesEachTeamsFlag()
 		{
 			BootOnServerDay();
-			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-			probe.Stop();
-			HttpListener flags = new HttpListener();
-			flags.Prefixes.Add(url);
-			flags.Start();
-			flags.BeginGetContext(r => { HttpListenerContext c = flags.EndGetContext(r); c.Response.OutputStream.Write(new byte[] { 1 }, 0, 1); c.Response.Close(); }, null);
+			LocalServer flags = new LocalServer();
+			string url = flags.Prefix;
 			Insert("T20TEAMFLAGS", "{\"teamName\":\"KKR\",\"flagUrl\":\"" + url + "kkr.png\"}");
 			DataFetcher.FetchDataResponseOfIPL.MatchInfo match = new DataFetcher.FetchDataResponseOfIPL.MatchInfo();
 			match.teamsOFGroup[0] = new List<string> { "KKR", "MUM" };
@@ -245,7 +279,7 @@ namespace Tests
 
 			Harness.GM.isLoadIPLDATA = true;
 			Host.Frame();
-			flags.Close();
+			flags.Dispose();
 			Assert.True(Harness.GM.isGroupTeamDataLoad);
 			Assert.Equal("KKR", Harness.GM.groupTeams[0][0]);
 			Assert.Equal("16:00", GameManager.GroupATeamTime);

@@ -249,12 +249,15 @@ namespace Tests
 
 		// ---- J43 custom code ----
 
+		// A new start fetches the server's date once.
 		[Fact]
-		public void J43_ServerDateFromCustomCode()
+		public void J43_ServerDateFetchedAtStart()
 		{
 			Harness.Boot();
 			App42Server.Clock = () => new DateTime(2026, 12, 14, 10, 30, 0);
-			Harness.GM.UpdateTimeFromServer();
+			CustomCodeResponse.currentDateFromServer = string.Empty;
+			Host.LoadScene("MainMenu");
+			Host.Frame();
 			Assert.Equal("14/12/2026", CustomCodeResponse.currentDateFromServer);
 			Assert.Equal("14/12/2026", PlayerPrefs.GetString("currentDateFromServer"));
 		}
@@ -264,9 +267,10 @@ namespace Tests
 		{
 			Harness.Boot();
 			CustomCodeResponse answer = new CustomCodeResponse();
+			string date = CustomCodeResponse.currentDateFromServer;
 			new CustomCode(GameManager.sp, "NoSuchScript", answer);
 			Assert.NotEqual(string.Empty, answer.exceptionOccur);
-			Assert.Equal(string.Empty, CustomCodeResponse.currentDateFromServer);
+			Assert.Equal(date, CustomCodeResponse.currentDateFromServer);
 
 			App42Server.Clock = () => new DateTime(2026, 12, 14, 23, 0, 0);
 			CustomCode custom = new CustomCode(GameManager.sp, "Custom", new CustomCodeResponse());
@@ -304,50 +308,6 @@ namespace Tests
 		}
 
 		// ---- J45 downloads, the capturing coroutine, event tracking (a server on 127.0.0.1) ----
-
-		class LocalServer : IDisposable
-		{
-			readonly HttpListener listener = new HttpListener();
-			readonly BlockingCollection<string> requests = new BlockingCollection<string>();
-			public int Failures;
-			public string Prefix;
-
-			public LocalServer()
-			{
-				TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-				probe.Start();
-				int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-				probe.Stop();
-				Prefix = "http://127.0.0.1:" + port + "/";
-				listener.Prefixes.Add(Prefix);
-				listener.Start();
-				new Thread(Serve) { IsBackground = true }.Start();
-			}
-
-			void Serve()
-			{
-				try
-				{
-					while (true)
-					{
-						HttpListenerContext context = listener.GetContext();
-						bool fail = Interlocked.Decrement(ref Failures) >= 0;
-						context.Response.StatusCode = fail ? 500 : 200;
-						byte[] body = Encoding.UTF8.GetBytes(fail ? "busy" : "hello " + context.Request.Url.AbsolutePath);
-						context.Response.OutputStream.Write(body, 0, body.Length);
-						context.Response.Close();
-						requests.Add(context.Request.RawUrl);
-					}
-				}
-				catch (Exception) { }
-			}
-
-			// The path and query of the next request answered.
-			public string Next() { Assert.True(requests.TryTake(out string item, 10000), "no request"); return item; }
-
-			// The client gets the whole answer before the listener goes (a failed download would be retried).
-			public void Dispose() { Thread.Sleep(200); listener.Close(); }
-		}
 
 		class Answer : XTPLCallBack
 		{

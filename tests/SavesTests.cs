@@ -174,39 +174,28 @@ namespace Tests
 			Harness.Tap(button);
 			Assert.Equal(expected, GameStates.currentState);
 			if (expected == GAME_STATE.INGAME)
+			{
 				Assert.Equal(1f, Time.timeScale);
+				return;
+			}
+			Host.Frame();
 			if (expected == GAME_STATE.STORE)
 			{
-				// Too few coins in the match's store: No goes back to the pause menu.
+				// Too few coins in the match's store: the popup's No goes back to the pause menu.
 				Harness.GM.Total_Coins = 0;
-				Host.Frame();
 				Harness.Tap("SPRING_BAT - 500");
 				Host.Frame();
-				Harness.Tap("BTN_NO_NORMAL");
-				Assert.Equal(GAME_STATE.PAUSE_MENU, GameStates.currentState);
-			}
-			if (expected == GAME_STATE.LEADERBOARD)
-			{
-				Host.Frame();
-				Harness.Tap("BTN_BACK_NORMAL");
-				Assert.Equal(GAME_STATE.PAUSE_MENU, GameStates.currentState);
 			}
 			if (expected == GAME_STATE.SCORE_BOARD)
 			{
-				Host.Frame();
 				Assert.True(Harness.Shows(Harness.GM.PlayerTeam[10].Name));
 				Assert.True(Harness.Shows(Harness.GM.OpponentTeam[0].Name));
 				Assert.True(Harness.Shows("25 (0)"));
-				Harness.Tap("BTN_BACK_NORMAL");
-				Assert.Equal(GAME_STATE.PAUSE_MENU, GameStates.currentState);
 			}
-			if (expected == GAME_STATE.PAUSE_TO_MAIN_MENU)
-			{
-				Host.Frame();
-				Harness.Tap("BTN_NO_NORMAL");
-				Assert.Equal(GAME_STATE.PAUSE_MENU, GameStates.currentState);
-				Assert.Equal("InGame", Host.ActiveScene);
-			}
+			// Back, or No on the prompts, returns to the pause menu of the match.
+			Harness.Tap(Harness.Shows("BTN_BACK_NORMAL") ? "BTN_BACK_NORMAL" : "BTN_NO_NORMAL");
+			Assert.Equal(GAME_STATE.PAUSE_MENU, GameStates.currentState);
+			Assert.Equal("InGame", Host.ActiveScene);
 		}
 
 		// At the start the openers are the first two; after a wicket the next available batsman

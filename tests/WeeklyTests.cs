@@ -21,10 +21,10 @@ namespace Tests
 		static StorageService Store() { return new ServiceAPI("", "").BuildStorageService(); }
 
 		// The week's reward (week 7), two scores of the week and the main menu's weekly texts.
-		static void Seed(bool rewardInfo = true)
+		static void Seed(bool rewardInfo = true, string picture = null)
 		{
 			if (rewardInfo)
-				Store().InsertJSONDocument(GameManager.dbName, "WeeklyRewardData", "{\"WeeklyRewardName\":\"Hero Coin\",\"WeeklyRewardDescription\":\"Top scorer wins 10000 coins\",\"WeeklyRewardCoins\":10000,\"WeeklyTournamentNo\":\"7\"}", new Ignore());
+				Store().InsertJSONDocument(GameManager.dbName, "WeeklyRewardData", "{\"WeeklyRewardName\":\"Hero Coin\",\"WeeklyRewardDescription\":\"Top scorer wins 10000 coins\",\"WeeklyRewardCoins\":10000,\"WeeklyTournamentNo\":\"7\"" + (picture == null ? "" : ",\"WeeklyRewardImage\":\"" + picture + "\"") + "}", new Ignore());
 			Store().InsertJSONDocument(GameManager.dbName, Hall, "{\"id\":\"ann@mail.com\",\"userName\":\"ann\",\"typeOfLogin\":\"CustomLogin\",\"rewardRun\":120}", new Ignore());
 			Store().InsertJSONDocument(GameManager.dbName, Hall, "{\"id\":\"bob@mail.com\",\"userName\":\"bob\",\"typeOfLogin\":\"CustomLogin\",\"rewardRun\":240}", new Ignore());
 		}
@@ -84,12 +84,16 @@ namespace Tests
 		{
 			Harness.Boot();
 			Clock("2024-01-11 10:00:00");
-			Seed();
+			LocalServer pictures = new LocalServer();
+			Seed(picture: pictures.Prefix + "hero.png");
 			SignedIn(7200);
 			Harness.Go(GAME_STATE.MAIN_MENU);
 			Assert.False(Harness.Find("BTN_WEEKLY_TOUR_NORMAL").Enabled);
 
 			ToRewardHall();
+			pictures.Dispose();
+			Assert.True(LoadReward.IsRewardPicLoad);
+			Assert.True(Harness.Shows(pictures.Prefix + "hero.png"));
 			Assert.True(Harness.Shows("Top scorer wins 10000 coins"));
 			Assert.True(Harness.Shows("120"));
 			Assert.True(Harness.Find("bob").Rect.y < Harness.Find("ann").Rect.y);

@@ -351,15 +351,27 @@ public partial class GameManager : MonoBehaviour
         }
     #region IPL
 
+    // The player's IPL day, as the logout builds it, without the logout.
     public void PostIPLDataToServer()
     {
+        SaveData data1IPL = new SaveData(sp, IPLDayJson(), dbName, ReplaceString(PlayerPrefs.GetString("currentDateFromServer")) + "_IPLUSERDAILYDATA");
+        data1IPL.Tosavedata();
     }
 
 
 
 
+    // The player's IPL runs under the player's id, where GetTotalRunsinIPLBYUSER reads them.
     public void PostTotalRunIplToServer()
     {
+        Hashtable saveParameterIPL = new Hashtable();
+        saveParameterIPL.Add("id", ConstantUserLogin.Uniqueid);
+        saveParameterIPL.Add("total", IPL_TotalRuns);
+        if ((string)saveParameterIPL["id"] != string.Empty)
+        {
+            SaveData data1IPL = new SaveData(sp, MiniJSON.jsonEncode(saveParameterIPL), dbName, "IPLTOURNAMENTDATA");
+            data1IPL.Tosavedata();
+        }
     }
 
     public void PostIPLDataForLogout()
@@ -384,6 +396,12 @@ public partial class GameManager : MonoBehaviour
         }
 
         PostTotalRunIplToServer();
+        SaveData data1IPL = new SaveData(sp, IPLDayJson(), dbName, ReplaceString(PlayerPrefs.GetString("currentDateFromServer")) + "_IPLUSERDAILYDATA");
+        data1IPL.UpdateDataBaseForLogout();
+    }
+
+    string IPLDayJson()
+    {
         PlayerDataIPLWithoutImage m_dataIPL = new PlayerDataIPLWithoutImage();
         m_dataIPL.registeredTeam = PlayerPrefs.GetString("registeredTeam");
         m_dataIPL.previousDayRegisteredTeam = PlayerPrefs.GetString("previousDayRegisteredTeam");
@@ -441,11 +459,7 @@ public partial class GameManager : MonoBehaviour
 
 
         string jsonStringParameterIPL = MiniJSON.jsonEncode(saveParameterIPL);
-
-
-        SaveData data1IPL = new SaveData(sp, jsonStringParameterIPL, dbName, ReplaceString(PlayerPrefs.GetString("currentDateFromServer")) + "_IPLUSERDAILYDATA");
-        data1IPL.UpdateDataBaseForLogout();
-
+        return jsonStringParameterIPL;
     }
 
     /* Count the number of document present in the IPL5000Scorer collection*/

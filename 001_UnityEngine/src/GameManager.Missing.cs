@@ -371,12 +371,15 @@ public partial class GameManager : MonoBehaviour
     }
 
     /// <summary>
-    /// At the first start the loading screen counts from now, and a stored e-mail login signs in
-    /// again, so the splash can move on to the main menu.
+    /// At the first start the loading screen counts from now, the server's date is fetched once (it
+    /// names the IPL day's collections), and a stored e-mail login signs in again, so the splash
+    /// can move on to the main menu.
     /// </summary>
     void Start()
     {
         StartTime = Time.time;
+        if (CustomCodeResponse.currentDateFromServer == string.Empty)
+            UpdateTimeFromServer();
         if (GameStates.currentState == GAME_STATE.LOADING && PlayerPrefs.GetString("ServerLoginCredit") == "yes")
             AutoCustomLogin();
     }
@@ -406,6 +409,7 @@ public partial class GameManager : MonoBehaviour
             case GAME_STATE.STORE: Store_Screen(); break;
             case GAME_STATE.ACHIEVEMENTS: Achievements_Screen(); break;
             case GAME_STATE.LEADERBOARD: LeaderBoard(); break;
+            case GAME_STATE.T20_LEADERBOARD: T20_LeaderBoard(); break;
             case GAME_STATE.INSUFFICIENT_POPUP: Insufficient_Popup(); break;
             case GAME_STATE.HIT_N_SCORE_SUB_MENU: Hit_N_Score_Sub_Menu(); break;
             case GAME_STATE.SELECT_TEAM: Select_Team(); break;
@@ -977,9 +981,42 @@ public partial class GameManager : MonoBehaviour
         return -1;
     }
 
+    /// <summary>
+    /// The IPL day's table for T20_LEADERBOARD, asked for on the next frame, once the pause menu
+    /// has posted the player's own day.
+    /// </summary>
     public IEnumerator WaitForT20_LeaderBoardLoad()
     {
-        yield break;
+        yield return null;
+        CallMapRequest();
+    }
+
+    /// <summary>
+    /// The IPL day's teams with their supporters and the runs they made today (ParserHelper's
+    /// tables). Back returns to the pause menu.
+    /// </summary>
+    private void T20_LeaderBoard()
+    {
+        gui.isBackKeyPressed = false;
+        gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.DrawTexture(33, 119, 861, 66, IMAGE_TYPE.TEX_LEADERBOARD_POWERSTRIP);
+        gui.Label(80, 130, 300, 40, "TEAM", 22, myGrayColor);
+        gui.Label(380, 130, 250, 40, "SUPPORTERS", 22, myGrayColor);
+        gui.Label(640, 130, 250, 40, "RUNS TODAY", 22, myGrayColor);
+        int row = 0;
+        foreach (KeyValuePair<string, int> team in ParserHelper.DataOfSuppoterCount)
+        {
+            int runs;
+            ParserHelper.DataOfDailyRunsForTeam.TryGetValue(team.Key, out runs);
+            gui.Label(80, 200 + row * 40, 300, 40, team.Key, 22, Color.white);
+            gui.Label(380, 200 + row * 40, 250, 40, "" + team.Value, 22, Color.white);
+            gui.Label(640, 200 + row * 40, 250, 40, "" + runs, 22, Color.white);
+            row++;
+        }
+        if (gui.Button(111, 531, 163, 68, IMAGE_TYPE.BTN_BACK_NORMAL, IMAGE_TYPE.BTN_BACK_ACTIVE))
+        {
+            GameStates.SetCurrent_State_TO(GAME_STATE.PAUSE_MENU);
+        }
     }
 
     #region Event tracking

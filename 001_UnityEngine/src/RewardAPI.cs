@@ -19,7 +19,8 @@ public class RewardAPI
 
 	/// <summary>
 	/// Adds a Reward to RewardList for each document of "WeeklyRewardData" (WeeklyRewardName,
-	/// WeeklyRewardDescription, WeeklyRewardCoins).
+	/// WeeklyRewardDescription, WeeklyRewardCoins, and WeeklyRewardImage, the picture's address,
+	/// where the reward has one: it is downloaded into RewardPic).
 	/// </summary>
 	public void FetchRewards()
 	{
@@ -37,6 +38,16 @@ public class RewardAPI
 				reward.RewardName = (string)data["WeeklyRewardName"];
 				reward.RewardDescription = (string)data["WeeklyRewardDescription"];
 				reward.RewardCoins = (int)data["WeeklyRewardCoins"];
+				if (data.ContainsKey("WeeklyRewardImage"))
+				{
+					reward.ServerAddress0fRewardImage = (string)data["WeeklyRewardImage"];
+					WWW www = new WWW(reward.ServerAddress0fRewardImage);
+					if (www.error == null)
+					{
+						reward.RewardPic = www.texture;
+						LoadReward.IsRewardPicLoad = true;
+					}
+				}
 				RewardList.Add(reward);
 			}
 			LoadReward.IsRewardListLoad = true;

@@ -125,7 +125,12 @@ namespace UnityEngine
 		public static void Box(Rect position, string text, GUIStyle style) { Record("Box", position, text); }
 		public static void Box(Rect position, Texture image) { Record("Box", position, Name(image)); }
 
-		public static void DrawTexture(Rect position, Texture image) { Record("Texture", position, Name(image)); }
+		// No texture, nothing drawn: a warning, as the engine gives.
+		public static void DrawTexture(Rect position, Texture image)
+		{
+			if (image) Record("Texture", position, Name(image));
+			else Debug.LogWarning("null texture passed to GUI.DrawTexture");
+		}
 
 		public static bool Button(Rect position, string text) { return Clicked(Record("Button", position, text)); }
 		public static bool Button(Rect position, string text, GUIStyle style) { return Clicked(Record("Button", position, text)); }
