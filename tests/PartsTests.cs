@@ -332,7 +332,7 @@ namespace Tests
 			}
 		}
 
-		// A failed download is fetched again; the answer then reaches the newest callback. A URL without a
+		// A failed download is fetched again; the answer then reaches its callback. A URL without a
 		// scheme gets http://.
 		[Fact]
 		public void J45_DownloaderRetriesThenAnswers()
@@ -349,6 +349,29 @@ namespace Tests
 				Assert.True(answer.isDone);
 				Assert.Equal(1, answer.Errors);
 				Assert.Equal(new[] { "/flag.png", "/flag.png" }, new[] { server.Next(), server.Next() });
+
+				// Two downloads at once each answer their own caller.
+				Answer first = new Answer(), second = new Answer();
+				Harness.GM.Downloader(server.Prefix + "a", first);
+				Harness.GM.Downloader(server.Prefix + "b", second);
+				Assert.True(first.Got.Wait(10000) && second.Got.Wait(10000));
+				Assert.Equal("hello /a", Encoding.UTF8.GetString(first.Result));
+				Assert.Equal("hello /b", Encoding.UTF8.GetString(second.Result));
+
+				// A URL that always fails is tried four times, then given up.
+				server.Failures = 100;
+				Answer lost = new Answer();
+				Harness.GM.Downloader(server.Prefix + "gone", lost);
+				SpinWait.SpinUntil(() => lost.Errors >= 4, 10000);
+				Thread.Sleep(500);
+				Assert.Equal(4, lost.Errors);
+
+				// An https URL keeps its scheme and reaches its own host.
+				TcpListener secure = new TcpListener(IPAddress.Loopback, 0);
+				secure.Start();
+				Harness.GM.Downloader("https://127.0.0.1:" + ((IPEndPoint)secure.LocalEndpoint).Port + "/x", new Answer());
+				Assert.True(secure.AcceptTcpClientAsync().Wait(10000));
+				secure.Stop();
 			}
 		}
 

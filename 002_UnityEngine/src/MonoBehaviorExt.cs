@@ -25,19 +25,15 @@ namespace UnityEngine
 
         public static void Downloader(this MonoBehaviour obj, string url, XTPLCallBack newxtplcallback)
         {
-            // Stored so a retry after an error fetches the most recent URL requested, not
-            // necessarily this call's.
+            // The most recent URL requested; a retry fetches its own call's URL.
             _url = url;
             try {
                 newxtplcallback.isDone = false; //check if download is finished
                 object threadLock = new object();
                 lock (threadLock) { //check to create new coroutine
-                    // One shared wrapper is reused for all downloads; later calls only swap the
-                    // callback and queue another fetch.
-                    if (coroutineObject == null) {
-                        lock (threadLock) {
-                            coroutineObject = new Coroutine_torberen<WWW>(newxtplcallback);
-                        }
+                    // Each download gets its own wrapper, so a later call cannot take over its callback.
+                    lock (threadLock) {
+                        coroutineObject = new Coroutine_torberen<WWW>(newxtplcallback);
                     }
                     if (coroutineObject != null) {
                         coroutineObject.SetNewCallBack(newxtplcallback);
@@ -57,10 +53,10 @@ namespace UnityEngine
         public Coroutine coroutine;
         private float _progressBar;
         /// <summary>
-        /// Static, so every instance of the same T shares one callback and the latest one set
-        /// receives all results.
+        /// The callback of this wrapper's download alone.
         /// </summary>
-        private static volatile XTPLCallBack xtplCallBack;
+        private volatile XTPLCallBack xtplCallBack;
+        private int retries = 3;
         private delegate void down(string url);
         private static IAsyncResult asyncResult;
         private down downloader;
@@ -129,7 +125,7 @@ namespace UnityEngine
         public void Download(string url)
         {
             Uri siteUri;
-            if (url.StartsWith("http://", StringComparison.OrdinalIgnoreCase))
+            if (url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || url.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
                 siteUri = new Uri(url);
             else
                 siteUri = new Uri("http://" + url);
@@ -147,10 +143,9 @@ namespace UnityEngine
                         xtplCallBack.OnException(e);
                     if (client != null)
                         client.Dispose();
-                    // After an error, the fetch is queued again with no limit or delay, so a URL
-                    // that always fails keeps retrying.
-                    if (MonoBehaviorExt.coroutineObject != null) {
-                        MonoBehaviorExt.coroutineObject.StartDownLoad(MonoBehaviorExt._url);
+                    // After an error, the same URL is fetched again, at most three more times.
+                    if (retries-- > 0) {
+                        StartDownLoad(url);
                     }
                 } finally {
                     if (client != null)
