@@ -90,7 +90,7 @@ namespace Tests
 			Assert.Equal(GAME_STATE.GRAND_OFFER_ADS_POPUP, GameStates.currentState);
 			Assert.Equal(1, PlayerPrefs.GetInt("isLoginAsGuest"));
 			Assert.Equal(2000, GM.Total_Coins);
-			Assert.Equal(1000, PlayerPrefs.GetInt("Initial_coin"));
+			Assert.Equal(2000, PlayerPrefs.GetInt("Initial_coin"));
 			Assert.False(GM.isAllowWeeklyTornament);
 		}
 
@@ -323,6 +323,13 @@ namespace Tests
 			Assert.True(Shows("bob") && Shows("4321"));
 			Tap("BTN_BACK_NORMAL");
 			Assert.Equal(GAME_STATE.MAIN_MENU, GameStates.currentState);
+
+			// A list of more than 100 still shows its rows.
+			for (int i = 0; i < 101; i++)
+				LeaderBoardManager.playerdatalist.Add(new PlayerDatabase { Usename = "q" + i, runs = "1", coins = "1" });
+			GM.scrollPosition_leaderboard = Vector2.zero;
+			Go(GAME_STATE.LEADERBOARD);
+			Assert.True(Shows("p0"));
 		}
 	}
 }

@@ -80,10 +80,13 @@ namespace Tests
 			Harness.Go(GAME_STATE.IPL_GAMEDATASAVE_POPUP);
 			Assert.True(Harness.Shows("Do You Want To Continue \n with previous IPL  Game?"));
 			GameManager menu = Harness.GM;
+			menu.playerTeamIndex = 4;  // a quick match's teams since
+			menu.opponentTeamIndex = 7;
 			Harness.Tap("BTN_YES_NORMAL");
 
 			Assert.Equal("InGame", Host.ActiveScene);
 			Assert.True(menu.isPlayingIPL);
+			Assert.Equal(new[] { 0, 1 }, new[] { menu.playerTeamIndex, menu.opponentTeamIndex });
 			Assert.Equal(42, menu.PlayerTeam[0].BatsmanRuns);
 			Assert.Equal(3, menu.PlayerTeam[0].Fours);
 			Assert.Equal(0, PlayerPrefs.GetInt("IPLisShowGameSaveDataPopup"));

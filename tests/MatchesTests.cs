@@ -82,6 +82,12 @@ namespace Tests
 			Assert.Equal(4800, PlayerPrefs.GetInt("Initial_coin"));
 			Assert.Equal(200, PlayerPrefs.GetInt("TBetValue"));
 			Assert.False(Store.SharedInstance.isUnLock(STORE.JUMP_TO_SEMIFINAL));
+
+			// Starting the match over from the resume popups goes back to the tournament's points table.
+			Go(GAME_STATE.GAMEDATASAVE_POPUP);
+			Go(GAME_STATE.SURE_QUIT_POPUP);
+			Press("BTN_YES_NORMAL");
+			Assert.Equal(GAME_STATE.GROUP_POINTS_TABLE, GameStates.currentState);
 		}
 
 		[Fact]
@@ -305,6 +311,13 @@ namespace Tests
 			Assert.Equal(1050, PlayerPrefs.GetInt("Initial_coin"));  // two stars 1000, 5 balls left 50
 			Assert.Equal(500, GM.primaryCoins);
 			Assert.Equal(0, GM.secondary2Coins);
+
+			// Mode two, level 13: three of the first four batsmen on 25 each.
+			SwipeScrollableObjects.currentSelectedOption = 13;
+			GM.PlayerTeam = new System.Collections.Generic.List<Player_Details> { new Player_Details { BatsmanRuns = 25 }, new Player_Details { BatsmanRuns = 25 }, new Player_Details(), new Player_Details { BatsmanRuns = 25 } };
+			game.secondaryObj1 = false;
+			game.isChallengesAchieved_2();
+			Assert.True(game.secondaryObj1);
 		}
 
 		[Theory]

@@ -299,6 +299,12 @@ namespace Tests
 				Assert.Equal("1000", (string)saved.Single(d => (string)d["Usename"] == "bad")["coins"]);
 				Assert.Equal("1000", (string)saved.Single(d => (string)d["Usename"] == "num")["coins"]);
 				Assert.Null(saved.Single(d => (string)d["Usename"] == "none")["isCoinUpdate"]);
+
+				// A second run leaves the documents already given the bonus alone.
+				Host.LoadScene("UpdateRecords");
+				Host.Frame();
+				saved = JsonNode.Parse(File.ReadAllText(file))["storage"]["CRICKET"]["GlobalLeaderBoard"].AsArray().Select(d => d["doc"]).ToArray();
+				Assert.Equal(117, saved.Count(d => (string)d["coins"] == "1250"));
 			}
 			finally
 			{

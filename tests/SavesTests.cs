@@ -63,7 +63,8 @@ namespace Tests
 			string file = Path.GetTempFileName();
 			File.Delete(file);
 			StartQuickMatch(file);
-			// Starting the match saved it and armed the resume popup of its prefix.
+			// Starting the match saved it, its mode flags on disk, and armed the resume popup of its prefix.
+			Assert.Contains("\"GroupNormal\": 1", File.ReadAllText(file));
 			Assert.Equal(1, PlayerPrefs.GetInt("QisShowGameSaveDataPopup"));
 			Assert.Equal(1, PlayerPrefs.GetInt("QFistSaveData"));
 			Assert.StartsWith("RH_BATSMAN-0-0-", PlayerPrefs.GetString("Qplayer0"));

@@ -106,6 +106,14 @@ namespace Tests
 			Assert.Equal(GAME_STATE.INGAME, GameStates.currentState);
 			Assert.Equal(2200, PlayerPrefs.GetInt("Initial_coin"));
 			Assert.Equal(1, PlayerPrefs.GetInt("WisBattingOnly"));
+
+			// Saved mid-match and resumed after a quick match with other teams: the weekly teams come back.
+			Harness.GM.SaveInGameData();
+			Harness.GM.playerTeamIndex = 4;
+			Harness.GM.opponentTeamIndex = 7;
+			Harness.Go(GAME_STATE.W_GAMEDATASAVE_POPUP);
+			Harness.Tap("BTN_YES_NORMAL");
+			Assert.Equal(new[] { 0, 1 }, new[] { Harness.GM.playerTeamIndex, Harness.GM.opponentTeamIndex });
 		}
 
 		[Fact]

@@ -40,6 +40,7 @@ public class CallCustomCode : MonoBehaviour
         }
         catch (System.Exception e)
         {
+            new CustomCallBacknew().OnException(e);
         }
     }
     public class CustomCallBacknew : com.shephertz.app42.paas.sdk.csharp.App42CallBack

@@ -173,8 +173,7 @@ public partial class GameManager : MonoBehaviour
                     PlayerPrefs.SetInt(DataPrefix + "isBattingOnly", 0);
                     PlayerPrefs.SetInt(DataPrefix + "isBowlingOnly", 0);
                     PlayerPrefs.SetInt(DataPrefix + "isBattingBowling", 1);
-                    PlayerPrefs.SetInt("ShowTournamentTeamSelectScreen", 0);//0 means tournamentSelectionScreen not showed else this IntValue is more than zero
-
+                    //0 means tournamentSelectionScreen not showed else this IntValue is more than zero
                     if (PlayerPrefs.GetInt("ShowTournamentTeamSelectScreen") == 0)
                     {
                         Tournament_PopUp_Flag = false;
@@ -536,6 +535,7 @@ public partial class GameManager : MonoBehaviour
         }
         catch (Exception ex)
         {
+            Debug.Log(ex.Message);
         }
     }
 
@@ -557,6 +557,7 @@ public partial class GameManager : MonoBehaviour
         }
         catch (Exception ex)
         {
+            Debug.Log(ex.Message);
         }
     }
     
@@ -688,7 +689,7 @@ public partial class GameManager : MonoBehaviour
     {
         int wait = 0;
 
-        while (wait > 100)
+        while (wait < 100)
         {
             wait += 1;
             yield return null;

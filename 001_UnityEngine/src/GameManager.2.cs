@@ -111,7 +111,7 @@ public partial class GameManager : MonoBehaviour {
 				Total_level = 1;
 				Weekly_Total_PowerUp = 0;
 
-				PlayerPrefs.SetInt("Initial_coin",1000);
+				PlayerPrefs.SetInt("Initial_coin",2000);
 				PlayerPrefs.SetInt("Total_PowerUp",0);
 				PlayerPrefs.SetInt("Total_Runs", 0);
 				PlayerPrefs.SetInt("WTotal_PowerUp", 0);

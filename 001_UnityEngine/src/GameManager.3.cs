@@ -557,7 +557,7 @@ public partial class GameManager : MonoBehaviour
 		}
 
 		// An invisible button around the settings icon widens its tap area.
-		if (gui.Button(65, 35, 95, 82, "", GUIStyle.none) || gui.Button(91, 55, 41, 41, IMAGE_TYPE.BTN_SETTING_INGAME_NORMAL, IMAGE_TYPE.BTN_SETTING_INGAME_ACTIVE) 
+		if ((gui.Button(65, 35, 95, 82, "", GUIStyle.none) || gui.Button(91, 55, 41, 41, IMAGE_TYPE.BTN_SETTING_INGAME_NORMAL, IMAGE_TYPE.BTN_SETTING_INGAME_ACTIVE))
 			&& InGamecontroller.SharedInstance.currentState != INGAME_STATES.UMPIRE_DECISION)
 		{	
 			// Settings open only while the pitch is shown, or in fun mode.

@@ -180,7 +180,7 @@ public partial class GameManager : MonoBehaviour {
             if (LeaderBoardManager.playerdatalist[i].Usename == string.Empty)
                 continue;
 
-            if (LeaderBoardManager.playerdatalist.Count > 100)
+            if (i >= 100)
                 break;
 
             IGameLoading._loadingmanager.SetLoader(false);
@@ -693,8 +693,10 @@ public partial class GameManager : MonoBehaviour {
 
         // The teams are rebuilt from the stored "W" indices. The saved per-player stats below are
         // then written over them.
-        PlayerTeam = GetTeamInfo(PlayerPrefs.GetInt(postFix + "playerTeamIndexSET"));
-        OpponentTeam = GetTeamInfo(PlayerPrefs.GetInt(postFix + "opponentTeamIndexSET"));
+        playerTeamIndex = PlayerPrefs.GetInt(postFix + "playerTeamIndexSET");
+        opponentTeamIndex = PlayerPrefs.GetInt(postFix + "opponentTeamIndexSET");
+        PlayerTeam = GetTeamInfo(playerTeamIndex);
+        OpponentTeam = GetTeamInfo(opponentTeamIndex);
 
 
         BatsManIndex = PlayerPrefs.GetInt(postFix + "BatsmanIndexSET");

@@ -32,8 +32,10 @@ public partial class GameManager : MonoBehaviour
         isPlayingTournament = false;
         IPL_TotalRuns = PlayerPrefs.GetInt ("IPL_TotalRuns");
 
-		PlayerTeam = GetTeamInfo (PlayerPrefs.GetInt (tournamnetStr + "playerTeamIndexSET"));
-		OpponentTeam = GetTeamInfo (PlayerPrefs.GetInt (tournamnetStr + "opponentTeamIndexSET"));
+		playerTeamIndex = PlayerPrefs.GetInt (tournamnetStr + "playerTeamIndexSET");
+		opponentTeamIndex = PlayerPrefs.GetInt (tournamnetStr + "opponentTeamIndexSET");
+		PlayerTeam = GetTeamInfo (playerTeamIndex);
+		OpponentTeam = GetTeamInfo (opponentTeamIndex);
 		BatsManIndex = PlayerPrefs.GetInt (tournamnetStr + "BatsmanIndexSET");
 		RunnerIndex = PlayerPrefs.GetInt (tournamnetStr + "RunnerIndexSET");
 		BowlerIndex = PlayerPrefs.GetInt (tournamnetStr + "BowlerIndexSET");

@@ -325,7 +325,7 @@ public partial class GameManager : MonoBehaviour
 								Total_Runs = 0;
 								Total_level = 1;
 								Weekly_Total_PowerUp = 0;
-								PlayerPrefs.SetInt ("Initial_coin", 1000);
+								PlayerPrefs.SetInt ("Initial_coin", 2000);
 								PlayerPrefs.SetInt ("Total_PowerUp", 0);
 								PlayerPrefs.SetInt ("Total_Runs", 0);
 								PlayerPrefs.SetInt ("WTotal_PowerUp", 0);
@@ -407,7 +407,6 @@ public partial class GameManager : MonoBehaviour
 		{		
 				SetGameLevel ();
                 saveGroupTable ();
-		        PlayerPrefs.Save ();
 	
 				
 			// Marks which mode's resume pop-up to show next launch. GroupNormal is 0 for weekly
@@ -458,6 +457,7 @@ public partial class GameManager : MonoBehaviour
 				PlayerPrefs.SetInt (prefix + "isBowlingOnlySET", PlayerPrefs.GetInt (DataPrefix + "isBowlingOnly"));
 				PlayerPrefs.SetInt (prefix + "isBattingBowlingSET", PlayerPrefs.GetInt (DataPrefix + "isBattingBowling"));
 				PlayerPrefs.SetInt (prefix + "isPlayerBattingSET", PlayerPrefs.GetInt (DataPrefix + "isPlayerBatting"));
+		        PlayerPrefs.Save ();
 	
 				SavePlayerDataToServer ();
 		}

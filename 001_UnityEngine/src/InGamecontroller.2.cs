@@ -390,11 +390,12 @@ public partial class InGamecontroller : MonoBehaviour
                 }
 
                 // Three of the first four PlayerTeam entries must each hold exactly 25 runs, not
-                // 25 or more. The sets checked are {0,1,2}, {1,2,3} and {0,2,3}. PlayerTeam must
-                // hold at least four entries, or the indexing throws.
+                // 25 or more. The sets checked are {0,1,2}, {1,2,3}, {0,2,3} and {0,1,3}. PlayerTeam
+                // must hold at least four entries, or the indexing throws.
                 if (GameManager.SharedInstance.PlayerTeam[0].BatsmanRuns == 25 && GameManager.SharedInstance.PlayerTeam[1].BatsmanRuns == 25 && GameManager.SharedInstance.PlayerTeam[2].BatsmanRuns == 25 ||
                     GameManager.SharedInstance.PlayerTeam[1].BatsmanRuns == 25 && GameManager.SharedInstance.PlayerTeam[2].BatsmanRuns == 25 && GameManager.SharedInstance.PlayerTeam[3].BatsmanRuns == 25 ||
-                    GameManager.SharedInstance.PlayerTeam[0].BatsmanRuns == 25 && GameManager.SharedInstance.PlayerTeam[2].BatsmanRuns == 25 && GameManager.SharedInstance.PlayerTeam[3].BatsmanRuns == 25)
+                    GameManager.SharedInstance.PlayerTeam[0].BatsmanRuns == 25 && GameManager.SharedInstance.PlayerTeam[2].BatsmanRuns == 25 && GameManager.SharedInstance.PlayerTeam[3].BatsmanRuns == 25 ||
+                    GameManager.SharedInstance.PlayerTeam[0].BatsmanRuns == 25 && GameManager.SharedInstance.PlayerTeam[1].BatsmanRuns == 25 && GameManager.SharedInstance.PlayerTeam[3].BatsmanRuns == 25)
                     secondaryObj1 = true;
 
                 if (Check_BALL_BLASTER)
@@ -521,7 +522,7 @@ public partial class InGamecontroller : MonoBehaviour
     {
       // This restores play only when GameManager expects normal speed (1) while the engine clock
       // is stopped at 0. It unpauses and forces the state back to INGAME.
-      if(GameManager.SharedInstance.TimeScale == 1f&& Time.timeScale==0f && GameManager.SharedInstance != null)
+      if(GameManager.SharedInstance != null && GameManager.SharedInstance.TimeScale == 1f&& Time.timeScale==0f)
       {
         GameManager.SharedInstance.setTimeScale(1f);
         GameStates.SetCurrent_State_TO(GAME_STATE.INGAME);

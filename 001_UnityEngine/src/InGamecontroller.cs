@@ -353,11 +353,11 @@ public partial class InGamecontroller : MonoBehaviour
     public int waittoChangeSide = 0;
 
     /// <summary>
-    /// The three-argument Color constructor sets alpha to 1, and the channel values are stored as
-    /// given, without scaling.
+    /// The three-argument Color constructor sets alpha to 1; the 0-255 channel values are scaled
+    /// to the 0-1 range it takes.
     /// </summary>
-    public Color fumModeColor = new Color((float)0, (float)210, (float)255);
-    public Color fumModeBestColor = new Color((float)10, (float)36, (float)50);
+    public Color fumModeColor = new Color((float)0 / 255, (float)210 / 255, (float)255 / 255);
+    public Color fumModeBestColor = new Color((float)10 / 255, (float)36 / 255, (float)50 / 255);
     bool reverse1;
     bool isObjectiveAchieved = false;
 

@@ -27,8 +27,8 @@ public class UpdateRecords : MonoBehaviour
             string databaseName = "CRICKET";
             string collectionName = "GlobalLeaderBoard";
             int coinLimitToAdd = 1000;
-            // Pages are read 50 at a time at offsets 0, 50, 100 and so on. The loop ends only when
-            // an App42Exception is thrown.
+            // Pages are read 50 at a time at offsets 0, 50, 100 and so on. The loop ends when an
+            // App42Exception is thrown: past the last page, or reported when it is another error.
             while (true)
             {
                 try
@@ -39,7 +39,7 @@ public class UpdateRecords : MonoBehaviour
                     foreach (Storage.JSONDocument jsonDocObj in jsonDocList)
                     {
                         Hashtable jobj = MiniJSON.jsonDecode(jsonDocObj.GetJsonDoc()) as Hashtable;
-                        if (jobj.ContainsKey("coins"))
+                        if (jobj.ContainsKey("coins") && (jobj["isCoinUpdate"] as string) != "1")
                         {
                             try
                             {
@@ -52,8 +52,7 @@ public class UpdateRecords : MonoBehaviour
                                 int updatedAmt = (dbcoin + coinLimitToAdd);
                                 Hashtable storageHashTable = new Hashtable();
                                 storageHashTable.Add("coins", updatedAmt + string.Empty);
-                                // Each run adds the bonus again, because isCoinUpdate is written
-                                // here but never read by this code.
+                                // A document marked with isCoinUpdate is skipped on later runs.
                                 storageHashTable.Add("isCoinUpdate", "1");
                                 string jsonDocumentString = MiniJSON.jsonEncode(storageHashTable);
                                 // The result of the update arrives later through UpdateCallBack,
@@ -70,8 +69,13 @@ public class UpdateRecords : MonoBehaviour
                     // documents are not retried.
                     offSet = offSet + limitToUpdate;
                 }
-                catch (App42Exception)
+                catch (App42NotFoundException)
                 {
+                    break;
+                }
+                catch (App42Exception e)
+                {
+                    Debug.Log("exception" + e);
                     break;
                 }
             }
