@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The members of InGamecontroller that its files use and neither declares.
+/// InGamecontroller's shared instance, its in-game state change and the match save under the mode's prefix.
 /// </summary>
 public partial class InGamecontroller : MonoBehaviour
 {

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// One player of a side: GetTeamInfo builds the roster, the match updates the batting and bowling
-/// figures, and SaveData/GetData keep them as 26 fields joined by '-' (see GameManager.7.cs), so
+/// figures, and SaveData/GetData keep them as 26 fields joined by '-' (see GameManager.TotalsAndSaves.cs), so
 /// the parsed fields are ints and bools and no default value holds a '-'.
 /// </summary>
 public class Player_Details

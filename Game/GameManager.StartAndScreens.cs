@@ -5,8 +5,8 @@ using com.shephertz.app42.paas.sdk.csharp;
 using com.shephertz.app42.paas.sdk.csharp.user;
 
 /// <summary>
-/// The members of GameManager that the other GameManager files use and none of them declares.
-/// The tables and settings are filled in Awake (Start-up).
+/// GameManager's fields and tables, its start-up (the tables and settings are filled in Awake), its
+/// OnGUI dispatch by GAME_STATE and the screens, banners, bets and tables that the menus share.
 /// </summary>
 public partial class GameManager : MonoBehaviour
 {
