@@ -81,7 +81,6 @@ namespace Tests
 			Host.Frame();
 		}
 
-		// J03
 		[Fact]
 		public void GuestGetsGuestCoinsAndTheGrandOffer()
 		{
@@ -94,7 +93,6 @@ namespace Tests
 			Assert.False(GM.isAllowWeeklyTornament);
 		}
 
-		// J04
 		[Fact]
 		public void SignUpCreatesTheUserAndReachesTheMenu()
 		{
@@ -128,7 +126,7 @@ namespace Tests
 			Assert.Null(Stored("alice@example.com", "Usename"));
 		}
 
-		// J05 and J09: the account is read back, then stored again.
+		// the account is read back, then stored again.
 		[Fact]
 		public void EmailLoginReadsTheAccountBackAndStoresIt()
 		{
@@ -171,7 +169,7 @@ namespace Tests
 			Assert.Equal("", PlayerPrefs.GetString("ServerLoginpassword"));
 		}
 
-		// J02's Refresh: the popup closes and the stored e-mail login signs in again.
+		// Refresh: the popup closes and the stored e-mail login signs in again.
 		[Fact]
 		public void ServerPopupRefreshSignsInAgain()
 		{
@@ -192,7 +190,6 @@ namespace Tests
 			Assert.Equal(4321, GM.Total_Coins);
 		}
 
-		// J06
 		[Fact]
 		public void FacebookIsRefusedRefreshRetriesAndOkPlaysAsGuest()
 		{
@@ -225,7 +222,7 @@ namespace Tests
 			Assert.False(UserResponse.isSuccesfulLogin);
 		}
 
-		// J07: the single-OK popups; each OK closes it.
+		// the single-OK popups; each OK closes it.
 		[Theory]
 		[InlineData(POP_TYPE.NONETWORK, "Network Error occur")]
 		[InlineData(POP_TYPE.NOTACESSTOFB, "No Access to Facebook Server")]
@@ -264,7 +261,7 @@ namespace Tests
 			Assert.Equal(POP_TYPE.NONE, GameManager.currentPopUp);
 		}
 
-		// J08: the profile is uploaded first.
+		// the profile is uploaded first.
 		[Fact]
 		public void LogoutFromSettingsClearsTheSession()
 		{
@@ -302,7 +299,6 @@ namespace Tests
 			Assert.Equal(0, PlayerPrefs.GetInt("IPLisShowGameSaveDataPopup"));
 		}
 
-		// J15
 		[Fact]
 		public void LeaderboardListsThePlayersOnRefreshScrollsAndGoesBack()
 		{

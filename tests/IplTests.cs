@@ -9,7 +9,7 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// IPL mode (J28, J29): nothing in the menus leads to it, so it runs from its states and public
+	/// IPL mode: nothing in the menus leads to it, so it runs from its states and public
 	/// methods, against the App42 stand-in on a fixed server day (Sunday 14/01/2024).
 	/// </summary>
 	public class IplTests
@@ -55,7 +55,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J28_IplMatchStartsIsSavedAndResumesFromItsPopup()
+		public void IplMatchStartsIsSavedAndResumesFromItsPopup()
 		{
 			BootOnServerDay();
 			Harness.GM.LoadIPL_Tournament();
@@ -114,7 +114,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J29_IplDaySavedAtLogoutIsReadBackAndRestoresTheInnings()
+		public void IplDaySavedAtLogoutIsReadBackAndRestoresTheInnings()
 		{
 			BootOnServerDay();
 			Assert.Equal("14/01/2024", CustomCodeResponse.currentDateFromServer);
@@ -153,7 +153,7 @@ namespace Tests
 
 		// Logout from Settings in IPL mode waits for the day's post, then reaches the login chooser.
 		[Fact]
-		public void J29_IplLogoutEndsOnceTheDayAndTotalAreStored()
+		public void IplLogoutEndsOnceTheDayAndTotalAreStored()
 		{
 			BootOnServerDay();
 			Harness.GM.isPlayingIPL = true;
@@ -173,7 +173,7 @@ namespace Tests
 
 		// The IPL pause menu's Leaderboard posts the player's day, then shows the day's table.
 		[Fact]
-		public void J28_T20LeaderboardShowsTheDaysTeamsAndGoesBack()
+		public void T20LeaderboardShowsTheDaysTeamsAndGoesBack()
 		{
 			BootOnServerDay();
 			Insert(Day, "{\"id\":\"b\",\"registeredTeam\":\"MUM\",\"dailyRuns\":12}");

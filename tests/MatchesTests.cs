@@ -5,7 +5,7 @@ using static Tests.Harness;
 namespace Tests
 {
 	/// <summary>
-	/// Quick match, tournament and quick challenges (J19-J24) and the rules under them.
+	/// Quick match, tournament and quick challenges and the rules under them.
 	/// </summary>
 	public class MatchesTests
 	{
@@ -35,7 +35,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J19_QuickMatch_CoinGate_ThenTeamsStartTheMatch()
+		public void QuickMatch_CoinGate_ThenTeamsStartTheMatch()
 		{
 			Menu(99);
 			Press("BTN_QUICK_MATCH_NORMAL");
@@ -58,7 +58,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J20_Tournament_GroupTableBetAndGround_TakesStake_LocksJump()
+		public void Tournament_GroupTableBetAndGround_TakesStake_LocksJump()
 		{
 			Menu(5000);
 			Go(GAME_STATE.SELECT_TEAM_TOUR);
@@ -120,7 +120,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J21_Fixtures_GroupGamesSemiFinalFinal_ThenReset()
+		public void Fixtures_GroupGamesSemiFinalFinal_ThenReset()
 		{
 			Boot();
 			GM.TournamentplayerTeamIndex = 1;
@@ -202,7 +202,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J22_QuickChallenge_LevelList_CoinGateAndFee()
+		public void QuickChallenge_LevelList_CoinGateAndFee()
 		{
 			Menu(499);
 			Press("BTN_QUICKCHALLENGE_NORMAL");
@@ -242,7 +242,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J23_PayToUnlock_ThenTheChallengeLoads()
+		public void PayToUnlock_ThenTheChallengeLoads()
 		{
 			Menu(2500);
 			Press("BTN_QUICKCHALLENGE_NORMAL");
@@ -288,7 +288,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J24_ObjectivesMet_ThenTheReward()
+		public void ObjectivesMet_ThenTheReward()
 		{
 			Boot("InGame");
 			InGamecontroller game = InGamecontroller.SharedInstance;

@@ -23,7 +23,6 @@ namespace Tests
 			return Find(text).Rect;
 		}
 
-		// J10
 		[Theory]
 		[InlineData("BTN_ABOUT_US_NORMAL", GAME_STATE.ABOUT_US)]
 		[InlineData("BTN_SETTINGS_NORMAL", GAME_STATE.SETTINGS)]
@@ -62,7 +61,6 @@ namespace Tests
 			Assert.True(Shows("You already finished with today's IPL Match"));
 		}
 
-		// J11
 		[Fact]
 		public void AboutScrollsTheCreditsAndGoesBack()
 		{
@@ -86,7 +84,6 @@ namespace Tests
 			Assert.Equal(350, GM.Yposition);
 		}
 
-		// J12
 		[Fact]
 		public void SettingsSaveStoresTheChoices()
 		{
@@ -131,7 +128,6 @@ namespace Tests
 			Assert.Equal(1, GM.soundCount);
 		}
 
-		// J13
 		[Fact]
 		public void StoreSellsPowerUpsAndBatsForCoins()
 		{
@@ -190,7 +186,6 @@ namespace Tests
 			Assert.Equal(2600, PlayerPrefs.GetInt("Initial_coin"));
 		}
 
-		// J14
 		[Theory]
 		[InlineData(650, 0, "Level: 6", null)]
 		[InlineData(2000, 2, "Level: 12", "Two Star Rated")]
@@ -209,7 +204,6 @@ namespace Tests
 			Assert.Equal(GAME_STATE.MAIN_MENU, GameStates.currentState);
 		}
 
-		// J16
 		[Fact]
 		public void InsufficientPopupLeadsToTheStoreOrTheMainMenu()
 		{
@@ -247,7 +241,6 @@ namespace Tests
 			Assert.Equal(GAME_STATE.MAIN_MENU, GameStates.currentState);
 		}
 
-		// J18
 		[Fact]
 		public void HelpPagesThroughTheBattingAndBowlingScreens()
 		{

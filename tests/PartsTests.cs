@@ -14,16 +14,16 @@ using Xunit;
 
 namespace Tests
 {
-	/// <summary>J36-J45: levels and career rules, toss coin, carousel, swipe trail, lob, prediction cell, joystick,
+	/// <summary>Levels and career rules, toss coin, carousel, swipe trail, lob, prediction cell, joystick,
 	/// custom code, the coin tool, downloads and event tracking.</summary>
 	public class PartsTests
 	{
 		static T Part<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectOfType<T>(); }
 
-		// ---- J36 levels, career runs, bats, stars, Facebook score ----
+		// ---- levels, career runs, bats, stars, Facebook score ----
 
 		[Fact]
-		public void J36_AchievementsShowLevelAndStars()
+		public void AchievementsShowLevelAndStars()
 		{
 			Harness.Boot();
 			Harness.Go(GAME_STATE.MAIN_MENU);
@@ -40,7 +40,7 @@ namespace Tests
 		[InlineData(0, 1)] [InlineData(99, 1)] [InlineData(100, 2)] [InlineData(199, 2)] [InlineData(200, 3)]
 		[InlineData(400, 5)] [InlineData(500, 6)] [InlineData(650, 6)] [InlineData(700, 7)] [InlineData(1300, 10)]
 		[InlineData(1500, 11)] [InlineData(1800, 12)] [InlineData(2000, 12)] [InlineData(2699, 14)] [InlineData(2700, 15)] [InlineData(9000, 15)]
-		public void J36_LevelBands(int runs, int level)
+		public void LevelBands(int runs, int level)
 		{
 			Harness.Boot();
 			Harness.GM.Total_level = 0;
@@ -64,7 +64,7 @@ namespace Tests
 		[InlineData("both", true, 40, 151, 1000, 1040, 0)]
 		[InlineData("both", false, 40, 151, 1000, 1150, 0)]
 		[InlineData("bat", true, 10, 0, 4995, 5005, 1)]
-		public void J36_CareerRuns(string mode, bool batting, int runs, int target, int before, int after, int stars)
+		public void CareerRuns(string mode, bool batting, int runs, int target, int before, int after, int stars)
 		{
 			Harness.Boot();
 			GameManager gm = Harness.GM;
@@ -87,7 +87,7 @@ namespace Tests
 		[InlineData("", "true", "", 4, 4)]
 		[InlineData("true", "", "true", 8, 2)]
 		[InlineData("", "", "", 3, 3)]
-		public void J36_BatMultiplier(string bat0, string bat1, string bat2, int icon, int calculated)
+		public void BatMultiplier(string bat0, string bat1, string bat2, int icon, int calculated)
 		{
 			Harness.Boot();
 			GameManager gm = Harness.GM;
@@ -103,7 +103,7 @@ namespace Tests
 
 		[Theory]
 		[InlineData(0, null)] [InlineData(1, "One Star Rated")] [InlineData(3, "Three Star Rated")] [InlineData(4, null)]
-		public void J36_StarLabel(int stars, string label)
+		public void StarLabel(int stars, string label)
 		{
 			Harness.Boot();
 			Harness.GM.StarCount = stars;
@@ -120,7 +120,7 @@ namespace Tests
 		[InlineData("0", 0, 2000)]
 		[InlineData("42", 42, 1000)]
 		[InlineData("abcdefgh", 0, 2000)]
-		public void J36_FacebookScoreUnpacked(string score, int runs, int coins)
+		public void FacebookScoreUnpacked(string score, int runs, int coins)
 		{
 			Harness.Boot();
 			Harness.GM.isLoginAsFacebookUser = true;
@@ -131,7 +131,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J36_FacebookScoreIgnoredForOthers()
+		public void FacebookScoreIgnoredForOthers()
 		{
 			Harness.Boot();
 			Harness.GM.Total_Coins = 700;
@@ -140,10 +140,10 @@ namespace Tests
 			Assert.False(PlayerPrefs.HasKey("Total_Runs"));
 		}
 
-		// ---- J37-J42 the parts scene ----
+		// ---- the parts scene ----
 
 		[Fact]
-		public void J37_TossCoinShownMidClip()
+		public void TossCoinShownMidClip()
 		{
 			Harness.Boot("Parts");
 			Renderer coin = Part<Toss_Coin>().GetComponent<Renderer>();
@@ -160,7 +160,7 @@ namespace Tests
 		// within 0 and 14.
 		[Theory]
 		[InlineData(0f, 1)] [InlineData(-137.2f, 3)] [InlineData(-20f, 1)] [InlineData(-50f, 2)] [InlineData(400f, 0)] [InlineData(-900f, 14)]
-		public void J38_CarouselSwipe(float dx, int option)
+		public void CarouselSwipe(float dx, int option)
 		{
 			Harness.Boot();
 			Host.Frame();
@@ -175,7 +175,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J39_SwipeTrailEasesToEndThenGoes()
+		public void SwipeTrailEasesToEndThenGoes()
 		{
 			Harness.Boot("Parts");
 			SwipeTrail trail = SwipeTrail.SharedInstance;
@@ -202,7 +202,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J40_LobPeaksHalfwayAndLands()
+		public void LobPeaksHalfwayAndLands()
 		{
 			Harness.Boot("Parts");
 			Transform ball = GameObject.Find("Ball").transform;
@@ -214,7 +214,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J41_PredictionCellMarked()
+		public void PredictionCellMarked()
 		{
 			Harness.Boot("Parts");
 			ThisBall[] cells = Enumerable.Range(1, 8).Select(i => GameObject.Find("Prediction/Ball" + i).GetComponent<ThisBall>()).ToArray();
@@ -235,7 +235,7 @@ namespace Tests
 		// Up turns the player to -X, left to -Z, down to +X; a drag of 10 px or less does not turn it.
 		[Theory]
 		[InlineData(0f, -200f, -1f, 0f)] [InlineData(-200f, 0f, 0f, -1f)] [InlineData(0f, 200f, 1f, 0f)] [InlineData(0f, -8f, 0f, 1f)]
-		public void J42_JoystickTurnsPlayer(float dx, float dy, float fx, float fz)
+		public void JoystickTurnsPlayer(float dx, float dy, float fx, float fz)
 		{
 			Harness.Boot("Parts");
 			Host.Swipe(480, 320, 480 + dx, 320 + dy);
@@ -247,11 +247,11 @@ namespace Tests
 			Assert.Equal(GameObject.Find("Player").transform.rotation, GameObject.Find("Swipe_Direction_Indicator").transform.rotation);
 		}
 
-		// ---- J43 custom code ----
+		// ---- custom code ----
 
 		// A new start fetches the server's date once.
 		[Fact]
-		public void J43_ServerDateFetchedAtStart()
+		public void ServerDateFetchedAtStart()
 		{
 			Harness.Boot();
 			App42Server.Clock = () => new DateTime(2026, 12, 14, 10, 30, 0);
@@ -263,7 +263,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J43_RerunAndUnknownScript()
+		public void RerunAndUnknownScript()
 		{
 			Harness.Boot();
 			CustomCodeResponse answer = new CustomCodeResponse();
@@ -279,10 +279,10 @@ namespace Tests
 			Assert.Equal("15/12/2026", CustomCodeResponse.currentDateFromServer);
 		}
 
-		// ---- J44 the coin tool ----
+		// ---- the coin tool ----
 
 		[Fact]
-		public void J44_UpdateRecordsAddsBonusOnEveryPage()
+		public void UpdateRecordsAddsBonusOnEveryPage()
 		{
 			Harness.Boot();
 			string file = Path.Combine(Path.GetTempPath(), "small-parts-" + Guid.NewGuid().ToString("N") + ".json");
@@ -313,7 +313,7 @@ namespace Tests
 			}
 		}
 
-		// ---- J45 downloads, the capturing coroutine, event tracking (a server on 127.0.0.1) ----
+		// ---- downloads, the capturing coroutine, event tracking (a server on 127.0.0.1) ----
 
 		class Answer : XTPLCallBack
 		{
@@ -326,7 +326,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J45_TrackeventReachesLocalTracker()
+		public void TrackeventReachesLocalTracker()
 		{
 			using (LocalServer server = new LocalServer())
 			{
@@ -341,7 +341,7 @@ namespace Tests
 		// A failed download is fetched again; the answer then reaches its callback. A URL without a
 		// scheme gets http://.
 		[Fact]
-		public void J45_DownloaderRetriesThenAnswers()
+		public void DownloaderRetriesThenAnswers()
 		{
 			using (LocalServer server = new LocalServer())
 			{
@@ -398,7 +398,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J45_StartCoroCapturesTheYieldedValue()
+		public void StartCoroCapturesTheYieldedValue()
 		{
 			using (LocalServer server = new LocalServer())
 			{

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests
 {
-	// Saved matches and the in-match screens (issue 8): save on scene change and quit, resume or
+	// Saved matches and the in-match screens: save on scene change and quit, resume or
 	// discard, the pause menu, the scoreboard and batsman selection.
 	public class SavesTests
 	{
@@ -58,7 +58,7 @@ namespace Tests
 		[Theory]
 		[InlineData(false)]
 		[InlineData(true)]   // quit mid-match: the scene's objects are destroyed, the controller keeps its counters
-		public void J30_MatchIsSavedOnSceneChangeAndQuitWithTheInningsCounters(bool quitMidMatch)
+		public void MatchIsSavedOnSceneChangeAndQuitWithTheInningsCounters(bool quitMidMatch)
 		{
 			string file = Path.GetTempFileName();
 			File.Delete(file);
@@ -94,7 +94,7 @@ namespace Tests
 		[InlineData(GAME_STATE.GAMEDATASAVE_POPUP, "BTN_NO_NORMAL", false)]
 		[InlineData(GAME_STATE.SURE_QUIT_POPUP, "BTN_NO_NORMAL", true)]
 		[InlineData(GAME_STATE.SURE_QUIT_POPUP, "BTN_YES_NORMAL", false)]
-		public void J31_SavedMatchIsResumedOrDiscardedAfterARestart(GAME_STATE popup, string button, bool resumes)
+		public void SavedMatchIsResumedOrDiscardedAfterARestart(GAME_STATE popup, string button, bool resumes)
 		{
 			string file = Path.GetTempFileName();
 			File.Delete(file);
@@ -165,7 +165,7 @@ namespace Tests
 		[InlineData("BTN_PAUSE_ACHIEVEMENTS_NORMAL", GAME_STATE.ACHIEVEMENTS)]
 		[InlineData("BTN_PAUSE_SCOREBOARD_NORMAL", GAME_STATE.SCORE_BOARD)]
 		[InlineData("BTN_PAUSE_MAIN_MENU_NORMAL", GAME_STATE.PAUSE_TO_MAIN_MENU)]
-		public void J32_PauseMenuButtonsDuringAMatch(string button, GAME_STATE expected)
+		public void PauseMenuButtonsDuringAMatch(string button, GAME_STATE expected)
 		{
 			StartQuickMatch();
 			PlaySomeBalls();
@@ -207,7 +207,7 @@ namespace Tests
 		[InlineData(GAME_STATE.START_BATSMAN_SELECT, false, 0, INGAME_STATES.TOSS_SCREEN)]
 		[InlineData(GAME_STATE.BATSMAN_SELECT, true, 2, INGAME_STATES.SHOW_PITCH)]
 		[InlineData(GAME_STATE.BATSMAN_SELECT, false, 2, INGAME_STATES.TOSS_SCREEN)]
-		public void J34_BatsmanSelectionAtTheStartAndAfterAWicket(GAME_STATE screen, bool userBats, int striker, INGAME_STATES next)
+		public void BatsmanSelectionAtTheStartAndAfterAWicket(GAME_STATE screen, bool userBats, int striker, INGAME_STATES next)
 		{
 			StartQuickMatch();
 			GameManager gm = Harness.GM;

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests
 {
-	// The start (issue 3): boot, stored login, Return key, auto-pause, time-scale watchdog.
+	// The start: boot, stored login, Return key, auto-pause, time-scale watchdog.
 	public class StartTests
 	{
 		class Ignore : App42CallBack
@@ -31,7 +31,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J01_BootGoesThroughLoadingSoundSplashAndTributeToTheLoginChooser()
+		public void BootGoesThroughLoadingSoundSplashAndTributeToTheLoginChooser()
 		{
 			Harness.Boot();
 			Assert.True(Harness.Shows("TEX_BG_LOADING"));
@@ -51,7 +51,7 @@ namespace Tests
 		[Theory]
 		[InlineData("secret", true)]
 		[InlineData("wrong", false)]
-		public void J02_StoredEmailLoginSignsInAgainAtStart(string storedPassword, bool reachesMenu)
+		public void StoredEmailLoginSignsInAgainAtStart(string storedPassword, bool reachesMenu)
 		{
 			Harness.Boot();
 			new ServiceAPI("k", "s").BuildUserService().CreateUser("ravi@example.com", "secret", "ravi@example.com", new Ignore());
@@ -82,7 +82,7 @@ namespace Tests
 		[InlineData(100, 0, GAME_STATE.SELECT_TEAM)]
 		[InlineData(99, 0, GAME_STATE.INSUFFICIENT_POPUP)]
 		[InlineData(5000, 1, GAME_STATE.GAMEDATASAVE_POPUP)]
-		public void J17_ReturnKeyStartsAQuickMatchFromAnyState(int coins, int savedMatch, GAME_STATE expected)
+		public void ReturnKeyStartsAQuickMatchFromAnyState(int coins, int savedMatch, GAME_STATE expected)
 		{
 			Harness.Boot();
 			PlayerPrefs.SetInt("Initial_coin", coins);
@@ -99,7 +99,7 @@ namespace Tests
 		[Theory]
 		[InlineData(INGAME_STATES.READY_TO_PLAY, GAME_STATE.PAUSE_MENU)]
 		[InlineData(INGAME_STATES.TOSS_SCREEN, GAME_STATE.INGAME)]
-		public void J33_BackgroundDuringAMatchOpensThePauseMenu(INGAME_STATES matchState, GAME_STATE expected)
+		public void BackgroundDuringAMatchOpensThePauseMenu(INGAME_STATES matchState, GAME_STATE expected)
 		{
 			Harness.Boot("InGame");
 			Harness.Go(GAME_STATE.INGAME);
@@ -118,7 +118,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J33_MemoryWarningReleasesImagesAndVendorIdIsCleaned()
+		public void MemoryWarningReleasesImagesAndVendorIdIsCleaned()
 		{
 			Harness.Boot();
 			ApplicationManager app = UnityEngine.Object.FindObjectOfType<ApplicationManager>();
@@ -130,7 +130,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J35_WatchdogRestartsAClockStoppedWhenTheMatchLoads()
+		public void WatchdogRestartsAClockStoppedWhenTheMatchLoads()
 		{
 			Harness.Boot("InGame");
 			Harness.Go(GAME_STATE.PAUSE_MENU);

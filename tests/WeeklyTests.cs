@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-	/// <summary>J25-J27: the weekly tournament's terms, reward hall and entry, the countdown, the score upload.</summary>
+	/// <summary>The weekly tournament's terms, reward hall and entry, the countdown, the score upload.</summary>
 	public class WeeklyTests
 	{
 		const string Hall = "RewardManagement7";
@@ -80,7 +80,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J25_TermsRewardHallAndEntryToTheMatch()
+		public void TermsRewardHallAndEntryToTheMatch()
 		{
 			Harness.Boot();
 			Clock("2024-01-11 10:00:00");
@@ -117,7 +117,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J25_DisagreeAndTooFewCoins()
+		public void DisagreeAndTooFewCoins()
 		{
 			Harness.Boot();
 			Seed();
@@ -142,7 +142,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J26_RewardHallCountsDownOnSundayAndEndsUploads()
+		public void RewardHallCountsDownOnSundayAndEndsUploads()
 		{
 			Harness.Boot();
 			Clock("2024-01-14 18:30:00");
@@ -167,7 +167,7 @@ namespace Tests
 		[InlineData("2024-01-13 23:00:00", "2", "Days", "Left", false)]
 		[InlineData("2024-01-14 17:00:00", "7:00", "Time", "Remaining", false)]
 		[InlineData("2024-01-14 17:30:00", "6:30", "Time", "Remaining", true)]
-		public void J26_CountdownByDayAndHour(string now, string day, string type, string status, bool ended)
+		public void CountdownByDayAndHour(string now, string day, string type, string status, bool ended)
 		{
 			Harness.Boot();
 			Clock(now);
@@ -179,7 +179,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J27_WeeklyScoreUploadFromThePauseMenuAndRewardInfo()
+		public void WeeklyScoreUploadFromThePauseMenuAndRewardInfo()
 		{
 			Harness.Boot();
 			Seed();
@@ -216,7 +216,7 @@ namespace Tests
 		[InlineData(false, false, "2024-01-11 10:00:00", true, 120)]
 		[InlineData(false, true, "2024-01-14 18:30:00", true, 120)]
 		[InlineData(false, true, "2024-01-11 10:00:00", false, 120)]
-		public void J27_UploadGates(bool guest, bool rewardInfo, string now, bool weekly, int expected)
+		public void UploadGates(bool guest, bool rewardInfo, string now, bool weekly, int expected)
 		{
 			Harness.Boot();
 			Clock(now);
