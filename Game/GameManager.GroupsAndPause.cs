@@ -7,7 +7,7 @@ public partial class GameManager : MonoBehaviour
 {
 	private void GroupsPointTable()
 	{
-		gui.DrawTexture (0, 0, 960, 640, IMAGE_TYPE.TEX_COMMON_BG);
+		gui.DrawTexture (0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
 		gui.DrawTexture (44, 141, 877, 408, IMAGE_TYPE.TEX_TOURNAMENT_GROUP);
 		gui.DrawTexture (251, 60, 445, 27, IMAGE_TYPE.TEX_TOURNAMENT_GROUP_STANDINGS);
 		
@@ -162,7 +162,7 @@ public partial class GameManager : MonoBehaviour
 
 	private void Tour_Teams_Match()
 	{
-		gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_COMMON_BG);
+		gui.DrawTexture(0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
 		gui.DrawTexture(114, 121, 752, 413, IMAGE_TYPE.TEX_TOUR_OVER_BG);
 		gui.DrawTexture(121, 29, 62, 62, IMAGE_TYPE.TEX_TOUR_STUMPS);
 		
@@ -289,7 +289,7 @@ public partial class GameManager : MonoBehaviour
 
 	private void OtherSelectionTour()
 	{
-		gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_COMMON_BG);
+		gui.DrawTexture(0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
 
 		gui.DrawTexture (139, 70, 358, 32, IMAGE_TYPE.TEX_GROUNDOPTIONS);
 
@@ -297,9 +297,9 @@ public partial class GameManager : MonoBehaviour
 
 		// The ground image is picked by adding TourGroundIndex to an enum value. The IMAGE_TYPE
 		// entries for the grounds and their names must stay consecutive.
-		gui.DrawTexture (138, 200, 689, 215, (IMAGE_TYPE)(418 + TourGroundIndex));
+		gui.DrawTexture (138, 200, 689, 215, IMAGE_TYPE.TEX_GROUND_1 + TourGroundIndex);
 	
-		gui.DrawTexture (333, 440, 284, 30, (IMAGE_TYPE)(421 + TourGroundIndex));
+		gui.DrawTexture (333, 440, 284, 30, IMAGE_TYPE.TEX_GROUND_NAME_1 + TourGroundIndex);
 		
 		gui.DrawTexture(498, 0, 681, 42, IMAGE_TYPE.TEX_STRIP_POWERUP); 
 		gui.Label (554, 9, 200, 50, "" + Total_Runs, 20, Color.white);
@@ -458,18 +458,18 @@ public partial class GameManager : MonoBehaviour
 			
 			// Tournament layouts move the leaderboard button to the bottom left, because the
 			// scoreboard and achievements buttons are not shown for them.
-			int T1, T2;
+			int leaderboardX, leaderboardY;
 			if (isPlayingIPL == true || isPlayingWeekly_Tournament == true)
 			{
-				T1 = 175;
-				T2 = 446;
+				leaderboardX = 175;
+				leaderboardY = 446;
 			}
 			else
 			{
-				T1 = 505;
-				T2 = 264;
+				leaderboardX = 505;
+				leaderboardY = 264;
 			}
-			if (gui.Button(T1, T2, 240, 68,IMAGE_TYPE.BTN_PAUSE_LEADERBOARD_NORMAL, IMAGE_TYPE.BTN_PAUSE_LEADERBOARD_ACTIVE))
+			if (gui.Button(leaderboardX, leaderboardY, 240, 68,IMAGE_TYPE.BTN_PAUSE_LEADERBOARD_NORMAL, IMAGE_TYPE.BTN_PAUSE_LEADERBOARD_ACTIVE))
 			{
 				TapControl.SharedInstance.StopAllCoroutines();
 				TapControl.SharedInstance.checkTap = false;

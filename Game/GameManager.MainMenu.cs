@@ -43,8 +43,8 @@ public partial class GameManager : MonoBehaviour {
 		 
 		showSplash = false;
 		gui.isBackKeyPressed = false;
-		gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_COMMON_BG);
-		gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_FACEBOOK_BG);
+		gui.DrawTexture(0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
+		gui.DrawTexture(0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_FACEBOOK_BG);
 		GUI.enabled = (!isTryToConnectServer && !isPop) ? true: false;
 		if(gui.Button(299f, 228, 364, 51, IMAGE_TYPE.BTN_FBLOGIN_NORMAL, IMAGE_TYPE.BTN_FBLOGIN_ACTIVE))
 		{
@@ -259,7 +259,7 @@ public partial class GameManager : MonoBehaviour {
  	private void Tribute_Screen()
 	{
 		showSplash = false;
-		gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_TRIBUTE_BG);
+		gui.DrawTexture(0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_TRIBUTE_BG);
 		
 		isTryToConnectServer = false;
 		setGameStateAfter(GAME_STATE.MAINMENU_FBLOGIN,6);
@@ -267,14 +267,14 @@ public partial class GameManager : MonoBehaviour {
 	
 	private void Logo_Screen()
 	{
-		GameObject instance = null;
+		GameObject splashSound = null;
 		if(!isactivated)
 		{
-			instance = (GameObject)Instantiate(Resources.Load("Prefabs/SplashSound"));
+			splashSound = (GameObject)Instantiate(Resources.Load("Prefabs/SplashSound"));
 			isactivated = true;
 		}
 		
-		Destroy(instance, 5.0f);
+		Destroy(splashSound, 5.0f);
 		if(UserResponse.isSuccesfulLogin)
 		{
 			if(currentPopUp == POP_TYPE.ISSUEWITHLOGINWITHSERVER)
@@ -308,7 +308,7 @@ public partial class GameManager : MonoBehaviour {
 	
 	private void Loading()
 	{
-		gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_BG_LOADING);
+		gui.DrawTexture(0f, 0f, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_BG_LOADING);
 		if((Time.time - StartTime)>= 5.0f)
 		{
 			StartTime = Time.time;
@@ -458,7 +458,7 @@ public partial class GameManager : MonoBehaviour {
 		
 		isLoading = false;
 		
-		gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_MENU_BG);
+		gui.DrawTexture(0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_MENU_BG);
 		if(gui.Button(868, 548, 84, 85, IMAGE_TYPE.BTN_ABOUT_US_NORMAL, IMAGE_TYPE.BTN_ABOUT_US_ACTIVE))
 		{
 			if (!GUIManager.SharedInstance.store_popup_exit && currentPopUp == POP_TYPE.NONE)
@@ -593,7 +593,7 @@ public partial class GameManager : MonoBehaviour {
 		if(isInsufficientBal2)
 		{
 			
-			gui.BeginGroup(138f, 640f-PlateOffset, 530, 124f, "");
+			gui.BeginGroup(138f, Constants.customHeight-PlateOffset, 530, 124f, "");
 			
 			gui.DrawTexture(0, 0, 512, 64, IMAGE_TYPE.TEX_QUICKMATCH_POPUP);
 			
@@ -616,7 +616,7 @@ public partial class GameManager : MonoBehaviour {
 		if(isNotAllowToPlay_IPL)
 		{
 			
-			gui.BeginGroup(261.5f, 640f-PlateOffset, 530, 124f, "");
+			gui.BeginGroup(261.5f, Constants.customHeight-PlateOffset, 530, 124f, "");
 			
 			gui.DrawTexture(0, 0, 512, 64, IMAGE_TYPE.TEX_QUICKMATCH_POPUP);
 			
@@ -632,7 +632,7 @@ public partial class GameManager : MonoBehaviour {
 	public void Hit_N_Score_Sub_Menu()
 	{
 		gui.isBackKeyPressed = false;
-		gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_COMMON_BG);
+		gui.DrawTexture(0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
 		gui.DrawTexture(94, 98, 776, 410, IMAGE_TYPE.TEX_FUNNEARN_BG);
 		if(gui.Button(525, 213, 237, 206, IMAGE_TYPE.BTN_HITNSCORE_NORMAL, IMAGE_TYPE.BTN_HITNSCORE_ACTIVE))
 		{

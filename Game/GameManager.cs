@@ -15,7 +15,7 @@ public partial class GameManager : MonoBehaviour
     {
         gui.isBackKeyPressed = false;
 
-        gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.BG_TERMS);
+        gui.DrawTexture(0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.BG_TERMS);
 
         GUI.enabled = true;
 
@@ -344,7 +344,7 @@ public partial class GameManager : MonoBehaviour
 
         GUI.enabled = !isPop && !isTryToConnectServer;
 
-        gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_SERVERLOGIN);
+        gui.DrawTexture(0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_SERVERLOGIN);
 
         gui.BeginGroup(0, 10, 718.7f, 640f);
         // Once credentials are marked "yes", the input fields are not drawn and the current values
@@ -409,8 +409,8 @@ public partial class GameManager : MonoBehaviour
             // "fb" or "custom".
             if (PlayerPrefs.GetInt("isLoginAsGuest") != 1)
             {
-                string s = (isLoginAsFacebookUser) ? "fb" : "custom";
-                PlayerPrefs.SetString("isSucessfulLogin", s);
+                string loggedInTo = (isLoginAsFacebookUser) ? "fb" : "custom";
+                PlayerPrefs.SetString("isSucessfulLogin", loggedInTo);
             }
 
             isTryToConnectServer = false;
@@ -478,7 +478,7 @@ public partial class GameManager : MonoBehaviour
         loginstyle.fontSize = 40;
         loginstyle.normal.textColor = Color.white;
 
-        gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_SERVER_SIGNUP);
+        gui.DrawTexture(0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_SERVER_SIGNUP);
         gui.BeginGroup(0, 0, 430, 640);
         ConstantUserLogin.emailId = gui.TextField(88.9f, 322, 400, 66.3f, ConstantUserLogin.emailId, loginstyle);
 
@@ -596,8 +596,8 @@ public partial class GameManager : MonoBehaviour
 
             if (PlayerPrefs.GetInt("isLoginAsGuest") != 1)
             {
-                string s = (isLoginAsFacebookUser) ? "fb" : "custom";
-                PlayerPrefs.SetString("isSucessfulLogin", s);
+                string loggedInTo = (isLoginAsFacebookUser) ? "fb" : "custom";
+                PlayerPrefs.SetString("isSucessfulLogin", loggedInTo);
             }
 
             SavePlayerDataToServer();
@@ -664,8 +664,7 @@ public partial class GameManager : MonoBehaviour
     #region Reward API Code
     private void InitRewardApi()
     {
-        RewardAPI _api = new RewardAPI(sp);
-        _api.FetchRewards();
+        new RewardAPI(sp).FetchRewards();
     }
 
     private void RewardManager()
@@ -680,7 +679,7 @@ public partial class GameManager : MonoBehaviour
         }
 
         myRewardStyle.fontSize = 23;
-        gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_HALLOFFAME);
+        gui.DrawTexture(0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_HALLOFFAME);
 
         gui.Label(-92.38f, -172, 400, 400, "Score", 34, myOrangeColor, TextAnchor.MiddleCenter);
         // The shown score is the stored weekly total plus the runs of the current match.
@@ -795,7 +794,7 @@ public partial class GameManager : MonoBehaviour
         {
             // The banner's top is 640 - PlateOffset on a 640-high layout. At 0 it sits just below
             // the screen, and at 124 (its height) its top is at 516, fully visible.
-            gui.BeginGroup(261.5f, 640 - PlateOffset, 530, 124);
+            gui.BeginGroup(261.5f, Constants.customHeight - PlateOffset, 530, 124);
             gui.DrawTexture(0, 0, 512, 64, IMAGE_TYPE.TEX_QUICKMATCH_POPUP);
             // The message text depends on isPlayingWeekly_Tournament, not on which button was
             // pressed.
@@ -811,8 +810,8 @@ public partial class GameManager : MonoBehaviour
     #region FB Code
     public void PostFbMessage(string message)
     {
-        WWWForm w1 = new WWWForm();
-        w1.AddField("message", message);
+        WWWForm form = new WWWForm();
+        form.AddField("message", message);
     }
 
     private void AutoLoadFB()
