@@ -8,7 +8,7 @@ public partial class GameManager : MonoBehaviour
     void BatsmanSelectScreen()
     {
         gui.isBackKeyPressed = false;
-        gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.DrawTexture(0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
         if (PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting") == 0)
         {
             gui.BeginGroup(43, 25, 308, 55.75f);
@@ -103,7 +103,7 @@ public partial class GameManager : MonoBehaviour
             gui.DrawTexture(51, 111, 309, 27, IMAGE_TYPE.TEX_CHOOSE_BATSMAN);
 
         }
-        if (gui.Button(747, 80, 211, 68, IMAGE_TYPE.BTN_CONTINUE_NORMAL, IMAGE_TYPE.BTN_CONTINUE_ACTIVE, false, (Transform)null, string.Empty))
+        if (gui.Button(747, 80, 211, 68, IMAGE_TYPE.BTN_CONTINUE_NORMAL, IMAGE_TYPE.BTN_CONTINUE_ACTIVE, false, null, string.Empty))
         {
             SetScroll_Position();
             // Setting selectBatsman again arms the automatic pick for the next time this screen
@@ -249,7 +249,7 @@ public partial class GameManager : MonoBehaviour
                 gui.Label(403, ((i * 82) + 370), 175, 75, "Not out", 14, myGrayColor);
             }
             // Only available players get a tap area. It starts 22 above the label and is 75 tall,
-            // which leaves a 7-unit gap between rows. A tap changes only the batsman, never the
+            // which leaves 7 units of space between rows. A tap changes only the batsman, never the
             // runner.
             if (PlayerTeam[i].isAvailable && gui.Button(50, (i * 82) + 370 - 22, 860, 75, "", GUIStyle.none))
             {
@@ -311,7 +311,7 @@ public partial class GameManager : MonoBehaviour
     void StartBatsmanSelectScreen()
     {
         gui.isBackKeyPressed = false;
-        gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.DrawTexture(0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
         // The innings has not started yet, so the scoreline is fixed at zero.
         gui.Label(609, 41, 400, 100, "EXTRAS : 0", 18, Color.white);
         gui.Label(726, 41, 400, 100, "OVERS : 0.0", 18, Color.white);
@@ -370,7 +370,7 @@ public partial class GameManager : MonoBehaviour
 
         }
         if (
-            gui.Button(747, 80, 211, 68, IMAGE_TYPE.BTN_CONTINUE_NORMAL, IMAGE_TYPE.BTN_CONTINUE_ACTIVE, false, (Transform)null, string.Empty))
+            gui.Button(747, 80, 211, 68, IMAGE_TYPE.BTN_CONTINUE_NORMAL, IMAGE_TYPE.BTN_CONTINUE_ACTIVE, false, null, string.Empty))
         {
             SetScroll_Position();
             selectBatsman = true;

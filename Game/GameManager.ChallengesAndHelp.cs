@@ -238,11 +238,11 @@ public partial class GameManager : MonoBehaviour
 				
                 for (int i = 0; i < 15; i++)
                 {
-                    TextMesh textMesh_1 = (TextMesh)subChallange1Object.transform.GetChild(i).transform.Find("textHeading").GetComponent(typeof(TextMesh));
-                    textMesh_1.text = SubChallengeOneIcons[i];
+                    TextMesh heading = (TextMesh)subChallange1Object.transform.GetChild(i).transform.Find("textHeading").GetComponent(typeof(TextMesh));
+                    heading.text = SubChallengeOneIcons[i];
 
-                    TextMesh textMesh1_1 = (TextMesh)subChallange1Object.transform.GetChild(i).transform.Find("title").GetComponent(typeof(TextMesh));
-                    textMesh1_1.text = SubChallengeOneIconsDetail[i];
+                    TextMesh title = (TextMesh)subChallange1Object.transform.GetChild(i).transform.Find("title").GetComponent(typeof(TextMesh));
+                    title.text = SubChallengeOneIconsDetail[i];
 
                     // An unset unlock key reads as 0, so every row shows the lock strip until its
                     // flag is written as 1.
@@ -290,10 +290,10 @@ public partial class GameManager : MonoBehaviour
 
                 for (int i = 0; i < 15; i++)
                 {
-                    TextMesh textMesh_1 = (TextMesh)subChallange2Object.transform.GetChild(i).transform.Find("textHeading").GetComponent(typeof(TextMesh));
-                    textMesh_1.text = SubChallengeTwoIcons[i];
-                    TextMesh textMesh1_1 = (TextMesh)subChallange2Object.transform.GetChild(i).transform.Find("title").GetComponent(typeof(TextMesh));
-                    textMesh1_1.text = SubChallengeOneIconsDetail[i];
+                    TextMesh heading = (TextMesh)subChallange2Object.transform.GetChild(i).transform.Find("textHeading").GetComponent(typeof(TextMesh));
+                    heading.text = SubChallengeTwoIcons[i];
+                    TextMesh title = (TextMesh)subChallange2Object.transform.GetChild(i).transform.Find("title").GetComponent(typeof(TextMesh));
+                    title.text = SubChallengeOneIconsDetail[i];
 
                     if (PlayerPrefs.GetInt(SubChallengeTwoIcons[i]) == 0)
                     {
@@ -316,7 +316,7 @@ public partial class GameManager : MonoBehaviour
     /// </summary>
     public void Complete_Previous_Quick_Challenge()
     {
-        gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.DrawTexture(0f, 0f, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
 		
 		if(!showppopupflag)
 		{
@@ -341,7 +341,7 @@ public partial class GameManager : MonoBehaviour
 	            }
 	            else
 	            {
-	        	    // The gap in this sentence is filled by the price label drawn at x 310 on the
+	        	    // The blank in this sentence is filled by the price label drawn at x 310 on the
 	        	    // same row. Moving either label breaks the overlap.
 	        	    gui.Label(265f, 225f, 500f, 150f, "Pay               coins or clear previous challenge to proceed", 22, Color.white);
 		            switch (SwipeScrollableObjects.currentSelectedOption)
@@ -566,7 +566,7 @@ public partial class GameManager : MonoBehaviour
 	/// </summary>
 	void AboutUs ()
 	{
-		gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_COMMON_BG);
+		gui.DrawTexture(0f, 0f, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
 
 		gui.DrawTexture(67f, 52f, 825f, 546f, IMAGE_TYPE.TEX_HELP_ABOUTUS_BG);
 
@@ -636,7 +636,7 @@ public partial class GameManager : MonoBehaviour
 	/// </summary>
 	public void help()
 	{
-        gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.DrawTexture(0f, 0f, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
 		gui.isBackKeyPressed = false;
 
 		// Fun mode skips the chooser on every call, whatever helpCount held before.
@@ -866,7 +866,7 @@ public partial class GameManager : MonoBehaviour
 	/// </summary>
 	void GameCenter()
 	{
-		gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_COMMON_BG);
+		gui.DrawTexture(0f, 0f, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
 
 		if(gui.Button(113f, 530f, 163f, 68f, IMAGE_TYPE.BTN_BACK_NORMAL, IMAGE_TYPE.BTN_BACK_ACTIVE, false,null,string.Empty)) 
 		{

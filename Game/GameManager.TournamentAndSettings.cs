@@ -14,18 +14,18 @@ public partial class GameManager : MonoBehaviour
     List<Player_Details> GetTeamInfo(int TeamIndex)
     {
         List<Player_Details> MyTeam = new List<Player_Details>();      
-        string[] valueList = Team[(string)TEAMS[TeamIndex]].Split('#');
+        string[] NameList = Team[(string)TEAMS[TeamIndex]].Split('#');
         string[] BatsmanTypeList = BatsMan_Type[(string)TEAMS[TeamIndex]].Split('#');
         string[] BowlerBowlingTypeList = Bowler_Bowling_Type[(string)TEAMS[TeamIndex]].Split('#');
-        string[] Bowler_sType = Bowler_Type[(string)TEAMS[TeamIndex]].Split('#');
+        string[] BowlerHandTypeList = Bowler_Type[(string)TEAMS[TeamIndex]].Split('#');
 
-        for (int count = 0; count < valueList.Length; count++)
+        for (int count = 0; count < NameList.Length; count++)
         {
             Player_Details player = new Player_Details();
 
             // PlayerId is the player's position in this list.
             player.PlayerId = count;
-            player.Name = valueList[count];
+            player.Name = NameList[count];
             player.BatsmanTypeLabel = BatsmanTypeList[count];
             // Any label other than "RH" counts as left-handed.
             player.batsManType = player.BatsmanTypeLabel == "RH" ? BATSMAN_TYPE.RH_BATSMAN : BATSMAN_TYPE.LH_BATSMAN;
@@ -46,7 +46,7 @@ public partial class GameManager : MonoBehaviour
                     break;
             }
             // Anything other than "Right-Hand" counts as left-handed.
-            player.BowlerHandType = (Bowler_sType[count] == "Right-Hand") ? BOWLER_HAND_TYPE.RH_BOWLER : BOWLER_HAND_TYPE.LH_BOWLER;
+            player.BowlerHandType = (BowlerHandTypeList[count] == "Right-Hand") ? BOWLER_HAND_TYPE.RH_BOWLER : BOWLER_HAND_TYPE.LH_BOWLER;
 
             MyTeam.Add(player);
         }// END OF FOR LOOP //
@@ -94,7 +94,7 @@ public partial class GameManager : MonoBehaviour
 	/// to 2 are group games read from Matches, round 3 is the semi-final and round 4 the final. Any
 	/// later round resets the tournament and returns 0.
 	/// </summary>
-	int GetTournamentOpponentTeam(string Player)
+	int GetTournamentOpponentTeam(string playerTeam)
     {
         updatePlayerTournamentRoundIndex = true;
         ArrayList opponentTeamGroup = isPlayerInGroupA ? Group_B : Group_A;
@@ -104,28 +104,28 @@ public partial class GameManager : MonoBehaviour
             // A Matches entry holds three opponent names and then three ground names. Round r uses
             // entry r for the opponent and entry r + 3 for the ground, so round 1 reads entries 1
             // and 4.
-            string[] CurrentMatchArray = Matches[Player].Split('#');
+            string[] CurrentMatchArray = Matches[playerTeam].Split('#');
             TourGroundIndex = GROUND.IndexOf(CurrentMatchArray[playerTournamentRoundIndex + 3]);
             // This is the player's own group, because the group-stage opponents listed in Matches
             // come from it.
-            ArrayList opponentTeamGroup1 = isPlayerInGroupA ? Group_A : Group_B;
-            opponentTeamGroupindex = opponentTeamGroup1.IndexOf(CurrentMatchArray[playerTournamentRoundIndex]);
+            ArrayList playerTeamGroup = isPlayerInGroupA ? Group_A : Group_B;
+            opponentTeamGroupindex = playerTeamGroup.IndexOf(CurrentMatchArray[playerTournamentRoundIndex]);
 
             // Stores the other two fixtures of the same entry, taken in rotation after the current
             // opponent. For example, round 1 gives entries 2 and 0.
             switch (playerTournamentRoundIndex)
             {
                 case 0:
-                    otherGroupTeam_1 = opponentTeamGroup1.IndexOf(CurrentMatchArray[1]);
-                    otherGroupTeam_2 = opponentTeamGroup1.IndexOf(CurrentMatchArray[2]);
+                    otherGroupTeam_1 = playerTeamGroup.IndexOf(CurrentMatchArray[1]);
+                    otherGroupTeam_2 = playerTeamGroup.IndexOf(CurrentMatchArray[2]);
                     break;
                 case 1:
-                    otherGroupTeam_1 = opponentTeamGroup1.IndexOf(CurrentMatchArray[2]);
-                    otherGroupTeam_2 = opponentTeamGroup1.IndexOf(CurrentMatchArray[0]);
+                    otherGroupTeam_1 = playerTeamGroup.IndexOf(CurrentMatchArray[2]);
+                    otherGroupTeam_2 = playerTeamGroup.IndexOf(CurrentMatchArray[0]);
                     break;
                 case 2:
-                    otherGroupTeam_1 = opponentTeamGroup1.IndexOf(CurrentMatchArray[0]);
-                    otherGroupTeam_2 = opponentTeamGroup1.IndexOf(CurrentMatchArray[1]);
+                    otherGroupTeam_1 = playerTeamGroup.IndexOf(CurrentMatchArray[0]);
+                    otherGroupTeam_2 = playerTeamGroup.IndexOf(CurrentMatchArray[1]);
                     break;
             }
 
@@ -137,7 +137,7 @@ public partial class GameManager : MonoBehaviour
 
             return TEAMS.IndexOf(CurrentMatchArray[playerTournamentRoundIndex]);
         }
-        else if (playerTournamentRoundIndex == 3)
+        else if (playerTournamentRoundIndex == (int)TOURNAMENT.SEMI_FINAL)
         {
 			// The semi-final draw is made once and kept in PlayerPrefs, so reloading round 3 meets
 			// the same opponent.
@@ -181,7 +181,7 @@ public partial class GameManager : MonoBehaviour
 				return TEAMS.IndexOf(opponentTeamGroup[PlayerPrefs.GetInt("SemiFinalTeamIndex")]);
             }
         }
-        else if (playerTournamentRoundIndex == 4)
+        else if (playerTournamentRoundIndex == (int)TOURNAMENT.FINAL)
         {
             // The final is always played at ground 1.
             TourGroundIndex = 1;
@@ -378,8 +378,8 @@ public partial class GameManager : MonoBehaviour
     public void settings()
     {
         gui.isBackKeyPressed = false;
-        gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_COMMON_BG);
-        gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_SETTINGS_BG);
+        gui.DrawTexture(0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.DrawTexture(0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_SETTINGS_BG);
         if (InGamecontroller.SharedInstance != null)
         {
             // Camera and control choices are locked while fielding, in fun mode, or while a
@@ -658,7 +658,7 @@ public partial class GameManager : MonoBehaviour
     //========================================================
     public void MultiPlayer()
     {
-        gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_COMING_SOON);
+        gui.DrawTexture(0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMING_SOON);
 
         if (gui.Button(113, 530, 163, 68, IMAGE_TYPE.BTN_BACK_NORMAL, IMAGE_TYPE.BTN_BACK_ACTIVE))
         {
@@ -670,7 +670,7 @@ public partial class GameManager : MonoBehaviour
     //========================================================
     public void LeaderBoard()
     {
-        gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.DrawTexture(0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
         if (gui.Button(111, 531, 163, 68, IMAGE_TYPE.BTN_BACK_NORMAL, IMAGE_TYPE.BTN_BACK_ACTIVE))
         {
             GameStates.SetCurrent_State_TO(GameStates.previousState);
@@ -764,7 +764,7 @@ public partial class GameManager : MonoBehaviour
                 Total_Coins += PlayerPrefs.GetInt(DataPrefix + "BetValue");
 
             }
-            else if (isPlayerTeamWin && !isMatchDraw && playerTournamentRoundIndex >= 4)
+            else if (isPlayerTeamWin && !isMatchDraw && playerTournamentRoundIndex >= (int)TOURNAMENT.FINAL)
             {
                 Total_Coins += (PlayerPrefs.GetInt(DataPrefix + "BetValue") * 2) + (CurrentMatchRuns * BatPowerMultiplier) + 1000;
                 StarCount++;
