@@ -25,15 +25,15 @@ public partial class GameManager : MonoBehaviour
 								ConstantUserLogin.password = PlayerPrefs.GetString ("ServerLoginpassword");
 								ConstantUserLogin.Uniqueid = PlayerPrefs.GetString ("ServerLoginID");
 						} 
-						RewardDatabaseWithoutImage r = new RewardDatabaseWithoutImage ();
-						r.typeOfLogin = isLoginAsFacebookUser ? "facebookUser" : "CustomLogin";
+						RewardDatabaseWithoutImage reward = new RewardDatabaseWithoutImage ();
+						reward.typeOfLogin = isLoginAsFacebookUser ? "facebookUser" : "CustomLogin";
 						// Reward runs are the stored tournament total plus the current match. For
 						// example, 120 + 35 = 155.
-						r.rewardRun = PlayerPrefs.GetInt ("Weekly_Tournament_TotalRuns") + PlayerPrefs.GetInt ("WCurrentMatchRunsSET");
-						string json = LitJson.JsonMapper.ToJson (r);
+						reward.rewardRun = PlayerPrefs.GetInt ("Weekly_Tournament_TotalRuns") + PlayerPrefs.GetInt ("WCurrentMatchRunsSET");
+						string json = LitJson.JsonMapper.ToJson (reward);
 						jsonoutput = json; 
 						// The upload is skipped when the record's userName is empty.
-						if (r.userName != string.Empty) {
+						if (reward.userName != string.Empty) {
 								// The collection name is suffixed with the tournament number, so
 								// each week's rewards go to their own collection. For example, "7"
 								// gives "RewardManagement7". The fetches below read the same name.
@@ -56,10 +56,10 @@ public partial class GameManager : MonoBehaviour
 								ConstantUserLogin.password = PlayerPrefs.GetString ("ServerLoginpassword");
 								ConstantUserLogin.Uniqueid = PlayerPrefs.GetString ("ServerLoginID");
 						} 
-						RewardDatabaseWithoutImage r = new RewardDatabaseWithoutImage ();
-						r.typeOfLogin = isLoginAsFacebookUser ? "facebookUser" : "CustomLogin";
-						string json = LitJson.JsonMapper.ToJson (r);
-						if (r.userName != string.Empty) {
+						RewardDatabaseWithoutImage reward = new RewardDatabaseWithoutImage ();
+						reward.typeOfLogin = isLoginAsFacebookUser ? "facebookUser" : "CustomLogin";
+						string json = LitJson.JsonMapper.ToJson (reward);
+						if (reward.userName != string.Empty) {
 								// Winner data goes to one fixed collection, not a per-week one.
 								SaveData objSave = new SaveData (sp, json, dbName, "RewardCurrentWinnerData");
 								objSave.Tosavedata ();
@@ -201,7 +201,7 @@ public partial class GameManager : MonoBehaviour
 				GUI.enabled = true;
 				
 				// Coordinates are in the 960x640 layout used by gui.
-				gui.DrawTexture (0, 0, 960, 640, IMAGE_TYPE.TEX_QUIT_GAME_BG);
+				gui.DrawTexture (0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_QUIT_GAME_BG);
 				switch (_currentPopUp) {
 				case POP_TYPE.NONETWORK:
 						isPop = true;

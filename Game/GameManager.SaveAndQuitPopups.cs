@@ -40,11 +40,11 @@ public partial class GameManager : MonoBehaviour
 		RunnerIndex = PlayerPrefs.GetInt (tournamnetStr + "RunnerIndexSET");
 		BowlerIndex = PlayerPrefs.GetInt (tournamnetStr + "BowlerIndexSET");
 		for (int i = 0; i < PlayerTeam.Count; i++) {
-			string b = PlayerPrefs.GetString (tournamnetStr + "player" + i);
+			string playerinfo = PlayerPrefs.GetString (tournamnetStr + "player" + i);
 			// The row needs at least 26 '-'-separated fields, because index 25 is read. A shorter
 			// row throws IndexOutOfRange, and a non-numeric or non-boolean field throws in
 			// int.Parse or bool.Parse. A name containing '-' shifts every later field.
-			string[] sp = b.Split (new char[] { '-' });
+			string[] sp = playerinfo.Split (new char[] { '-' });
 			PlayerTeam [i].Name = sp [10];
 			PlayerTeam [i].BatsmanRuns = int.Parse (sp [2]);
 			PlayerTeam [i].Fours = int.Parse (sp [5]);
@@ -53,23 +53,23 @@ public partial class GameManager : MonoBehaviour
 			PlayerTeam [i].isOut = bool.Parse (sp [8]);
 			PlayerTeam [i].isAvailable = bool.Parse (sp [9]);
 			PlayerTeam [i].outStatus = sp [11];
-			BOWLER_TYPE _BOWLER_TYPE = BOWLER_TYPE.NONE;
+			BOWLER_TYPE bowlerType = BOWLER_TYPE.NONE;
 			// A bowler type string that matches no case leaves the type as NONE.
 			switch (sp [15]) {
 			case "FAST_BOWLER":
-				_BOWLER_TYPE = BOWLER_TYPE.FAST_BOWLER;
+				bowlerType = BOWLER_TYPE.FAST_BOWLER;
 				break;
 			case "MEDIUM_FAST_BOWLER":
-				_BOWLER_TYPE = BOWLER_TYPE.MEDIUM_FAST_BOWLER;
+				bowlerType = BOWLER_TYPE.MEDIUM_FAST_BOWLER;
 				break;
 			case "SPIN_BOWLER":
-				_BOWLER_TYPE = BOWLER_TYPE.SPIN_BOWLER;
+				bowlerType = BOWLER_TYPE.SPIN_BOWLER;
 				break;
 			case "NONE":
-				_BOWLER_TYPE = BOWLER_TYPE.NONE;
+				bowlerType = BOWLER_TYPE.NONE;
 				break;
 			}
-			PlayerTeam [i].BowlerBowlingType = _BOWLER_TYPE;
+			PlayerTeam [i].BowlerBowlingType = bowlerType;
 			PlayerTeam [i].Wickets = int.Parse (sp [17]);
 			PlayerTeam [i].Maidens = int.Parse (sp [18]);
 			PlayerTeam [i].BowlerRuns = int.Parse (sp [20]);
@@ -80,8 +80,8 @@ public partial class GameManager : MonoBehaviour
 
 		}
 		for (int i = 0; i < OpponentTeam.Count; i++) {
-			string b = PlayerPrefs.GetString (tournamnetStr + "opponent" + i);
-			string[] sp = b.Split (new char[] { '-' });
+			string playerinfo = PlayerPrefs.GetString (tournamnetStr + "opponent" + i);
+			string[] sp = playerinfo.Split (new char[] { '-' });
 			OpponentTeam [i].BatsmanRuns = int.Parse (sp [2]);
 			OpponentTeam [i].Fours = int.Parse (sp [5]);
 			OpponentTeam [i].Sixes = int.Parse (sp [6]);
@@ -90,22 +90,22 @@ public partial class GameManager : MonoBehaviour
 			OpponentTeam [i].isAvailable = bool.Parse (sp [9]);
 			OpponentTeam [i].Name = sp [10];
 			OpponentTeam [i].outStatus = sp [11];
-			BOWLER_TYPE _BOWLER_TYPE = BOWLER_TYPE.NONE;
+			BOWLER_TYPE bowlerType = BOWLER_TYPE.NONE;
 			switch (sp [15]) {
 			case "FAST_BOWLER":
-				_BOWLER_TYPE = BOWLER_TYPE.FAST_BOWLER;
+				bowlerType = BOWLER_TYPE.FAST_BOWLER;
 				break;
 			case "MEDIUM_FAST_BOWLER":
-				_BOWLER_TYPE = BOWLER_TYPE.MEDIUM_FAST_BOWLER;
+				bowlerType = BOWLER_TYPE.MEDIUM_FAST_BOWLER;
 				break;
 			case "SPIN_BOWLER":
-				_BOWLER_TYPE = BOWLER_TYPE.SPIN_BOWLER;
+				bowlerType = BOWLER_TYPE.SPIN_BOWLER;
 				break;
 			case "NONE":
-				_BOWLER_TYPE = BOWLER_TYPE.NONE;
+				bowlerType = BOWLER_TYPE.NONE;
 				break;
 			}
-			OpponentTeam [i].BowlerBowlingType = _BOWLER_TYPE;
+			OpponentTeam [i].BowlerBowlingType = bowlerType;
 			OpponentTeam [i].Wickets = int.Parse (sp [17]);
 			OpponentTeam [i].Maidens = int.Parse (sp [18]);
 			OpponentTeam [i].BowlerRuns = int.Parse (sp [20]);
@@ -127,8 +127,8 @@ public partial class GameManager : MonoBehaviour
 	{
 		gui.isBackKeyPressed = false;
 		GUI.enabled = true;
-		gui.DrawTexture (0, 0, 960, 640, IMAGE_TYPE.TEX_FACEBOOK_BG);
-		gui.DrawTexture (0, 0, 960, 640, IMAGE_TYPE.TEX_QUIT_GAME_BG);
+		gui.DrawTexture (0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_FACEBOOK_BG);
+		gui.DrawTexture (0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_QUIT_GAME_BG);
 		IngameFlag = true;
 
 		// "H" and "T" pick the label, and any other prefix is shown as a quick match.
@@ -210,8 +210,8 @@ public partial class GameManager : MonoBehaviour
 	{
 		gui.isBackKeyPressed = false;
 		GUI.enabled = true;
-		gui.DrawTexture (0, 0, 960, 640, IMAGE_TYPE.TEX_FACEBOOK_BG);
-		gui.DrawTexture (0, 0, 960, 640, IMAGE_TYPE.TEX_QUIT_GAME_BG);
+		gui.DrawTexture (0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_FACEBOOK_BG);
+		gui.DrawTexture (0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_QUIT_GAME_BG);
 
 		gui.Label (282, 155, 400, 245, "You will lose all your previous data ?\n\n Do You Want To Start a \n New Match ?", 24, Color.white, TextAnchor.MiddleCenter);
 
@@ -253,8 +253,8 @@ public partial class GameManager : MonoBehaviour
 	{
 		gui.isBackKeyPressed = false;
 		GUI.enabled = true;
-		gui.DrawTexture (0, 0, 960, 640, IMAGE_TYPE.TEX_FACEBOOK_BG);
-		gui.DrawTexture (0, 0, 960, 640, IMAGE_TYPE.TEX_QUIT_GAME_BG);
+		gui.DrawTexture (0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_FACEBOOK_BG);
+		gui.DrawTexture (0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_QUIT_GAME_BG);
 
 		gui.Label (285, 140, 390, 280, "Do You Want To Continue \n with previous WEEKLY Game?", 24, Color.white, TextAnchor.MiddleCenter);
 
@@ -288,8 +288,8 @@ public partial class GameManager : MonoBehaviour
 			IGameLoading._loadingmanager.SetLoader (false);
 
 		GUI.enabled = true;
-		gui.DrawTexture (0, 0, 960, 640, IMAGE_TYPE.TEX_FACEBOOK_BG);
-		gui.DrawTexture (0, 0, 960, 640, IMAGE_TYPE.TEX_QUIT_GAME_BG);
+		gui.DrawTexture (0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_FACEBOOK_BG);
+		gui.DrawTexture (0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_QUIT_GAME_BG);
 
 		gui.Label (285, 140, 390, 280, "Do You Want To Continue \n with previous IPL  Game?", 24, Color.white, TextAnchor.MiddleCenter);
 
@@ -310,8 +310,8 @@ public partial class GameManager : MonoBehaviour
 	{
 		gui.isBackKeyPressed = false;
 		GUI.enabled = true;
-		gui.DrawTexture (0, 0, 960, 640, IMAGE_TYPE.TEX_FACEBOOK_BG);
-		gui.DrawTexture (0, 0, 960, 640, IMAGE_TYPE.TEX_QUIT_GAME_BG);
+		gui.DrawTexture (0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_FACEBOOK_BG);
+		gui.DrawTexture (0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_QUIT_GAME_BG);
 
 		gui.Label (285, 100, 390, 280, "You will lose all your previous data", 24, Color.white, TextAnchor.MiddleCenter);
 		gui.Label (285, 160, 390, 280, "Do You Want To Start a \n\n New Match ?", 24, Color.white, TextAnchor.MiddleCenter);
@@ -350,8 +350,8 @@ public partial class GameManager : MonoBehaviour
 	{
 		gui.isBackKeyPressed = false;
 		GUI.enabled = true;
-		gui.DrawTexture (0, 0, 960, 640, IMAGE_TYPE.TEX_FACEBOOK_BG);
-		gui.DrawTexture (0, 0, 960, 640, IMAGE_TYPE.TEX_QUIT_GAME_BG);
+		gui.DrawTexture (0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_FACEBOOK_BG);
+		gui.DrawTexture (0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_QUIT_GAME_BG);
 
 		gui.Label (285, 100, 390, 280, "You will lose all your previous data", 24, Color.white, TextAnchor.MiddleCenter);
 		gui.Label (285, 160, 390, 280, "Do You Want To Start a \n\n New Match ?", 24, Color.white, TextAnchor.MiddleCenter);
@@ -385,8 +385,8 @@ public partial class GameManager : MonoBehaviour
 	{
 		gui.isBackKeyPressed = false;
 		GUI.enabled = true;
-		gui.DrawTexture (0, 0, 960, 640, IMAGE_TYPE.TEX_FACEBOOK_BG);
-		gui.DrawTexture (0, 0, 960, 640, IMAGE_TYPE.TEX_QUIT_GAME_BG);
+		gui.DrawTexture (0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_FACEBOOK_BG);
+		gui.DrawTexture (0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_QUIT_GAME_BG);
 
 		gui.Label (285, 100, 390, 280, "You will not allow to play IPL match for today ?", 24, Color.white, TextAnchor.MiddleCenter);
 		gui.Label (285, 160, 390, 280, "Do You Want To LogOut ?", 24, Color.white, TextAnchor.MiddleCenter);
@@ -461,21 +461,19 @@ public partial class GameManager : MonoBehaviour
 		if (DataPrefix.Equals ("H") && PlayerPrefs.GetInt ("isFunModeSET") == 1) {
 			Total_Runs += PlayerPrefs.GetInt ("FunModeCurrentMatchRunsSET");
 		} else {
-			string q = string.Empty;
-			q = DataPrefix;
-			isBowlingOnly = PlayerPrefs.GetInt (q + "isBowlingOnlySET") == 0 ? false : true;
-			isBattingOnly = PlayerPrefs.GetInt (q + "isBattingOnlySET") == 0 ? false : true;
-			isBattingBowling = PlayerPrefs.GetInt (q + "isBattingBowlingSET") == 0 ? false : true;
+			isBowlingOnly = PlayerPrefs.GetInt (DataPrefix + "isBowlingOnlySET") == 0 ? false : true;
+			isBattingOnly = PlayerPrefs.GetInt (DataPrefix + "isBattingOnlySET") == 0 ? false : true;
+			isBattingBowling = PlayerPrefs.GetInt (DataPrefix + "isBattingBowlingSET") == 0 ? false : true;
 
 			if (isBattingOnly) {
-				Total_Runs += PlayerPrefs.GetInt (q + "CurrentMatchRunsSET");
+				Total_Runs += PlayerPrefs.GetInt (DataPrefix + "CurrentMatchRunsSET");
 			} else if (isBowlingOnly) {
 				//empty do nothing
 			} else if (isBattingBowling) {
-				isPlayerBatting = PlayerPrefs.GetInt (q + "isPlayerBattingSET") == 0 ? false : true;
+				isPlayerBatting = PlayerPrefs.GetInt (DataPrefix + "isPlayerBattingSET") == 0 ? false : true;
 				PlayerPrefs.SetInt (DataPrefix + "isPlayerBatting", isPlayerBatting ? 1 : 0);
                 if (isPlayerBatting) {
-					Total_Runs += PlayerPrefs.GetInt (q + "CurrentMatchRunsSET");
+					Total_Runs += PlayerPrefs.GetInt (DataPrefix + "CurrentMatchRunsSET");
 				} else {
 					//empty do nothing
 				}
@@ -515,11 +513,11 @@ public partial class GameManager : MonoBehaviour
 			return;
 		}
 
-		int r = 0;
+		int parsed = 0;
 		Total_Coins = 2000;
 		Total_Runs = 0;
-		string value = "0";
-		string value1 = "1000";
+		string runsText = "0";
+		string coinsText = "1000";
 		// A score of "0" is treated as a new player, who starts with 2000 coins and 0 runs.
 		if (score1 == "0") {
 			Total_Coins = 2000;
@@ -538,27 +536,27 @@ public partial class GameManager : MonoBehaviour
 			PlayerPrefs.SetInt ("Total_Runs", Total_Runs);
 			try {
 				if (score1.Length == 10) {
-					value = score1.Substring (0, 4);
+					runsText = score1.Substring (0, 4);
 				} else if (score1.Length == 9) {
-					value = score1.Substring (0, 3);
+					runsText = score1.Substring (0, 3);
 				} else if (score1.Length == 8) {
-					value = score1.Substring (0, 2);
+					runsText = score1.Substring (0, 2);
 				} else {
-					value = score1 + "";
+					runsText = score1 + "";
 				}
 				if (score1.Length == 10) {
-					value1 = score1.Substring (4, 6);
+					coinsText = score1.Substring (4, 6);
 				} else if (score1.Length == 9) {
-					value1 = score1.Substring (3, 6);
+					coinsText = score1.Substring (3, 6);
 				} else if (score1.Length == 8) {
-					value1 = score1.Substring (2, 6);
+					coinsText = score1.Substring (2, 6);
 				}
 
 			} catch (Exception ee) {
-				Total_Coins = int.TryParse (value1, out r) ? r : 0;
+				Total_Coins = int.TryParse (coinsText, out parsed) ? parsed : 0;
 				PlayerPrefs.SetInt ("Initial_coin", Total_Coins);
 
-				Total_Runs = int.TryParse (value, out r) ? r : 0;
+				Total_Runs = int.TryParse (runsText, out parsed) ? parsed : 0;
 				PlayerPrefs.SetInt ("Total_Runs", Total_Runs);
 
 				SharedInstance.SetGameLevel ();
@@ -566,10 +564,10 @@ public partial class GameManager : MonoBehaviour
 			try {
 				// A coins value that will not parse falls back to 2000, and a runs value that will
 				// not parse falls back to 0.
-				Total_Coins = int.TryParse (value1, out r) ? r : 2000;
+				Total_Coins = int.TryParse (coinsText, out parsed) ? parsed : 2000;
 				PlayerPrefs.SetInt ("Initial_coin", Total_Coins);
 
-				Total_Runs = int.TryParse (value, out r) ? r : 0;
+				Total_Runs = int.TryParse (runsText, out parsed) ? parsed : 0;
 				PlayerPrefs.SetInt ("Total_Runs", Total_Runs);
 
 				SharedInstance.SetGameLevel ();
