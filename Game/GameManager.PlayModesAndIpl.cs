@@ -457,8 +457,7 @@ public partial class GameManager : MonoBehaviour
         saveParameterIPL.Add("isTodayMatchLogin", m_dataIPL.isTodayMatchLogin);
 
 
-        string jsonStringParameterIPL = MiniJSON.jsonEncode(saveParameterIPL);
-        return jsonStringParameterIPL;
+        return MiniJSON.jsonEncode(saveParameterIPL);
     }
 
     /* Count the number of document present in the IPL5000Scorer collection*/
@@ -561,9 +560,9 @@ public partial class GameManager : MonoBehaviour
         }
     }
     
-    public static string ReplaceString(string p)
+    public static string ReplaceString(string text)
     {
-        StringBuilder sb = new StringBuilder(p);
+        StringBuilder sb = new StringBuilder(text);
         sb.Replace('/', '_');
         return sb.ToString();
     }

@@ -475,8 +475,7 @@ public partial class GameManager : MonoBehaviour
     }
     #endregion
 
-    #region Screens the files lack
-    // The screens that the code sends the user to and the files lack, in their plainest form.
+    #region Store, achievements, popups, team selection and pause screens
     /// <summary>
     /// The store: the STORE power-ups and the bats for coins (an owned one is drawn disabled), the
     /// coin packs through the app store's billing. Back returns where the user came from.
@@ -486,8 +485,8 @@ public partial class GameManager : MonoBehaviour
         gui.isBackKeyPressed = false;
         if (GameStates.previousState != GAME_STATE.INSUFFICIENT_POPUP)
             storeBackState = GameStates.previousState;
-        gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_COMMON_BG);
-        gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_STORE_BG);
+        gui.DrawTexture(0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.DrawTexture(0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_STORE_BG);
         gui.DrawTexture(100, 15, 84, 85, IMAGE_TYPE.BTN_STORE_NORMAL);
         gui.DrawTexture(498, 0, 681, 42, IMAGE_TYPE.TEX_STRIP_POWERUP);
         gui.Label(554, 9, 200, 50, "" + Total_Runs, 20, Color.white);
@@ -552,8 +551,8 @@ public partial class GameManager : MonoBehaviour
     {
         gui.isBackKeyPressed = false;
         SetGameLevel();
-        gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_COMMON_BG);
-        gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_ACHIEVEMENTS_BG);
+        gui.DrawTexture(0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.DrawTexture(0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_ACHIEVEMENTS_BG);
         gui.DrawTexture(100, 15, 84, 85, IMAGE_TYPE.BTN_ACHIEVMENT_NORMAL);
         gui.Label(260, 180, 440, 50, "Level: " + Total_level, 26, Color.white);
         gui.Label(260, 240, 440, 50, "Total Runs: " + Total_Runs, 26, Color.white);
@@ -575,8 +574,8 @@ public partial class GameManager : MonoBehaviour
         gui.isBackKeyPressed = false;
         if (GameStates.previousState != GAME_STATE.STORE && GameStates.previousState != GAME_STATE.INSUFFICIENT_POPUP)
             storeBackState = GameStates.previousState;
-        gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_COMMON_BG);
-        gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_PAUSE_MENU_BG);
+        gui.DrawTexture(0f, 0f, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.DrawTexture(0f, 0f, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_PAUSE_MENU_BG);
         gui.Label(330f, 230f, 600f, 150f, "  Insufficient coins !\n\nBuy more Coins in the Store ?", 26, Color.white);
         if (gui.Button(310f, 400f, 151f, 69f, IMAGE_TYPE.BTN_YES_NORMAL, IMAGE_TYPE.BTN_YES_ACTIVE))
         {
@@ -595,8 +594,8 @@ public partial class GameManager : MonoBehaviour
     private void Grand_Offer_Ads_Popup()
     {
         gui.isBackKeyPressed = false;
-        gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_COMMON_BG);
-        gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_PAUSE_MENU_BG);
+        gui.DrawTexture(0f, 0f, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.DrawTexture(0f, 0f, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_PAUSE_MENU_BG);
         gui.Label(330f, 230f, 600f, 150f, Ads.OfferWall.HasOffer() ? "Complete an offer to earn coins" : "No offers available right now", 26, Color.white);
         if (gui.Button(405f, 400f, 151f, 69f, IMAGE_TYPE.BTN_OK_NORMAL, IMAGE_TYPE.BTN_OK_ACTIVE))
         {
@@ -614,7 +613,7 @@ public partial class GameManager : MonoBehaviour
         if (opponentTeamIndex == playerTeamIndex)
             opponentTeamIndex = (playerTeamIndex + 1) % TEAMS.Count;
 
-        gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.DrawTexture(0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
         gui.Label(145, 150, 300, 40, "YOUR TEAM", 22, myGrayColor);
         gui.BeginGroup(145, 200, 163, 20, "");
         gui.DrawTexture(0, -20 * playerTeamIndex, 163, 160, IMAGE_TYPE.TEX_COUNTRY_NAME_CENTER_UPPERLEFT);
@@ -677,7 +676,7 @@ public partial class GameManager : MonoBehaviour
     /// </summary>
     private void Select_Team_Tour()
     {
-        gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.DrawTexture(0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
         gui.Label(398, 150, 300, 40, "YOUR TEAM", 22, myGrayColor);
         gui.BeginGroup(398, 200, 163, 20, "");
         gui.DrawTexture(0, -20 * TournamentplayerTeamIndex, 163, 160, IMAGE_TYPE.TEX_COUNTRY_NAME_CENTER_UPPERLEFT);
@@ -735,7 +734,7 @@ public partial class GameManager : MonoBehaviour
     {
         gui.isBackKeyPressed = false;
         GUI.enabled = true;
-        gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_QUIT_GAME_BG);
+        gui.DrawTexture(0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_QUIT_GAME_BG);
         gui.Label(285, 140, 390, 280, "Do You Want To Leave \n\n the Match for the Main Menu ?", 24, Color.white, TextAnchor.MiddleCenter);
 
         if (gui.Button(420, 345, 152, 68, IMAGE_TYPE.BTN_YES_NORMAL, IMAGE_TYPE.BTN_YES_NORMAL))
@@ -761,7 +760,7 @@ public partial class GameManager : MonoBehaviour
     {
         gui.isBackKeyPressed = false;
         GUI.enabled = true;
-        gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.DrawTexture(0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
         gui.Label(60, 70, 400, 40, "YOUR TEAM", 22, myGrayColor);
         gui.Label(500, 70, 400, 40, "OPPONENT TEAM", 22, myGrayColor);
         for (int side = 0; side < 2; side++)
@@ -928,8 +927,8 @@ public partial class GameManager : MonoBehaviour
     /// </summary>
     private void Sub_Challenges(int windowID)
     {
-        gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_COMMON_BG);
-        gui.Window(windowID, 0, 0, 960, 640, SubChallenges_One_Window, string.Empty, GUIStyle.none);
+        gui.DrawTexture(0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.Window(windowID, 0, 0, Constants.customWidth, Constants.customHeight, SubChallenges_One_Window, string.Empty, GUIStyle.none);
 
         Transform level = ((windowID == 0) ? subChallange1Object : subChallange2Object).transform.GetChild(SwipeScrollableObjects.currentSelectedOption);
         gui.DrawTexture(230, 170, 500, 230, (Texture2D)level.GetChild(0).GetComponent<Renderer>().material.mainTexture);
@@ -998,7 +997,7 @@ public partial class GameManager : MonoBehaviour
     private void T20_LeaderBoard()
     {
         gui.isBackKeyPressed = false;
-        gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.DrawTexture(0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
         gui.DrawTexture(33, 119, 861, 66, IMAGE_TYPE.TEX_LEADERBOARD_POWERSTRIP);
         gui.Label(80, 130, 300, 40, "TEAM", 22, myGrayColor);
         gui.Label(380, 130, 250, 40, "SUPPORTERS", 22, myGrayColor);
