@@ -109,7 +109,7 @@ public class CallCustomCode : MonoBehaviour
                 case "SUN":
                     timestatus = "Remaining";
                     
-                    Hashtable h = MiniJSON.jsonDecode(response.ToString()) as Hashtable;
+                    Hashtable reply = MiniJSON.jsonDecode(response.ToString()) as Hashtable;
                     typeofRemainingtime = "Time";
                     GameManager.SharedInstance.dayindicatorx = 492.5f;
                     GameManager.SharedInstance.dayindicatory = 21.52f;
@@ -118,17 +118,17 @@ public class CallCustomCode : MonoBehaviour
                     GameManager.SharedInstance.timestatusPosX = 690.22f;
                     GameManager.SharedInstance.timestatusPosY = 33.4f;
 
-                    day = h["rem"] as string;
+                    day = reply["rem"] as string;
                     // The part before the first colon is the hours, so "5:30" gives 5, and 6 or
                     // less marks the tournament's last hours. An hour that fails to parse counts
                     // as 0 and also marks it.
                     string[] hourParts = day.Split(':');
                     string hrsTournament = hourParts[0];
-                    int hrs1 = 0;
+                    int hours = 0;
                     try
                     {
-                        hrs1 = int.TryParse(hrsTournament, out hrs1) ? hrs1 : 0;
-                        if (hrs1 <= 6)
+                        hours = int.TryParse(hrsTournament, out hours) ? hours : 0;
+                        if (hours <= 6)
                         {
                             GameManager.SharedInstance.isendweeklytournament = true;
                         }

@@ -1,7 +1,7 @@
 /// <summary>
 /// The screens of the game; GameManager draws the screen of GameStates.currentState. LOADING comes
 /// first, so a fresh start is in the loading screen. A member with a method name beside it is the
-/// state of that screen method, which no line of the files names.
+/// state of that screen method.
 /// </summary>
 public enum GAME_STATE
 {

@@ -47,16 +47,16 @@ public class SwipeTrail : MonoBehaviour
 			this.swipeMovingObject = (UnityEngine.Object.Instantiate(this.swipeParticle) as Transform);
 			// The z from projecting StartPos gives the depth used to turn both screen points into
 			// world points.
-			Vector3 vector = this.TrailCamera.WorldToScreenPoint(StartPos);
-			this.swipeMovingObject.position = this.TrailCamera.ScreenToWorldPoint(new Vector3(StartPos.x, StartPos.y, vector.z));
-			this.endPos = this.TrailCamera.ScreenToWorldPoint(new Vector3(EndPos.x, EndPos.y, vector.z));
+			Vector3 startOnScreen = this.TrailCamera.WorldToScreenPoint(StartPos);
+			this.swipeMovingObject.position = this.TrailCamera.ScreenToWorldPoint(new Vector3(StartPos.x, StartPos.y, startOnScreen.z));
+			this.endPos = this.TrailCamera.ScreenToWorldPoint(new Vector3(EndPos.x, EndPos.y, startOnScreen.z));
 		}
 		else if (this.swipeMovingObject == null)
 		{
 			this.swipeMovingObject = (UnityEngine.Object.Instantiate(this.swipeParticle) as Transform);
-			Vector3 vector2 = this.TrailCamera.WorldToScreenPoint(StartPos);
-			this.swipeMovingObject.position = this.TrailCamera.ScreenToWorldPoint(new Vector3(StartPos.x, StartPos.y, vector2.z));
-			this.endPos = this.TrailCamera.ScreenToWorldPoint(new Vector3(EndPos.x, EndPos.y, vector2.z));
+			Vector3 startOnScreen = this.TrailCamera.WorldToScreenPoint(StartPos);
+			this.swipeMovingObject.position = this.TrailCamera.ScreenToWorldPoint(new Vector3(StartPos.x, StartPos.y, startOnScreen.z));
+			this.endPos = this.TrailCamera.ScreenToWorldPoint(new Vector3(EndPos.x, EndPos.y, startOnScreen.z));
 		}
 		this.showTrailEffect = showFlag;
 	}

@@ -19,48 +19,48 @@ public class ThrowBall : MonoBehaviour
 		if (!this.ballCounter)
 		{
 			this.ball = this.ballToThrow;
-			float num = this.ElevationAngle(this.player);
-			float num2 = num + 15f;
+			float elevation = this.ElevationAngle(this.player);
+			float aimAngle = elevation + 15f;
 			// Aiming 15° above the target line, clamped to 10–85°, keeps Tan and Sin(2θ) away from
 			// zero.
-			num2 = Mathf.Clamp(num2, 10f, 85f);
-			this.ball.GetComponent<Rigidbody>().velocity = this.BallisticVel(this.player, num2);
+			aimAngle = Mathf.Clamp(aimAngle, 10f, 85f);
+			this.ball.GetComponent<Rigidbody>().velocity = this.BallisticVel(this.player, aimAngle);
 			this.ballCounter = true;
 		}
 	}
 
 	private Vector3 BallisticVel(Transform target, float angle)
 	{
-		Vector3 position = target.position - this.ball.transform.position;
-		float y = position.y;
-		position.y = 0f;
-		float magnitude = position.magnitude;
-		float num = angle * 0.017453292f;
-		position.y = magnitude * Mathf.Tan(num);
-		magnitude += y / Mathf.Tan(num);
+		Vector3 toTarget = target.position - this.ball.transform.position;
+		float height = toTarget.y;
+		toTarget.y = 0f;
+		float distance = toTarget.magnitude;
+		float radians = angle * 0.017453292f;
+		toTarget.y = distance * Mathf.Tan(radians);
+		distance += height / Mathf.Tan(radians);
 		// This is the range formula, v = sqrt(d * g / sin 2θ), with d adjusted for the height
 		// difference.
-		float d = Mathf.Sqrt(magnitude * Physics.gravity.magnitude / Mathf.Sin(2f * num));
-		return d * position.normalized;
+		float launchSpeed = Mathf.Sqrt(distance * Physics.gravity.magnitude / Mathf.Sin(2f * radians));
+		return launchSpeed * toTarget.normalized;
 	}
 
 	private float ElevationAngle(Transform target)
 	{
-		Vector3 position = target.position - this.ball.transform.position;
-		Vector3 to = new Vector3(position.x, 0f, position.z);
-		float num = Vector3.Angle(position, to);
+		Vector3 toTarget = target.position - this.ball.transform.position;
+		Vector3 horizontal = new Vector3(toTarget.x, 0f, toTarget.z);
+		float angle = Vector3.Angle(toTarget, horizontal);
 		// Vector3.Angle is unsigned, so the sign marks a target below.
-		if (position.y < 0f)
+		if (toTarget.y < 0f)
 		{
-			num = -num;
+			angle = -angle;
 		}
-		return num;
+		return angle;
 	}
 
 	public void LobTrajectory(Transform objectTrans, Transform target)
 	{
-		Quaternion b = Quaternion.LookRotation(objectTrans.position - base.transform.position);
-		base.transform.rotation = Quaternion.Slerp(base.transform.rotation, b, Time.deltaTime * 4f);
+		Quaternion targetRotation = Quaternion.LookRotation(objectTrans.position - base.transform.position);
+		base.transform.rotation = Quaternion.Slerp(base.transform.rotation, targetRotation, Time.deltaTime * 4f);
 		// Vector3.zero marks "not captured yet".
 		if (this.startPos == Vector3.zero)
 		{

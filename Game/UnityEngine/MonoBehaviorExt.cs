@@ -131,11 +131,11 @@ namespace UnityEngine
                 siteUri = new Uri("http://" + url);
             using (WebClient client = new WebClient()) {
                 try {
-                    byte[] swiftDoc = client.DownloadData(siteUri);
+                    byte[] downloaded = client.DownloadData(siteUri);
 
                     if (xtplCallBack != null) {
                         xtplCallBack.isDone = true; //successful 
-                        xtplCallBack.OnSucess(swiftDoc);
+                        xtplCallBack.OnSucess(downloaded);
                     }
                 } catch (Exception e) {
                         Debug.Log("error in downloading" + e);
