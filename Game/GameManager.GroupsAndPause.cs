@@ -172,7 +172,7 @@ public partial class GameManager : MonoBehaviour
 		gui.Label (695, -2, 250, 50, "" + (Total_Coins-bet_Tournament[BetIndex]), 20, Color.white, TextAnchor.MiddleCenter);
 		gui.Label (931, 9, 250, 50, "" + Total_level , 20, Color.white);
 		
-		if (playerTournamentRoundIndex < 3)
+		if (playerTournamentRoundIndex < (int)TOURNAMENT.SEMI_FINAL)
 		{
 			gui.BeginGroup (209, 44, 342, 32, "");
 			gui.DrawTexture (0, 0, 1026, 32, IMAGE_TYPE.TEX_MATCH_CATEGORY);
@@ -257,7 +257,7 @@ public partial class GameManager : MonoBehaviour
 			setTournamentParameters ();
 			// During rounds 0 to 2 Back returns to the group standings. In later rounds there is
 			// no table, so it goes to the main menu.
-			if (GameManager.SharedInstance.playerTournamentRoundIndex < 3)
+			if (GameManager.SharedInstance.playerTournamentRoundIndex < (int)TOURNAMENT.SEMI_FINAL)
 			{
 				GameStates.SetCurrent_State_TO (GAME_STATE.GROUP_POINTS_TABLE);
 			}

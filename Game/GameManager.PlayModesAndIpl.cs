@@ -66,7 +66,7 @@ public partial class GameManager : MonoBehaviour
     public static ServiceAPI sp = null;
     private static GameManager _instance = null;
 
-    public static string temppass11 = string.Empty;
+    public static string confirmPassword = string.Empty;
     public static bool isPredictionMode = false;
     public static bool isPop = false;
 
@@ -186,7 +186,7 @@ public partial class GameManager : MonoBehaviour
 
                         setTournamentParameters();
                         Tournament_PopUp_Flag = true;
-                        if (SharedInstance.playerTournamentRoundIndex < 3)
+                        if (SharedInstance.playerTournamentRoundIndex < (int)TOURNAMENT.SEMI_FINAL)
                         {
                             GameStates.SetCurrent_State_TO(GAME_STATE.GROUP_POINTS_TABLE);
                         }

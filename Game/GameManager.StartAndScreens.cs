@@ -158,7 +158,7 @@ public partial class GameManager : MonoBehaviour
     public Dictionary<string, string> Team;
     public Dictionary<string, string> BatsMan_Type;
     public Dictionary<string, string> Bowler_Bowling_Type;
-    public Dictionary<string, string> Bowler_Type;
+    public Dictionary<string, string> Bowler_Hand_Type;
     public ArrayList GROUND;
     public int[] overs;
     public int[] OversLimit;
@@ -294,7 +294,7 @@ public partial class GameManager : MonoBehaviour
         Team = new Dictionary<string, string>();
         BatsMan_Type = new Dictionary<string, string>();
         Bowler_Bowling_Type = new Dictionary<string, string>();
-        Bowler_Type = new Dictionary<string, string>();
+        Bowler_Hand_Type = new Dictionary<string, string>();
         Matches = new Dictionary<string, string>();
         foreach (string code in TEAMS)
         {
@@ -304,7 +304,7 @@ public partial class GameManager : MonoBehaviour
             Team[code] = string.Join("#", names);
             BatsMan_Type[code] = "RH#LH#RH#RH#LH#RH#RH#LH#RH#RH#LH";
             Bowler_Bowling_Type[code] = "Medium Fast#Spin#Medium Fast#Spin#Medium Fast#Spin#Medium Fast#Spin#Fast#Fast#Fast";
-            Bowler_Type[code] = "Right-Hand#Left-Hand#Right-Hand#Right-Hand#Left-Hand#Right-Hand#Right-Hand#Left-Hand#Right-Hand#Right-Hand#Left-Hand";
+            Bowler_Hand_Type[code] = "Right-Hand#Left-Hand#Right-Hand#Right-Hand#Left-Hand#Right-Hand#Right-Hand#Left-Hand#Right-Hand#Right-Hand#Left-Hand";
             // The three group games: the other teams of the group, then a ground for each.
             ArrayList group = Group_A.Contains(code) ? Group_A : Group_B;
             List<string> opponents = new List<string>();
@@ -719,7 +719,7 @@ public partial class GameManager : MonoBehaviour
             if (Store.SharedInstance.isUnLock(STORE.JUMP_TO_SEMIFINAL))
                 setJumpToSemiFinal_From_Menu();
             setTournamentParameters();
-            if (playerTournamentRoundIndex < 3)
+            if (playerTournamentRoundIndex < (int)TOURNAMENT.SEMI_FINAL)
                 GameStates.SetCurrent_State_TO(GAME_STATE.GROUP_POINTS_TABLE);
             else
                 GameStates.SetCurrent_State_TO(GAME_STATE.TOUR_TEAMS_MATCH);
@@ -899,7 +899,7 @@ public partial class GameManager : MonoBehaviour
     /// </summary>
     public void setJumpToSemiFinal_From_Menu()
     {
-        if (PlayerPrefs.GetInt("playerTournamentRoundIndex") < 3)
+        if (PlayerPrefs.GetInt("playerTournamentRoundIndex") < (int)TOURNAMENT.SEMI_FINAL)
             PlayerPrefs.SetInt("playerTournamentRoundIndex", 3);
     }
 
@@ -910,8 +910,8 @@ public partial class GameManager : MonoBehaviour
     public void Tournament_PopUp()
     {
         gui.DrawTexture(0f, 0f, 960f, 670f, IMAGE_TYPE.TEX_PAUSE_MENU_BG);
-        string nextRound = (playerTournamentRoundIndex < 3) ? "Group Match " + (playerTournamentRoundIndex + 1)
-            : (playerTournamentRoundIndex == 3) ? "Semi Final" : "Final";
+        string nextRound = (playerTournamentRoundIndex < (int)TOURNAMENT.SEMI_FINAL) ? "Group Match " + (playerTournamentRoundIndex + 1)
+            : (playerTournamentRoundIndex == (int)TOURNAMENT.SEMI_FINAL) ? "Semi Final" : "Final";
         gui.Label(280f, 220f, 400f, 150f, "Matches Won : " + playerTournamentWinCount + " / " + playerTournamentRoundIndex + "\n\nNext : " + nextRound, 26, Color.white, TextAnchor.MiddleCenter);
         if (gui.Button(400f, 370f, 151f, 69f, IMAGE_TYPE.BTN_OK_NORMAL, IMAGE_TYPE.BTN_OK_ACTIVE))
         {

@@ -17,7 +17,7 @@ public partial class GameManager : MonoBehaviour
         string[] NameList = Team[(string)TEAMS[TeamIndex]].Split('#');
         string[] BatsmanTypeList = BatsMan_Type[(string)TEAMS[TeamIndex]].Split('#');
         string[] BowlerBowlingTypeList = Bowler_Bowling_Type[(string)TEAMS[TeamIndex]].Split('#');
-        string[] BowlerHandTypeList = Bowler_Type[(string)TEAMS[TeamIndex]].Split('#');
+        string[] BowlerHandTypeList = Bowler_Hand_Type[(string)TEAMS[TeamIndex]].Split('#');
 
         for (int count = 0; count < NameList.Length; count++)
         {
@@ -99,7 +99,7 @@ public partial class GameManager : MonoBehaviour
         updatePlayerTournamentRoundIndex = true;
         ArrayList opponentTeamGroup = isPlayerInGroupA ? Group_B : Group_A;
 
-        if (playerTournamentRoundIndex <= 2)
+        if (playerTournamentRoundIndex <= (int)TOURNAMENT.KNOCK_OUT_ROUND3)
         {
             // A Matches entry holds three opponent names and then three ground names. Round r uses
             // entry r for the opponent and entry r + 3 for the ground, so round 1 reads entries 1

@@ -489,7 +489,7 @@ public partial class GameManager : MonoBehaviour
         ConstantUserLogin.password = gui.PasswordField(524.4f, 200, 584.8f, 66.3f, ConstantUserLogin.password, '*', loginstyle);
         gui.EndGroup();
         gui.BeginGroup(0, 10.18f, 860, 640);
-        temppass11 = gui.PasswordField(532.3f, 328f, 584.8f, 66.3f, temppass11, '*', loginstyle);
+        confirmPassword = gui.PasswordField(532.3f, 328f, 584.8f, 66.3f, confirmPassword, '*', loginstyle);
         gui.EndGroup();
 
         gui.BeginGroup(0, 0, 430, 300);
@@ -519,7 +519,7 @@ public partial class GameManager : MonoBehaviour
             }
 
             // The confirmation field must match the password exactly.
-            if (temppass11 != ConstantUserLogin.password)
+            if (confirmPassword != ConstantUserLogin.password)
             {
                 currentPopUp = POP_TYPE.PASSWORDMISMATCH;
             }
@@ -620,7 +620,7 @@ public partial class GameManager : MonoBehaviour
         ConstantUserLogin.password = string.Empty;
         PlayerPrefs.SetString("ServerLoginCredit", "no");
         PlayerPrefs.SetString("CheckFirstTimeForUser", "no");
-        temppass11 = string.Empty;
+        confirmPassword = string.Empty;
     }
     #endregion
     public void ServerSignUpmanager()

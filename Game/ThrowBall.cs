@@ -35,7 +35,7 @@ public class ThrowBall : MonoBehaviour
 		float height = toTarget.y;
 		toTarget.y = 0f;
 		float distance = toTarget.magnitude;
-		float radians = angle * 0.017453292f;
+		float radians = angle * Mathf.Deg2Rad;
 		toTarget.y = distance * Mathf.Tan(radians);
 		distance += height / Mathf.Tan(radians);
 		// This is the range formula, v = sqrt(d * g / sin 2θ), with d adjusted for the height
@@ -70,7 +70,7 @@ public class ThrowBall : MonoBehaviour
 		this.lerpPos = Mathf.Clamp(this.lerpPos + Time.deltaTime * this.speed, 0f, 1f);
 		objectTrans.position = Vector3.Lerp(this.startPos, target.position, this.lerpPos);
 		// sin(π·t) adds 0 at both ends and the full trajectoryHeight at t = 0.5.
-		objectTrans.position = new Vector3(objectTrans.position.x, objectTrans.position.y + this.trajectoryHeight * Mathf.Sin(this.lerpPos * 3.1415927f), objectTrans.position.z);
+		objectTrans.position = new Vector3(objectTrans.position.x, objectTrans.position.y + this.trajectoryHeight * Mathf.Sin(this.lerpPos * Mathf.PI), objectTrans.position.z);
 	}
 
 	public GameObject ballToThrow;

@@ -6,6 +6,8 @@ namespace UnityEngine
 {
 	public struct Mathf
 	{
+		public const float PI = (float)Math.PI;
+		public const float Deg2Rad = PI * 2f / 360f;
 		public static float Abs(float f) { return Math.Abs(f); }
 		public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp(t, 0f, 1f); }
