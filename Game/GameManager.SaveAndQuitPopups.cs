@@ -17,8 +17,7 @@ public partial class GameManager : MonoBehaviour
 	{
 		Debug.Log ("IPL _GetData>>>");
 		ResetBannerFlags ();
-		string tournamnetStr = string.Empty;
-		tournamnetStr = "IPL";
+		string tournamnetStr = "IPL";
 		// These values are loaded before the scene loads, so the in-game code sees the saved IPL
 		// totals and not the ones from the last mode played.
 		IPL_Total_PowerUp = PlayerPrefs.GetInt ("IPLTotal_PowerUp");

@@ -678,8 +678,7 @@ public partial class GameManager : MonoBehaviour {
         Bat1 = PlayerPrefs.GetString("Bat1");
         Bat2 = PlayerPrefs.GetString("Bat2");
 
-        string postFix = string.Empty;
-        postFix = "W";
+        string postFix = "W";
         Weekly_Total_PowerUp = PlayerPrefs.GetInt(postFix + "PowerUp");
         PlayerPrefs.SetInt("WisPlayingWeekly_TournamentSET", 1);
 
